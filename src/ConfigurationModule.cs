@@ -13,7 +13,7 @@ namespace Ident.Configuration
     using Infrastructure.Interfaces.ApplicationSettings;
     using Infrastructure.Services;
     using Microsoft.Practices.Composite.Modularity;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
     using Services;

@@ -598,416 +598,416 @@ namespace Ident.Configuration.Resources
 
         public class MessageKeys
         {
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorMessageKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorMessage
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorMessageKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorMessage
             {
                 get
                 {
                     return ApplicationSettings_ErrorMessageKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageErrorKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageError
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageErrorKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageError
             {
                 get
                 {
                     return ApplicationSettingsView_ReportImageErrorKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotActivatedBecauseOfApsNames_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotActivatedBecauseOfApsNames_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotActivatedBecauseOfApsNames_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotActivatedBecauseOfApsNames_msg
             {
                 get
                 {
                     return AssayProfile_CouldNotActivatedBecauseOfApsNames_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotImportedBecauseOfApsNames_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotImportedBecauseOfApsNames_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotImportedBecauseOfApsNames_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_CouldNotImportedBecauseOfApsNames_msg
             {
                 get
                 {
                     return AssayProfile_CouldNotImportedBecauseOfApsNames_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileExportError_MsgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileExportError_Msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileExportError_MsgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileExportError_Msg
             {
                 get
                 {
                     return AssayProfileExportError_MsgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_FileNotExistAtPath_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_FileNotExistAtPath_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_FileNotExistAtPath_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_FileNotExistAtPath_msg
             {
                 get
                 {
                     return AssayProfileService_FileNotExistAtPath_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_InvalidAssayProfilePath_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_InvalidAssayProfilePath_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_InvalidAssayProfilePath_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_InvalidAssayProfilePath_msg
             {
                 get
                 {
                     return AssayProfileService_InvalidAssayProfilePath_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_MalFormedXml_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_MalFormedXml_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_MalFormedXml_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_MalFormedXml_msg
             {
                 get
                 {
                     return AssayProfileService_MalFormedXml_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_ReadAdminDataFailed_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileService_ReadAdminDataFailed_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_ReadAdminDataFailed_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileService_ReadAdminDataFailed_msg
             {
                 get
                 {
                     return AssayProfileService_ReadAdminDataFailed_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg
             {
                 get
                 {
                     return AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg
             {
                 get
                 {
                     return AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AsasyProfileAlreadyExists_msg
             {
                 get
                 {
                     return AssayProfileViewModel_AsasyProfileAlreadyExists_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AssayProfileNotFinalizedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AssayProfileNotFinalized
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AssayProfileNotFinalizedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_AssayProfileNotFinalized
             {
                 get
                 {
                     return AssayProfileViewModel_AssayProfileNotFinalizedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_CompatiblePluginNotInstalled_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_CompatiblePluginNotInstalled_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_CompatiblePluginNotInstalled_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_CompatiblePluginNotInstalled_msg
             {
                 get
                 {
                     return AssayProfileViewModel_CompatiblePluginNotInstalled_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_ImportFailed_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_ImportFailed_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_ImportFailed_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_ImportFailed_msg
             {
                 get
                 {
                     return AssayProfileViewModel_ImportFailed_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidAssayProfile_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidAssayProfile_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidAssayProfile_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidAssayProfile_msg
             {
                 get
                 {
                     return AssayProfileViewModel_InvalidAssayProfile_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidSignature_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidSignature_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidSignature_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_InvalidSignature_msg
             {
                 get
                 {
                     return AssayProfileViewModel_InvalidSignature_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_SchemaValidationFailed_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_SchemaValidationFailed_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_SchemaValidationFailed_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_SchemaValidationFailed_msg
             {
                 get
                 {
                     return AssayProfileViewModel_SchemaValidationFailed_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ConfigurationService_InvalidSignature_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ConfigurationService_InvalidSignature_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ConfigurationService_InvalidSignature_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ConfigurationService_InvalidSignature_msg
             {
                 get
                 {
                     return ConfigurationService_InvalidSignature_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ConfigurationService_NullString_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey ConfigurationService_NullString_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ConfigurationService_NullString_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey ConfigurationService_NullString_msg
             {
                 get
                 {
                     return ConfigurationService_NullString_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameDuplicatedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameDuplicated
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameDuplicatedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameDuplicated
             {
                 get
                 {
                     return CyclerManager_CyclerNameDuplicatedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameLengthKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameLength
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameLengthKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNameLength
             {
                 get
                 {
                     return CyclerManager_CyclerNameLengthKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNotFoundKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNotFound
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNotFoundKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_CyclerNotFound
             {
                 get
                 {
                     return CyclerManager_CyclerNotFoundKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_FirmwareVersionNotSupportedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_FirmwareVersionNotSupported
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_FirmwareVersionNotSupportedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_FirmwareVersionNotSupported
             {
                 get
                 {
                     return CyclerManager_FirmwareVersionNotSupportedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_OpticalConfigurationNotSupportedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_OpticalConfigurationNotSupported
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_OpticalConfigurationNotSupportedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_OpticalConfigurationNotSupported
             {
                 get
                 {
                     return CyclerManager_OpticalConfigurationNotSupportedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberDuplicatedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberDuplicated
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberDuplicatedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberDuplicated
             {
                 get
                 {
                     return CyclerManager_SerialnumberDuplicatedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberEmptyKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberEmpty
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberEmptyKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_SerialnumberEmpty
             {
                 get
                 {
                     return CyclerManager_SerialnumberEmptyKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationCommentTooLongKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationCommentTooLong
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationCommentTooLongKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationCommentTooLong
             {
                 get
                 {
                     return CyclerManager_VerificationCommentTooLongKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationDatePastKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationDatePast
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationDatePastKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManager_VerificationDatePast
             {
                 get
                 {
                     return CyclerManager_VerificationDatePastKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey FailedToGenerateReportKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey FailedToGenerateReport
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey FailedToGenerateReportKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey FailedToGenerateReport
             {
                 get
                 {
                     return FailedToGenerateReportKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_ConfirmPass_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_ConfirmPass_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_ConfirmPass_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_ConfirmPass_msg
             {
                 get
                 {
                     return Validation_ConfirmPass_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Softer_Password_Criteria_MsgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Softer_Password_Criteria_Msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Softer_Password_Criteria_MsgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Softer_Password_Criteria_Msg
             {
                 get
                 {
                     return Validation_EditUser_Softer_Password_Criteria_MsgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_ExperimentSetting_DefineExperimentNamePatternKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_ExperimentSetting_DefineExperimentNamePattern
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_ExperimentSetting_DefineExperimentNamePatternKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_ExperimentSetting_DefineExperimentNamePattern
             {
                 get
                 {
                     return Validation_ExperimentSetting_DefineExperimentNamePatternKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_FirstName_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_FirstName_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_FirstName_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_FirstName_msg
             {
                 get
                 {
                     return Validation_FirstName_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_FirstNameAndLastNameError_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_FirstNameAndLastNameError_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_FirstNameAndLastNameError_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_FirstNameAndLastNameError_msg
             {
                 get
                 {
                     return Validation_FirstNameAndLastNameError_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_InitialPass_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_InitialPass_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_InitialPass_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_InitialPass_msg
             {
                 get
                 {
                     return Validation_InitialPass_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_LastName_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_LastName_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_LastName_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_LastName_msg
             {
                 get
                 {
                     return Validation_LastName_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_PassExistAsUserId_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_PassExistAsUserId_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_PassExistAsUserId_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_PassExistAsUserId_msg
             {
                 get
                 {
                     return Validation_PassExistAsUserId_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForExperimentName_MustNotExceedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForExperimentName_MustNotExceed
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForExperimentName_MustNotExceedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForExperimentName_MustNotExceed
             {
                 get
                 {
                     return Validation_UserDefinableStringForExperimentName_MustNotExceedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForWorkListName_MustNotExceedKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForWorkListName_MustNotExceed
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForWorkListName_MustNotExceedKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserDefinableStringForWorkListName_MustNotExceed
             {
                 get
                 {
                     return Validation_UserDefinableStringForWorkListName_MustNotExceedKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_msg
             {
                 get
                 {
                     return Validation_UserId_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainComma_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainComma_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainComma_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainComma_msg
             {
                 get
                 {
                     return Validation_UserId_MustNotContainComma_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainWhitespaces_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainWhitespaces_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainWhitespaces_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotContainWhitespaces_msg
             {
                 get
                 {
                     return Validation_UserId_MustNotContainWhitespaces_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdError_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdError_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdError_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdError_msg
             {
                 get
                 {
                     return Validation_UserIdError_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdExist_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdExist_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdExist_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdExist_msg
             {
                 get
                 {
                     return Validation_UserIdExist_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdOnlyDigits_msgKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserIdOnlyDigits_msg
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdOnlyDigits_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserIdOnlyDigits_msg
             {
                 get
                 {
                     return Validation_UserIdOnlyDigits_msgKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLockTimerEmptyValueKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLockTimerEmptyValue
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLockTimerEmptyValueKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLockTimerEmptyValue
             {
                 get
                 {
                     return Validation_UserManagementSettings_AutoLockTimerEmptyValueKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLocktimerRangeKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLocktimerRange
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLocktimerRangeKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_AutoLocktimerRange
             {
                 get
                 {
                     return Validation_UserManagementSettings_AutoLocktimerRangeKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalInterval
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalInterval
             {
                 get
                 {
                     return Validation_UserManagementSettings_PasswordRenewalIntervalKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValue
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValue
             {
                 get
                 {
                     return Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalRange
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserManagementSettings_PasswordRenewalIntervalRange
             {
                 get
                 {
                     return Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey;
                 }
             }
-            private static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePatternKey;
-            public static global::Qiagen.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePattern
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePatternKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePattern
             {
                 get
                 {
@@ -1017,58 +1017,58 @@ namespace Ident.Configuration.Resources
 
             static MessageKeys()
             {
-                ApplicationSettings_ErrorMessageKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ApplicationSettings_ErrorMessage, 150000);
-                ApplicationSettingsView_ReportImageErrorKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ApplicationSettingsView_ReportImageError, 150113);
-                AssayProfile_CouldNotActivatedBecauseOfApsNames_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfile_CouldNotActivatedBecauseOfApsNames_msg, 150114);
-                AssayProfile_CouldNotImportedBecauseOfApsNames_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfile_CouldNotImportedBecauseOfApsNames_msg, 150115);
-                AssayProfileExportError_MsgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileExportError_Msg, 150138);
-                AssayProfileService_FileNotExistAtPath_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_FileNotExistAtPath_msg, 150006);
-                AssayProfileService_InvalidAssayProfilePath_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_InvalidAssayProfilePath_msg, 150030);
-                AssayProfileService_MalFormedXml_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_MalFormedXml_msg, 150008);
-                AssayProfileService_ReadAdminDataFailed_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_ReadAdminDataFailed_msg, 150141);
-                AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg, 150035);
-                AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg, 150036);
-                AssayProfileViewModel_AsasyProfileAlreadyExists_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_msg, 150001);
-                AssayProfileViewModel_AssayProfileNotFinalizedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AssayProfileNotFinalized, 150120);
-                AssayProfileViewModel_CompatiblePluginNotInstalled_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_CompatiblePluginNotInstalled_msg, 150002);
-                AssayProfileViewModel_ImportFailed_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_ImportFailed_msg, 150043);
-                AssayProfileViewModel_InvalidAssayProfile_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_InvalidAssayProfile_msg, 150029);
-                AssayProfileViewModel_InvalidSignature_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_InvalidSignature_msg, 150033);
-                AssayProfileViewModel_SchemaValidationFailed_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_SchemaValidationFailed_msg, 150032);
-                ConfigurationService_InvalidSignature_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ConfigurationService_InvalidSignature_msg, 150007);
-                ConfigurationService_NullString_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ConfigurationService_NullString_msg, 150009);
-                CyclerManager_CyclerNameDuplicatedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNameDuplicated, 150022);
-                CyclerManager_CyclerNameLengthKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNameLength, 150092);
-                CyclerManager_CyclerNotFoundKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNotFound, 150023);
-                CyclerManager_FirmwareVersionNotSupportedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_FirmwareVersionNotSupported, 150048);
-                CyclerManager_OpticalConfigurationNotSupportedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_OpticalConfigurationNotSupported, 150088);
-                CyclerManager_SerialnumberDuplicatedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_SerialnumberDuplicated, 150024);
-                CyclerManager_SerialnumberEmptyKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_SerialnumberEmpty, 150028);
-                CyclerManager_VerificationCommentTooLongKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_VerificationCommentTooLong, 150095);
-                CyclerManager_VerificationDatePastKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_VerificationDatePast, 150093);
-                FailedToGenerateReportKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.FailedToGenerateReport, 150148);
-                Validation_ConfirmPass_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_ConfirmPass_msg, 150047);
-                Validation_EditUser_Softer_Password_Criteria_MsgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_EditUser_Softer_Password_Criteria_Msg, 150127);
-                Validation_ExperimentSetting_DefineExperimentNamePatternKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_ExperimentSetting_DefineExperimentNamePattern, 150077);
-                Validation_FirstName_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_FirstName_msg, 150040);
-                Validation_FirstNameAndLastNameError_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_FirstNameAndLastNameError_msg, 150118);
-                Validation_InitialPass_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_InitialPass_msg, 150049);
-                Validation_LastName_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_LastName_msg, 150041);
-                Validation_PassExistAsUserId_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_PassExistAsUserId_msg, 150050);
-                Validation_UserDefinableStringForExperimentName_MustNotExceedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserDefinableStringForExperimentName_MustNotExceed, 150131);
-                Validation_UserDefinableStringForWorkListName_MustNotExceedKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserDefinableStringForWorkListName_MustNotExceed, 150132);
-                Validation_UserId_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_msg, 150042);
-                Validation_UserId_MustNotContainComma_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_MustNotContainComma_msg, 150003);
-                Validation_UserId_MustNotContainWhitespaces_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_MustNotContainWhitespaces_msg, 150140);
-                Validation_UserIdError_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdError_msg, 150119);
-                Validation_UserIdExist_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdExist_msg, 150045);
-                Validation_UserIdOnlyDigits_msgKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdOnlyDigits_msg, 150142);
-                Validation_UserManagementSettings_AutoLockTimerEmptyValueKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_AutoLockTimerEmptyValue, 150084);
-                Validation_UserManagementSettings_AutoLocktimerRangeKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_AutoLocktimerRange, 150069);
-                Validation_UserManagementSettings_PasswordRenewalIntervalKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalInterval, 150078);
-                Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValue, 150087);
-                Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalRange, 150070);
-                Validation_WorklistSettings_DefineWorklistNamePatternKey = new global::Qiagen.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_WorklistSettings_DefineWorklistNamePattern, 150076);
+                ApplicationSettings_ErrorMessageKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ApplicationSettings_ErrorMessage, 150000);
+                ApplicationSettingsView_ReportImageErrorKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ApplicationSettingsView_ReportImageError, 150113);
+                AssayProfile_CouldNotActivatedBecauseOfApsNames_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfile_CouldNotActivatedBecauseOfApsNames_msg, 150114);
+                AssayProfile_CouldNotImportedBecauseOfApsNames_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfile_CouldNotImportedBecauseOfApsNames_msg, 150115);
+                AssayProfileExportError_MsgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileExportError_Msg, 150138);
+                AssayProfileService_FileNotExistAtPath_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_FileNotExistAtPath_msg, 150006);
+                AssayProfileService_InvalidAssayProfilePath_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_InvalidAssayProfilePath_msg, 150030);
+                AssayProfileService_MalFormedXml_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_MalFormedXml_msg, 150008);
+                AssayProfileService_ReadAdminDataFailed_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileService_ReadAdminDataFailed_msg, 150141);
+                AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg, 150035);
+                AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg, 150036);
+                AssayProfileViewModel_AsasyProfileAlreadyExists_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AsasyProfileAlreadyExists_msg, 150001);
+                AssayProfileViewModel_AssayProfileNotFinalizedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_AssayProfileNotFinalized, 150120);
+                AssayProfileViewModel_CompatiblePluginNotInstalled_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_CompatiblePluginNotInstalled_msg, 150002);
+                AssayProfileViewModel_ImportFailed_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_ImportFailed_msg, 150043);
+                AssayProfileViewModel_InvalidAssayProfile_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_InvalidAssayProfile_msg, 150029);
+                AssayProfileViewModel_InvalidSignature_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_InvalidSignature_msg, 150033);
+                AssayProfileViewModel_SchemaValidationFailed_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.AssayProfileViewModel_SchemaValidationFailed_msg, 150032);
+                ConfigurationService_InvalidSignature_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ConfigurationService_InvalidSignature_msg, 150007);
+                ConfigurationService_NullString_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.ConfigurationService_NullString_msg, 150009);
+                CyclerManager_CyclerNameDuplicatedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNameDuplicated, 150022);
+                CyclerManager_CyclerNameLengthKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNameLength, 150092);
+                CyclerManager_CyclerNotFoundKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_CyclerNotFound, 150023);
+                CyclerManager_FirmwareVersionNotSupportedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_FirmwareVersionNotSupported, 150048);
+                CyclerManager_OpticalConfigurationNotSupportedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_OpticalConfigurationNotSupported, 150088);
+                CyclerManager_SerialnumberDuplicatedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_SerialnumberDuplicated, 150024);
+                CyclerManager_SerialnumberEmptyKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_SerialnumberEmpty, 150028);
+                CyclerManager_VerificationCommentTooLongKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_VerificationCommentTooLong, 150095);
+                CyclerManager_VerificationDatePastKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.CyclerManager_VerificationDatePast, 150093);
+                FailedToGenerateReportKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.FailedToGenerateReport, 150148);
+                Validation_ConfirmPass_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_ConfirmPass_msg, 150047);
+                Validation_EditUser_Softer_Password_Criteria_MsgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_EditUser_Softer_Password_Criteria_Msg, 150127);
+                Validation_ExperimentSetting_DefineExperimentNamePatternKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_ExperimentSetting_DefineExperimentNamePattern, 150077);
+                Validation_FirstName_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_FirstName_msg, 150040);
+                Validation_FirstNameAndLastNameError_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_FirstNameAndLastNameError_msg, 150118);
+                Validation_InitialPass_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_InitialPass_msg, 150049);
+                Validation_LastName_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_LastName_msg, 150041);
+                Validation_PassExistAsUserId_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_PassExistAsUserId_msg, 150050);
+                Validation_UserDefinableStringForExperimentName_MustNotExceedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserDefinableStringForExperimentName_MustNotExceed, 150131);
+                Validation_UserDefinableStringForWorkListName_MustNotExceedKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserDefinableStringForWorkListName_MustNotExceed, 150132);
+                Validation_UserId_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_msg, 150042);
+                Validation_UserId_MustNotContainComma_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_MustNotContainComma_msg, 150003);
+                Validation_UserId_MustNotContainWhitespaces_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_MustNotContainWhitespaces_msg, 150140);
+                Validation_UserIdError_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdError_msg, 150119);
+                Validation_UserIdExist_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdExist_msg, 150045);
+                Validation_UserIdOnlyDigits_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserIdOnlyDigits_msg, 150142);
+                Validation_UserManagementSettings_AutoLockTimerEmptyValueKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_AutoLockTimerEmptyValue, 150084);
+                Validation_UserManagementSettings_AutoLocktimerRangeKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_AutoLocktimerRange, 150069);
+                Validation_UserManagementSettings_PasswordRenewalIntervalKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalInterval, 150078);
+                Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValue, 150087);
+                Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalRange, 150070);
+                Validation_WorklistSettings_DefineWorklistNamePatternKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_WorklistSettings_DefineWorklistNamePattern, 150076);
             }
         }
     }

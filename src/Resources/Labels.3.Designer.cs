@@ -6,9 +6,6 @@ namespace Ident.Configuration.Resources {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute(@"DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", @"2.6.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Diagnostics.CodeAnalysis.SuppressMessage(@"Microsoft.Naming", @"CA1724:TypeNamesShouldNotMatchNamespaces")]
     public partial class Labels {
         
         public class ResourceNames {

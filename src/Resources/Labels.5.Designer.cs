@@ -13,7 +13,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ActivateAssayProfile_btn
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ActivateAssayProfile_btn
             {
                 get
                 {
@@ -24,7 +24,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ConcurrentAccess
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ConcurrentAccess
             {
                 get
                 {
@@ -35,7 +35,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ConcurrentAccessHeader
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ConcurrentAccessHeader
             {
                 get
                 {
@@ -46,7 +46,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorHeader
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettings_ErrorHeader
             {
                 get
                 {
@@ -57,7 +57,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsDialog_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsDialog_lbl
             {
                 get
                 {
@@ -68,7 +68,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsTabItemHeader_ti
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsTabItemHeader_ti
             {
                 get
                 {
@@ -79,7 +79,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AllowIgnoreInvalidControls_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AllowIgnoreInvalidControls_chk
             {
                 get
                 {
@@ -90,7 +90,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AnalysisApprovalSettings_hdr
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AnalysisApprovalSettings_hdr
             {
                 get
                 {
@@ -101,7 +101,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssaProfilesForExport_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssaProfilesForExport_lbl
             {
                 get
                 {
@@ -112,7 +112,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssaProfilesForImport_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssaProfilesForImport_lbl
             {
                 get
                 {
@@ -123,7 +123,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssayProfilesforAssayDevelopment_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AssayProfilesforAssayDevelopment_lbl
             {
                 get
                 {
@@ -134,7 +134,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AutoImportQIAsymphonyASResultFiles_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AutoImportQIAsymphonyASResultFiles_lbl
             {
                 get
                 {
@@ -145,7 +145,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AutoLockTimer_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_AutoLockTimer_lbl
             {
                 get
                 {
@@ -156,7 +156,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Browse_btn
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Browse_btn
             {
                 get
                 {
@@ -167,7 +167,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CalibrationSettings_hdr
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CalibrationSettings_hdr
             {
                 get
                 {
@@ -178,7 +178,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk
             {
                 get
                 {
@@ -189,7 +189,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ClosedMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ClosedMode_lbl
             {
                 get
                 {
@@ -200,7 +200,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CustomerEmailAdd_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CustomerEmailAdd_lbl
             {
                 get
                 {
@@ -211,7 +211,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Date_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Date_chk
             {
                 get
                 {
@@ -222,7 +222,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_days_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_days_lbl
             {
                 get
                 {
@@ -233,7 +233,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_DisableUncalibratedCyclers_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_DisableUncalibratedCyclers_lbl
             {
                 get
                 {
@@ -244,7 +244,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableAllowInvalidRun_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableAllowInvalidRun_chk
             {
                 get
                 {
@@ -255,7 +255,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnablechecksumforImport_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnablechecksumforImport_lbl
             {
                 get
                 {
@@ -266,7 +266,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableEmailNotification_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableEmailNotification_lbl
             {
                 get
                 {
@@ -277,7 +277,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableImportForUnclearSamplesIDs_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableImportForUnclearSamplesIDs_lbl
             {
                 get
                 {
@@ -288,7 +288,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableInvalidSamplesRun_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableInvalidSamplesRun_chk
             {
                 get
                 {
@@ -299,7 +299,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableUnclearSampleProcessing_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_EnableUnclearSampleProcessing_chk
             {
                 get
                 {
@@ -310,7 +310,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Experiment_UserDefinableString_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Experiment_UserDefinableString_lbl
             {
                 get
                 {
@@ -321,7 +321,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentFiles_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentFiles_lbl
             {
                 get
                 {
@@ -332,7 +332,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentNameFormat_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentNameFormat_lbl
             {
                 get
                 {
@@ -343,7 +343,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentSettings_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExperimentSettings_lbl
             {
                 get
                 {
@@ -354,7 +354,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportedExperiments_closedMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportedExperiments_closedMode_lbl
             {
                 get
                 {
@@ -365,7 +365,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportedExperiments_UDTMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportedExperiments_UDTMode_lbl
             {
                 get
                 {
@@ -376,7 +376,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportResulttoLIMS_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ExportResulttoLIMS_lbl
             {
                 get
                 {
@@ -387,7 +387,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_FinishRunSettings_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_FinishRunSettings_lbl
             {
                 get
                 {
@@ -398,7 +398,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_FoldersForExporting_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_FoldersForExporting_lbl
             {
                 get
                 {
@@ -409,7 +409,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_GeneralSettings_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_GeneralSettings_lbl
             {
                 get
                 {
@@ -420,7 +420,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_GeneratedWorklistFormat_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_GeneratedWorklistFormat_lbl
             {
                 get
                 {
@@ -431,7 +431,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_IgnoreErrorMessageForMissingAssayProfile_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_IgnoreErrorMessageForMissingAssayProfile_lbl
             {
                 get
                 {
@@ -442,7 +442,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportedExperimentsClosedMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportedExperimentsClosedMode_lbl
             {
                 get
                 {
@@ -453,7 +453,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportedExperimentsUDTMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportedExperimentsUDTMode_lbl
             {
                 get
                 {
@@ -464,7 +464,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportIdentWorklist_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportIdentWorklist_lbl
             {
                 get
                 {
@@ -475,7 +475,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportLIMSWorkLists_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportLIMSWorkLists_lbl
             {
                 get
                 {
@@ -486,7 +486,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportQIAsymphonySP_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportQIAsymphonySP_lbl
             {
                 get
                 {
@@ -497,7 +497,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportQIASymphonyWorkLists_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ImportQIASymphonyWorkLists_lbl
             {
                 get
                 {
@@ -508,7 +508,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LIMSOutputFolder_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LIMSOutputFolder_lbl
             {
                 get
                 {
@@ -519,7 +519,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LocalSettings_BrowseFolder_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LocalSettings_BrowseFolder_lbl
             {
                 get
                 {
@@ -530,7 +530,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LocalSettings_hdr
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LocalSettings_hdr
             {
                 get
                 {
@@ -541,7 +541,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageConfirmation_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageConfirmation_Header
             {
                 get
                 {
@@ -552,7 +552,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageError_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageError_Header
             {
                 get
                 {
@@ -563,7 +563,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageInformation_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_LogoImageInformation_Header
             {
                 get
                 {
@@ -574,7 +574,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_MailServer_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_MailServer_lbl
             {
                 get
                 {
@@ -585,7 +585,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_minutes_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_minutes_lbl
             {
                 get
                 {
@@ -596,7 +596,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_NoReportImageConfiguredLabel_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_NoReportImageConfiguredLabel_lbl
             {
                 get
                 {
@@ -607,7 +607,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Operator_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Operator_chk
             {
                 get
                 {
@@ -618,7 +618,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PageConcludingInformationHeading_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PageConcludingInformationHeading_lbl
             {
                 get
                 {
@@ -629,7 +629,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PageHeaderInformationHeading_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PageHeaderInformationHeading_lbl
             {
                 get
                 {
@@ -640,7 +640,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Password_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Password_lbl
             {
                 get
                 {
@@ -651,7 +651,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PasswordRenewalInterval_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_PasswordRenewalInterval_lbl
             {
                 get
                 {
@@ -662,7 +662,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_QuantitaionFiles_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_QuantitaionFiles_lbl
             {
                 get
                 {
@@ -673,7 +673,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImage_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImage_lbl
             {
                 get
                 {
@@ -684,7 +684,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImageDeleteConfirmation_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImageDeleteConfirmation_Header
             {
                 get
                 {
@@ -695,7 +695,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImageSelectOpenDialog_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportConcludingImageSelectOpenDialog_Header
             {
                 get
                 {
@@ -706,7 +706,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportFolder_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportFolder_lbl
             {
                 get
                 {
@@ -717,7 +717,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageSelectOpenDialog_Filter
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportImageSelectOpenDialog_Filter
             {
                 get
                 {
@@ -728,7 +728,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImage_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImage_lbl
             {
                 get
                 {
@@ -739,7 +739,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImageDeleteConfirmation_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImageDeleteConfirmation_Header
             {
                 get
                 {
@@ -750,7 +750,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImageSelectOpenDialog_Header
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportPageHeaderImageSelectOpenDialog_Header
             {
                 get
                 {
@@ -761,7 +761,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportProfiles_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReportProfiles_lbl
             {
                 get
                 {
@@ -772,7 +772,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReprtingSettings_hdr
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ReprtingSettings_hdr
             {
                 get
                 {
@@ -783,7 +783,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireExpirationDate_ClosedMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireExpirationDate_ClosedMode_chk
             {
                 get
                 {
@@ -794,7 +794,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireExpirationDate_UserDefinedTestMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireExpirationDate_UserDefinedTestMode_chk
             {
                 get
                 {
@@ -805,7 +805,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireLotNumber_ClosedMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireLotNumber_ClosedMode_chk
             {
                 get
                 {
@@ -816,7 +816,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireLotNumber_UserDefinedTestMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireLotNumber_UserDefinedTestMode_chk
             {
                 get
                 {
@@ -827,7 +827,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireMaterialNumber_ClosedMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireMaterialNumber_ClosedMode_chk
             {
                 get
                 {
@@ -838,7 +838,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireMaterialNumber_UserDefinedTestMode_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RequireMaterialNumber_UserDefinedTestMode_chk
             {
                 get
                 {
@@ -849,7 +849,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RexFilePathForAssayTesting_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_RexFilePathForAssayTesting_lbl
             {
                 get
                 {
@@ -860,7 +860,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SelectPattern
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SelectPattern
             {
                 get
                 {
@@ -871,7 +871,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SendViaMail_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SendViaMail_lbl
             {
                 get
                 {
@@ -882,7 +882,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ShortNames_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_ShortNames_chk
             {
                 get
                 {
@@ -893,7 +893,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_StartFoldersForNavigation_btn
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_StartFoldersForNavigation_btn
             {
                 get
                 {
@@ -904,7 +904,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_StoreAsFile_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_StoreAsFile_lbl
             {
                 get
                 {
@@ -915,7 +915,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SupportPackage_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SupportPackage_lbl
             {
                 get
                 {
@@ -926,7 +926,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SupportPackages_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_SupportPackages_lbl
             {
                 get
                 {
@@ -937,7 +937,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Time_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_Time_chk
             {
                 get
                 {
@@ -948,7 +948,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UnsavedChanges_Title
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UnsavedChanges_Title
             {
                 get
                 {
@@ -959,7 +959,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserDefinableString_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserDefinableString_lbl
             {
                 get
                 {
@@ -970,7 +970,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserDefinedTestMode_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserDefinedTestMode_lbl
             {
                 get
                 {
@@ -981,7 +981,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserManagementSettings_hdr
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserManagementSettings_hdr
             {
                 get
                 {
@@ -992,7 +992,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustReleaseRun_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustReleaseRun_chk
             {
                 get
                 {
@@ -1003,7 +1003,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustSignApprovalRelease_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustSignApprovalRelease_chk
             {
                 get
                 {
@@ -1014,7 +1014,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustSignReleaseOfRun_chk
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UserMustSignReleaseOfRun_chk
             {
                 get
                 {
@@ -1025,7 +1025,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UseWorklistName
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_UseWorklistName
             {
                 get
                 {
@@ -1036,7 +1036,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_WorklistSettings_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_WorklistSettings_lbl
             {
                 get
                 {
@@ -1047,7 +1047,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_AutoLockTimerChanged_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_AutoLockTimerChanged_lbl
             {
                 get
                 {
@@ -1058,7 +1058,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_Confirmation_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_Confirmation_lbl
             {
                 get
                 {
@@ -1069,7 +1069,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_CyclerSettingsChanged_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_CyclerSettingsChanged_lbl
             {
                 get
                 {
@@ -1080,7 +1080,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_UnsavedChanges_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsViewModel_UnsavedChanges_lbl
             {
                 get
                 {
@@ -1091,7 +1091,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_ConcurrentAccess
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_ConcurrentAccess
             {
                 get
                 {
@@ -1102,7 +1102,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_ConcurrentAccessHeader
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_ConcurrentAccessHeader
             {
                 get
                 {
@@ -1113,7 +1113,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_Refresh_btn
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_Refresh_btn
             {
                 get
                 {
@@ -1124,7 +1124,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_Save_btn
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagement_Save_btn
             {
                 get
                 {
@@ -1135,7 +1135,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementGridColumn_ArchiveName
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementGridColumn_ArchiveName
             {
                 get
                 {
@@ -1146,7 +1146,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementGridColumn_TimePeriod
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementGridColumn_TimePeriod
             {
                 get
                 {
@@ -1157,7 +1157,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementHeader_grp
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementHeader_grp
             {
                 get
                 {
@@ -1168,7 +1168,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementTabItemHeader_ti
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementTabItemHeader_ti
             {
                 get
                 {
@@ -1179,7 +1179,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementView_UnsavedChanges_Title
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementView_UnsavedChanges_Title
             {
                 get
                 {
@@ -1190,7 +1190,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementViewModel_ClosedTimePeriod
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementViewModel_ClosedTimePeriod
             {
                 get
                 {
@@ -1201,7 +1201,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveManagementViewModel_OpenTimePeriod
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveManagementViewModel_OpenTimePeriod
             {
                 get
                 {
@@ -1212,7 +1212,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_Activated_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_Activated_lbl
             {
                 get
                 {
@@ -1223,7 +1223,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_ActiveStatus_Tooltip
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_ActiveStatus_Tooltip
             {
                 get
                 {
@@ -1234,7 +1234,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_CreatedDate_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_CreatedDate_lbl
             {
                 get
                 {
@@ -1245,7 +1245,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_Deactivated_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_Deactivated_lbl
             {
                 get
                 {
@@ -1256,7 +1256,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_DeactiveStatus_Tooltip
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_DeactiveStatus_Tooltip
             {
                 get
                 {
@@ -1267,7 +1267,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfile_ExpiredStatus_Tooltip
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfile_ExpiredStatus_Tooltip
             {
                 get
                 {
@@ -1278,7 +1278,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileComment_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileComment_lbl
             {
                 get
                 {
@@ -1289,7 +1289,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileExportSaveDialog_Headline_lbl
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileExportSaveDialog_Headline_lbl
             {
                 get
                 {
@@ -1300,7 +1300,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileManagementHeader_grp
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileManagementHeader_grp
             {
                 get
                 {
@@ -1311,7 +1311,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileManagementViewModel_Information_Caption
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileManagementViewModel_Information_Caption
             {
                 get
                 {
@@ -1322,7 +1322,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileNameDGColumnHeader_col
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileNameDGColumnHeader_col
             {
                 get
                 {
@@ -1333,7 +1333,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfilePluginNameDGColumnHeader_col
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfilePluginNameDGColumnHeader_col
             {
                 get
                 {
@@ -1344,7 +1344,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccess
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccess
             {
                 get
                 {
@@ -1355,7 +1355,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccessActivationStatus
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccessActivationStatus
             {
                 get
                 {
@@ -1366,7 +1366,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccessHeader
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfiles_ConcurrentAccessHeader
             {
                 get
                 {
@@ -1377,7 +1377,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileShortNameDGColumnHeader_col
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileShortNameDGColumnHeader_col
             {
                 get
                 {
@@ -1388,7 +1388,7 @@ namespace Ident.Configuration.Resources
             /// <summary>
             ///   Looks up a localized MessageKey.
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfilesTabItemHeader_ti
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfilesTabItemHeader_ti
             {
                 get
                 {

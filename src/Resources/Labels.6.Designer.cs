@@ -13,13 +13,13 @@ namespace Ident.Configuration.Resources {
         /// </summary>
         public partial class MessageKeys {
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileTableHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileTableHeader_lbl {
                 get {
                     return assayProfileTableHeaderLbl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileVersionDGColumnHeader_col {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileVersionDGColumnHeader_col {
                 get {
                     return assayProfileVersionDgColumnHeaderCol;
                 }
@@ -28,43 +28,43 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(AssayProfileViewModel_Confirmation_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_Confirmation_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_Confirmation_lbl {
                 get {
                     return assayProfileViewModelConfirmationLbl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_Error_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_Error_lbl {
                 get {
                     return assayProfileViewModelErrorLbl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ConfigurationService_ImportSuccessFull_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ConfigurationService_ImportSuccessFull_lbl {
                 get {
                     return configurationServiceImportSuccessFullLbl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Calibration {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Calibration {
                 get {
                     return cyclerManagementButtonsCalibration;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Edit {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Edit {
                 get {
                     return cyclerManagementButtonsEdit;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Remove {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Buttons_Remove {
                 get {
                     return cyclerManagementButtonsRemove;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_DialogHeader {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_DialogHeader {
                 get {
                     return cyclerManagementDialogHeader;
                 }
@@ -73,7 +73,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_DistributionChannelHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_DistributionChannelHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_DistributionChannelHeader_lbl {
                 get {
                     return cyclerManagementDistributionChannelHeaderLbl;
                 }
@@ -82,7 +82,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_EditCycler_DaysUntilNextVerification_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCycler_DaysUntilNextVerification_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCycler_DaysUntilNextVerification_lbl {
                 get {
                     return cyclerManagementEditCyclerDaysUntilNextVerificationLbl;
                 }
@@ -91,7 +91,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_EditCycler_VerificationComment_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCycler_VerificationComment_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCycler_VerificationComment_lbl {
                 get {
                     return cyclerManagementEditCyclerVerificationCommentLbl;
                 }
@@ -100,7 +100,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_EditCyclerHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCyclerHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_EditCyclerHeader_lbl {
                 get {
                     return cyclerManagementEditCyclerHeaderLbl;
                 }
@@ -109,19 +109,19 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_Header)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Header {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_Header {
                 get {
                     return cyclerManagementHeader;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_CancelButton {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_CancelButton {
                 get {
                     return cyclerManagementRemovalConfirmationCancelButton;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_ConfirmButton {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_ConfirmButton {
                 get {
                     return cyclerManagementRemovalConfirmationConfirmButton;
                 }
@@ -130,7 +130,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_RemovalConfirmation_Header)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Header {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Header {
                 get {
                     return cyclerManagementRemovalConfirmationHeader;
                 }
@@ -139,7 +139,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_RemovalConfirmation_Name)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Name {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Name {
                 get {
                     return cyclerManagementRemovalConfirmationName;
                 }
@@ -148,7 +148,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_RemovalConfirmation_Position)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Position {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_Position {
                 get {
                     return cyclerManagementRemovalConfirmationPosition;
                 }
@@ -157,7 +157,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_RemovalConfirmation_SerialNumber)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_SerialNumber {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_RemovalConfirmation_SerialNumber {
                 get {
                     return cyclerManagementRemovalConfirmationSerialNumber;
                 }
@@ -166,7 +166,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_TableHeader)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_TableHeader {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_TableHeader {
                 get {
                     return cyclerManagementTableHeader;
                 }
@@ -175,7 +175,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagement_VerificationCommentHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagement_VerificationCommentHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_VerificationCommentHeader_lbl {
                 get {
                     return cyclerManagementVerificationCommentHeaderLbl;
                 }
@@ -184,7 +184,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridActionsColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridActionsColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridActionsColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridActionsColumnHeaderLbl;
                 }
@@ -193,7 +193,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridCalibrationStatusColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCalibrationStatusColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCalibrationStatusColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridCalibrationStatusColumnHeaderLbl;
                 }
@@ -202,7 +202,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridCyclerNameColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerNameColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerNameColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridCyclerNameColumnHeaderLbl;
                 }
@@ -211,7 +211,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridCyclerStatusColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerStatusColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerStatusColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridCyclerStatusColumnHeaderLbl;
                 }
@@ -220,7 +220,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridCyclerTypeColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerTypeColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridCyclerTypeColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridCyclerTypeColumnHeaderLbl;
                 }
@@ -229,7 +229,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridOpticalConfigurationColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridOpticalConfigurationColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridOpticalConfigurationColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridOpticalConfigurationColumnHeaderLbl;
                 }
@@ -238,7 +238,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridPosColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridPosColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridPosColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridPosColumnHeaderLbl;
                 }
@@ -247,7 +247,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementDataGridSerialNumberColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridSerialNumberColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementDataGridSerialNumberColumnHeader_lbl {
                 get {
                     return cyclerManagementDataGridSerialNumberColumnHeaderLbl;
                 }
@@ -256,7 +256,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(CyclerManagementTabItemHeader_ti)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey CyclerManagementTabItemHeader_ti {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagementTabItemHeader_ti {
                 get {
                     return cyclerManagementTabItemHeaderTi;
                 }
@@ -265,7 +265,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(DeactivateAssayProfile_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey DeactivateAssayProfile_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey DeactivateAssayProfile_btn {
                 get {
                     return deactivateAssayProfileBtn;
                 }
@@ -274,7 +274,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_ActivateUser_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_ActivateUser_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_ActivateUser_lbl {
                 get {
                     return editUserManagementActivateUserLbl;
                 }
@@ -283,7 +283,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_AddUser_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_AddUser_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_AddUser_lbl {
                 get {
                     return editUserManagementAddUserLbl;
                 }
@@ -292,7 +292,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_Cancel_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Cancel_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Cancel_btn {
                 get {
                     return editUserManagementCancelBtn;
                 }
@@ -301,7 +301,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_Comma_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Comma_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Comma_lbl {
                 get {
                     return editUserManagementCommaLbl;
                 }
@@ -310,7 +310,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_ConfirmPass_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_ConfirmPass_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_ConfirmPass_lbl {
                 get {
                     return editUserManagementConfirmPassLbl;
                 }
@@ -319,7 +319,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_EditUser_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_EditUser_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_EditUser_lbl {
                 get {
                     return editUserManagementEditUserLbl;
                 }
@@ -328,7 +328,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_FirstName_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_FirstName_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_FirstName_lbl {
                 get {
                     return editUserManagementFirstNameLbl;
                 }
@@ -337,7 +337,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_LastName_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_LastName_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_LastName_lbl {
                 get {
                     return editUserManagementLastNameLbl;
                 }
@@ -346,7 +346,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_Ok_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Ok_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Ok_btn {
                 get {
                     return editUserManagementOkBtn;
                 }
@@ -355,7 +355,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_Password_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Password_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Password_lbl {
                 get {
                     return editUserManagementPasswordLbl;
                 }
@@ -364,7 +364,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_Roles_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Roles_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_Roles_lbl {
                 get {
                     return editUserManagementRolesLbl;
                 }
@@ -373,7 +373,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserManagement_UserId_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserManagement_UserId_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_UserId_lbl {
                 get {
                     return editUserManagementUserIdLbl;
                 }
@@ -382,7 +382,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserProfile_NoRolesAssigned_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_NoRolesAssigned_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_NoRolesAssigned_lbl {
                 get {
                     return editUserProfileNoRolesAssignedLbl;
                 }
@@ -391,7 +391,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(EditUserView_CapsLockOn_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserView_CapsLockOn_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserView_CapsLockOn_lbl {
                 get {
                     return editUserViewCapsLockOnLbl;
                 }
@@ -400,7 +400,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(ExportAssayProfile_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExportAssayProfile_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExportAssayProfile_lbl {
                 get {
                     return exportAssayProfileLbl;
                 }
@@ -409,7 +409,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_Cancel_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_Cancel_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_Cancel_btn {
                 get {
                     return fileOrDirectoryChooserCancelBtn;
                 }
@@ -418,13 +418,13 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_DateModifiedColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_DateModifiedColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_DateModifiedColumnHeader_lbl {
                 get {
                     return fileOrDirectoryChooserDateModifiedColumnHeaderLbl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_DefaultDialogTitle {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_DefaultDialogTitle {
                 get {
                     return fileOrDirectoryChooserDefaultDialogTitle;
                 }
@@ -433,7 +433,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_FileOrFolderColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_FileOrFolderColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_FileOrFolderColumnHeader_lbl {
                 get {
                     return fileOrDirectoryChooserFileOrFolderColumnHeaderLbl;
                 }
@@ -442,7 +442,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_ImportFileButtonText)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ImportFileButtonText {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ImportFileButtonText {
                 get {
                     return fileOrDirectoryChooserImportFileButtonText;
                 }
@@ -451,7 +451,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_ItemTypeColumnHeader_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ItemTypeColumnHeader_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ItemTypeColumnHeader_lbl {
                 get {
                     return fileOrDirectoryChooserItemTypeColumnHeaderLbl;
                 }
@@ -460,7 +460,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_LookIn_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_LookIn_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_LookIn_lbl {
                 get {
                     return fileOrDirectoryChooserLookInLbl;
                 }
@@ -469,7 +469,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_OK_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_OK_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_OK_btn {
                 get {
                     return fileOrDirectoryChooserOkBtn;
                 }
@@ -478,7 +478,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_OpenButtonText_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_OpenButtonText_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_OpenButtonText_btn {
                 get {
                     return fileOrDirectoryChooserOpenButtonTextBtn;
                 }
@@ -487,13 +487,13 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(FileOrDirectoryChooser_ParentDirectory_ctl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ParentDirectory_ctl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_ParentDirectory_ctl {
                 get {
                     return fileOrDirectoryChooserParentDirectoryCtl;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_Path_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FileOrDirectoryChooser_Path_lbl {
                 get {
                     return fileOrDirectoryChooserPathLbl;
                 }
@@ -502,7 +502,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(IapFilter_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey IapFilter_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey IapFilter_lbl {
                 get {
                     return iapFilterLbl;
                 }
@@ -511,13 +511,13 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(ImportAssayProfile_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ImportAssayProfile_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ImportAssayProfile_btn {
                 get {
                     return importAssayProfileBtn;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ImportDialogCaption_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ImportDialogCaption_lbl {
                 get {
                     return importDialogCaptionLbl;
                 }
@@ -526,7 +526,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(QiagenVersion_VersionNumberSeparator)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey QiagenVersion_VersionNumberSeparator {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey QiagenVersion_VersionNumberSeparator {
                 get {
                     return messageKey188;
                 }
@@ -535,34 +535,34 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(RefreshList_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey RefreshList_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey RefreshList_lbl {
                 get {
-                    return GGLONCLLOCLIMPPALNHPLABCNAILAKFJKOND;
+                    return messageKey189;
                 }
             }
             
             /// <summary>
             ///    [%(ReportProfilesTabItemHeader_ti)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ReportProfilesTabItemHeader_ti {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ReportProfilesTabItemHeader_ti {
                 get {
                     return messageKey190;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey SettingsView_Print {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey SettingsView_Print {
                 get {
                     return messageKey191;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey SettingsView_Save {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey SettingsView_Save {
                 get {
                     return messageKey192;
                 }
             }
             
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey SettingsView_ShowSavedSettings {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey SettingsView_ShowSavedSettings {
                 get {
                     return messageKey193;
                 }
@@ -571,7 +571,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(ShowOnlyActivatedUserProfile_chk)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ShowOnlyActivatedUserProfile_chk {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ShowOnlyActivatedUserProfile_chk {
                 get {
                     return messageKey194;
                 }
@@ -580,7 +580,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(ShowOnlyActiveProfileVersions_chk)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey ShowOnlyActiveProfileVersions_chk {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ShowOnlyActiveProfileVersions_chk {
                 get {
                     return messageKey195;
                 }
@@ -589,7 +589,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_Activated_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_Activated_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_Activated_lbl {
                 get {
                     return messageKey196;
                 }
@@ -598,7 +598,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_ConcurrentAccess)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_ConcurrentAccess {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_ConcurrentAccess {
                 get {
                     return messageKey197;
                 }
@@ -607,7 +607,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_ConcurrentAccessHeader)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_ConcurrentAccessHeader {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_ConcurrentAccessHeader {
                 get {
                     return messageKey198;
                 }
@@ -616,7 +616,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_Deactivated_lbl)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_Deactivated_lbl {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_Deactivated_lbl {
                 get {
                     return messageKey199;
                 }
@@ -625,7 +625,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_New_btn)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_New_btn {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_New_btn {
                 get {
                     return messageKey200;
                 }
@@ -634,7 +634,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagement_NewUserAlreadyCreated)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagement_NewUserAlreadyCreated {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_NewUserAlreadyCreated {
                 get {
                     return messageKey201;
                 }
@@ -643,7 +643,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_EditUser_Tooltip)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_EditUser_Tooltip {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_EditUser_Tooltip {
                 get {
                     return messageKey202;
                 }
@@ -652,7 +652,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_FirstName)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_FirstName {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_FirstName {
                 get {
                     return messageKey203;
                 }
@@ -661,7 +661,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_LastName)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_LastName {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_LastName {
                 get {
                     return messageKey204;
                 }
@@ -670,7 +670,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_Modified)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_Modified {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_Modified {
                 get {
                     return messageKey205;
                 }
@@ -679,7 +679,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_Roles)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_Roles {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_Roles {
                 get {
                     return messageKey206;
                 }
@@ -688,7 +688,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementGridColumn_UserName)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_UserName {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementGridColumn_UserName {
                 get {
                     return messageKey207;
                 }
@@ -697,7 +697,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementHeader_grp)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementHeader_grp {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementHeader_grp {
                 get {
                     return messageKey208;
                 }
@@ -706,7 +706,7 @@ namespace Ident.Configuration.Resources {
             /// <summary>
             ///    [%(UserManagementTabItemHeader_ti)]
             /// </summary>
-            public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserManagementTabItemHeader_ti {
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagementTabItemHeader_ti {
                 get {
                     return messageKey209;
                 }

@@ -680,691 +680,691 @@ namespace Ident.Configuration.Resources {
 		
 		public class MessageKeys {
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _analysisSettingsChanged_ManualChangeOfAssay_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _analysisSettingsChanged_ManualChangeOfAssay_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _analysisSettingsChanged_SignApprovalRelease_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _analysisSettingsChanged_SignApprovalRelease_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _applicationSettingsView_CLIA_compliant_PWD_Rules_chk;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _applicationSettingsView_CLIA_compliant_PWD_Rules_chk;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_ActivationsStatus_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_ActivationsStatus_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_Selected_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_Selected_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_Unselected_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _archiveSettingsChanged_Unselected_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _assayProfileActivated_msg;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileActivated_msg;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _assayProfileActivatedAfterSubstitution_msg;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileActivatedAfterSubstitution_msg;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _assayProfileDeactivated_msg;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileDeactivated_msg;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _assayProfileImported_msg;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileImported_msg;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _assayProfileImportedAfterSubstitution_msg;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileImportedAfterSubstitution_msg;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _calibrationSettingsChanged_DisableUncalibratedCyclers_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _calibrationSettingsChanged_DisableUncalibratedCyclers_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _calibrationSettingsChanged_ShowCalibrationStatus_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _calibrationSettingsChanged_ShowCalibrationStatus_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_NewUserCreated_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_NewUserCreated_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_PasswordChanged_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_PasswordChanged_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UpdateProfileDetails_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UpdateProfileDetails_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UpdateRoles_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UpdateRoles_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UserProfileActivated_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UserProfileActivated_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UserProfileDeactivated_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _editUserProfile_UserProfileDeactivated_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_GeneratedExperimentName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_GeneratedExperimentName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_SelectPattern_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_SelectPattern_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseAssayShortName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseAssayShortName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseDate_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseDate_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UserDefinedString_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UserDefinedString_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UserOperatorName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UserOperatorName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseTime_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseTime_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseWorkListName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _experimentSettingsChanged_UseWorkListName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _finishRunSettingsChanged_ReleaseRun_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _finishRunSettingsChanged_ReleaseRun_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _finishRunSettingsChanged_SignRunRelease_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _finishRunSettingsChanged_SignRunRelease_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingChanged_CustomerSupportMailAddress_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingChanged_CustomerSupportMailAddress_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_MailServerAddress_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_MailServerAddress_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_NotificationEnabled_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_NotificationEnabled_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_Password_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_Password_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_SendThroughMail_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_SendThroughMail_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_StoreInFile_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_StoreInFile_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_UserName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _generalSettingsChanged_UserName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayDevelopment_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayDevelopment_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayExport_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayExport_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayImport_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_AssayImport_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ExportedExperimentsPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ExportedExperimentsPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ExportResultsToLIMS_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ExportResultsToLIMS_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_IdentWorklistsPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_IdentWorklistsPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ImportedExperimentsPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ImportedExperimentsPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ImportWorkListType_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ImportWorkListType_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_LimsFolder_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_LimsFolder_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_LimsWorklistPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_LimsWorklistPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_PathForQiasymphonySPResutFile;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_PathForQiasymphonySPResutFile;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QiaSymphonyASResultFilesPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QiaSymphonyASResultFilesPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QiaSymphonyWorklistPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QiaSymphonyWorklistPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QutTemplatesPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_QutTemplatesPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ReportFolder_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ReportFolder_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ReportProfilesPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_ReportProfilesPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_RetTemplatesPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_RetTemplatesPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_RexFilePathForAssayTesting_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_RexFilePathForAssayTesting_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_SupportPackagesPath_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _localSettingsChanged_SupportPackagesPath_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportConcludingDelete;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportConcludingDelete;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportConcludingImage_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportConcludingImage_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportPageHeader_Delete;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportPageHeader_Delete;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportPageHeaderImage_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _reportSettingsChanged_ReportPageHeaderImage_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_AutoLockTimeInterval_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_AutoLockTimeInterval_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_PasswordRenewalTimeSpan_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_PasswordRenewalTimeSpan_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_UseCLIACompliantPasswordRules_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _userSettingsChanged_UseCLIACompliantPasswordRules_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_EnableCheckSumForLIMSImport_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_EnableCheckSumForLIMSImport_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_FormatOfWorklistName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_FormatOfWorklistName_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ProcessInvalidSamples_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ProcessInvalidSamples_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ProcessUnclearSamples_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ProcessUnclearSamples_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireExpirationDateInClosedMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireExpirationDateInClosedMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireLotNumberInClosedMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireLotNumberInClosedMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireMaterialNumberInClosedMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireMaterialNumberInClosedMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowDate_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowDate_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowOperator_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowOperator_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowTime_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_ShouldAllowTime_adt;
 			
-			private static Qiagen.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_UserDefinedWorklistName_adt;
+			private static Ralsatra.ApplicationFramework.Internationalization.MessageKey _worklistSettingsChanged_UserDefinedWorklistName_adt;
 			
 			static MessageKeys() {
-				_analysisSettingsChanged_ManualChangeOfAssay_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AnalysisSettingsChanged_ManualChangeOfAssay_adt, 140027);
-				_analysisSettingsChanged_SignApprovalRelease_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AnalysisSettingsChanged_SignApprovalRelease_adt, 140077);
-				_applicationSettingsView_CLIA_compliant_PWD_Rules_chk = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk, 140088);
-				_archiveSettingsChanged_ActivationsStatus_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_ActivationsStatus_adt, 140085);
-				_archiveSettingsChanged_Selected_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_Selected_adt, 140086);
-				_archiveSettingsChanged_Unselected_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_Unselected_adt, 140087);
-				_assayProfileActivated_msg = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileActivated_msg, 140000);
-				_assayProfileActivatedAfterSubstitution_msg = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileActivatedAfterSubstitution_msg, 140056);
-				_assayProfileDeactivated_msg = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileDeactivated_msg, 140001);
-				_assayProfileImported_msg = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileImported_msg, 140002);
-				_assayProfileImportedAfterSubstitution_msg = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileImportedAfterSubstitution_msg, 140055);
-				_calibrationSettingsChanged_DisableUncalibratedCyclers_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.CalibrationSettingsChanged_DisableUncalibratedCyclers_adt, 140022);
-				_calibrationSettingsChanged_ShowCalibrationStatus_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.CalibrationSettingsChanged_ShowCalibrationStatus_adt, 140021);
-				_editUserProfile_NewUserCreated_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_NewUserCreated_adt, 140049);
-				_editUserProfile_PasswordChanged_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_PasswordChanged_adt, 140052);
-				_editUserProfile_UpdateProfileDetails_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UpdateProfileDetails_adt, 140054);
-				_editUserProfile_UpdateRoles_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UpdateRoles_adt, 140053);
-				_editUserProfile_UserProfileActivated_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UserProfileActivated_adt, 140051);
-				_editUserProfile_UserProfileDeactivated_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UserProfileDeactivated_adt, 140050);
-				_experimentSettingsChanged_GeneratedExperimentName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_GeneratedExperimentName_adt, 140048);
-				_experimentSettingsChanged_SelectPattern_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_SelectPattern_adt, 140030);
-				_experimentSettingsChanged_UseAssayShortName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseAssayShortName_adt, 140032);
-				_experimentSettingsChanged_UseDate_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseDate_adt, 140033);
-				_experimentSettingsChanged_UserDefinedString_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UserDefinedString_adt, 140031);
-				_experimentSettingsChanged_UserOperatorName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UserOperatorName_adt, 140035);
-				_experimentSettingsChanged_UseTime_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseTime_adt, 140034);
-				_experimentSettingsChanged_UseWorkListName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseWorkListName_adt, 140029);
-				_finishRunSettingsChanged_ReleaseRun_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.FinishRunSettingsChanged_ReleaseRun_adt, 140083);
-				_finishRunSettingsChanged_SignRunRelease_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.FinishRunSettingsChanged_SignRunRelease_adt, 140084);
-				_generalSettingChanged_CustomerSupportMailAddress_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingChanged_CustomerSupportMailAddress_adt, 140004);
-				_generalSettingsChanged_MailServerAddress_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_MailServerAddress_adt, 140007);
-				_generalSettingsChanged_NotificationEnabled_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_NotificationEnabled_adt, 140008);
-				_generalSettingsChanged_Password_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_Password_adt, 140009);
-				_generalSettingsChanged_SendThroughMail_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_SendThroughMail_adt, 140006);
-				_generalSettingsChanged_StoreInFile_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_StoreInFile_adt, 140005);
-				_generalSettingsChanged_UserName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_UserName_adt, 140010);
-				_localSettingsChanged_AssayDevelopment_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayDevelopment_adt, 140039);
-				_localSettingsChanged_AssayExport_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayExport_adt, 140090);
-				_localSettingsChanged_AssayImport_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayImport_adt, 140040);
-				_localSettingsChanged_ExportedExperimentsPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ExportedExperimentsPath_adt, 140046);
-				_localSettingsChanged_ExportResultsToLIMS_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ExportResultsToLIMS_adt, 140082);
-				_localSettingsChanged_IdentWorklistsPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_IdentWorklistsPath_adt, 140043);
-				_localSettingsChanged_ImportedExperimentsPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ImportedExperimentsPath_adt, 140091);
-				_localSettingsChanged_ImportWorkListType_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ImportWorkListType_adt, 140061);
-				_localSettingsChanged_LimsFolder_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_LimsFolder_adt, 140036);
-				_localSettingsChanged_LimsWorklistPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_LimsWorklistPath_adt, 140045);
-				_localSettingsChanged_PathForQiasymphonySPResutFile = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_PathForQiasymphonySPResutFile, 140011);
-				_localSettingsChanged_QiaSymphonyASResultFilesPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QiaSymphonyASResultFilesPath_adt, 140092);
-				_localSettingsChanged_QiaSymphonyWorklistPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QiaSymphonyWorklistPath_adt, 140044);
-				_localSettingsChanged_QutTemplatesPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QutTemplatesPath_adt, 140042);
-				_localSettingsChanged_ReportFolder_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ReportFolder_adt, 140037);
-				_localSettingsChanged_ReportProfilesPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ReportProfilesPath_adt, 140047);
-				_localSettingsChanged_RetTemplatesPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_RetTemplatesPath_adt, 140041);
-				_localSettingsChanged_RexFilePathForAssayTesting_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_RexFilePathForAssayTesting_adt, 140060);
-				_localSettingsChanged_SupportPackagesPath_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_SupportPackagesPath_adt, 140038);
-				_reportSettingsChanged_ReportConcludingDelete = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportConcludingDelete, 140064);
-				_reportSettingsChanged_ReportConcludingImage_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportConcludingImage_adt, 140066);
-				_reportSettingsChanged_ReportPageHeader_Delete = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportPageHeader_Delete, 140067);
-				_reportSettingsChanged_ReportPageHeaderImage_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportPageHeaderImage_adt, 140068);
-				_userSettingsChanged_AutoLockTimeInterval_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_AutoLockTimeInterval_adt, 140026);
-				_userSettingsChanged_PasswordRenewalTimeSpan_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_PasswordRenewalTimeSpan_adt, 140024);
-				_userSettingsChanged_UseCLIACompliantPasswordRules_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_UseCLIACompliantPasswordRules_adt, 140089);
-				_worklistSettingsChanged_EnableCheckSumForLIMSImport_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt, 140069);
-				_worklistSettingsChanged_FormatOfWorklistName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_FormatOfWorklistName_adt, 140013);
-				_worklistSettingsChanged_ProcessInvalidSamples_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ProcessInvalidSamples_adt, 140003);
-				_worklistSettingsChanged_ProcessUnclearSamples_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ProcessUnclearSamples_adt, 140019);
-				_worklistSettingsChanged_RequireExpirationDateInClosedMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt, 140071);
-				_worklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt, 140072);
-				_worklistSettingsChanged_RequireLotNumberInClosedMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireLotNumberInClosedMode_adt, 140073);
-				_worklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt, 140074);
-				_worklistSettingsChanged_RequireMaterialNumberInClosedMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt, 140075);
-				_worklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt, 140076);
-				_worklistSettingsChanged_ShouldAllowDate_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowDate_adt, 140014);
-				_worklistSettingsChanged_ShouldAllowOperator_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowOperator_adt, 140018);
-				_worklistSettingsChanged_ShouldAllowTime_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowTime_adt, 140015);
-				_worklistSettingsChanged_UserDefinedWorklistName_adt = new Qiagen.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_UserDefinedWorklistName_adt, 140016);
+				_analysisSettingsChanged_ManualChangeOfAssay_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AnalysisSettingsChanged_ManualChangeOfAssay_adt, 140027);
+				_analysisSettingsChanged_SignApprovalRelease_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AnalysisSettingsChanged_SignApprovalRelease_adt, 140077);
+				_applicationSettingsView_CLIA_compliant_PWD_Rules_chk = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk, 140088);
+				_archiveSettingsChanged_ActivationsStatus_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_ActivationsStatus_adt, 140085);
+				_archiveSettingsChanged_Selected_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_Selected_adt, 140086);
+				_archiveSettingsChanged_Unselected_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ArchiveSettingsChanged_Unselected_adt, 140087);
+				_assayProfileActivated_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileActivated_msg, 140000);
+				_assayProfileActivatedAfterSubstitution_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileActivatedAfterSubstitution_msg, 140056);
+				_assayProfileDeactivated_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileDeactivated_msg, 140001);
+				_assayProfileImported_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileImported_msg, 140002);
+				_assayProfileImportedAfterSubstitution_msg = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.AssayProfileImportedAfterSubstitution_msg, 140055);
+				_calibrationSettingsChanged_DisableUncalibratedCyclers_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.CalibrationSettingsChanged_DisableUncalibratedCyclers_adt, 140022);
+				_calibrationSettingsChanged_ShowCalibrationStatus_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.CalibrationSettingsChanged_ShowCalibrationStatus_adt, 140021);
+				_editUserProfile_NewUserCreated_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_NewUserCreated_adt, 140049);
+				_editUserProfile_PasswordChanged_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_PasswordChanged_adt, 140052);
+				_editUserProfile_UpdateProfileDetails_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UpdateProfileDetails_adt, 140054);
+				_editUserProfile_UpdateRoles_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UpdateRoles_adt, 140053);
+				_editUserProfile_UserProfileActivated_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UserProfileActivated_adt, 140051);
+				_editUserProfile_UserProfileDeactivated_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.EditUserProfile_UserProfileDeactivated_adt, 140050);
+				_experimentSettingsChanged_GeneratedExperimentName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_GeneratedExperimentName_adt, 140048);
+				_experimentSettingsChanged_SelectPattern_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_SelectPattern_adt, 140030);
+				_experimentSettingsChanged_UseAssayShortName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseAssayShortName_adt, 140032);
+				_experimentSettingsChanged_UseDate_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseDate_adt, 140033);
+				_experimentSettingsChanged_UserDefinedString_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UserDefinedString_adt, 140031);
+				_experimentSettingsChanged_UserOperatorName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UserOperatorName_adt, 140035);
+				_experimentSettingsChanged_UseTime_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseTime_adt, 140034);
+				_experimentSettingsChanged_UseWorkListName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ExperimentSettingsChanged_UseWorkListName_adt, 140029);
+				_finishRunSettingsChanged_ReleaseRun_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.FinishRunSettingsChanged_ReleaseRun_adt, 140083);
+				_finishRunSettingsChanged_SignRunRelease_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.FinishRunSettingsChanged_SignRunRelease_adt, 140084);
+				_generalSettingChanged_CustomerSupportMailAddress_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingChanged_CustomerSupportMailAddress_adt, 140004);
+				_generalSettingsChanged_MailServerAddress_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_MailServerAddress_adt, 140007);
+				_generalSettingsChanged_NotificationEnabled_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_NotificationEnabled_adt, 140008);
+				_generalSettingsChanged_Password_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_Password_adt, 140009);
+				_generalSettingsChanged_SendThroughMail_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_SendThroughMail_adt, 140006);
+				_generalSettingsChanged_StoreInFile_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_StoreInFile_adt, 140005);
+				_generalSettingsChanged_UserName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.GeneralSettingsChanged_UserName_adt, 140010);
+				_localSettingsChanged_AssayDevelopment_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayDevelopment_adt, 140039);
+				_localSettingsChanged_AssayExport_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayExport_adt, 140090);
+				_localSettingsChanged_AssayImport_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_AssayImport_adt, 140040);
+				_localSettingsChanged_ExportedExperimentsPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ExportedExperimentsPath_adt, 140046);
+				_localSettingsChanged_ExportResultsToLIMS_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ExportResultsToLIMS_adt, 140082);
+				_localSettingsChanged_IdentWorklistsPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_IdentWorklistsPath_adt, 140043);
+				_localSettingsChanged_ImportedExperimentsPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ImportedExperimentsPath_adt, 140091);
+				_localSettingsChanged_ImportWorkListType_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ImportWorkListType_adt, 140061);
+				_localSettingsChanged_LimsFolder_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_LimsFolder_adt, 140036);
+				_localSettingsChanged_LimsWorklistPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_LimsWorklistPath_adt, 140045);
+				_localSettingsChanged_PathForQiasymphonySPResutFile = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_PathForQiasymphonySPResutFile, 140011);
+				_localSettingsChanged_QiaSymphonyASResultFilesPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QiaSymphonyASResultFilesPath_adt, 140092);
+				_localSettingsChanged_QiaSymphonyWorklistPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QiaSymphonyWorklistPath_adt, 140044);
+				_localSettingsChanged_QutTemplatesPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_QutTemplatesPath_adt, 140042);
+				_localSettingsChanged_ReportFolder_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ReportFolder_adt, 140037);
+				_localSettingsChanged_ReportProfilesPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_ReportProfilesPath_adt, 140047);
+				_localSettingsChanged_RetTemplatesPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_RetTemplatesPath_adt, 140041);
+				_localSettingsChanged_RexFilePathForAssayTesting_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_RexFilePathForAssayTesting_adt, 140060);
+				_localSettingsChanged_SupportPackagesPath_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.LocalSettingsChanged_SupportPackagesPath_adt, 140038);
+				_reportSettingsChanged_ReportConcludingDelete = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportConcludingDelete, 140064);
+				_reportSettingsChanged_ReportConcludingImage_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportConcludingImage_adt, 140066);
+				_reportSettingsChanged_ReportPageHeader_Delete = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportPageHeader_Delete, 140067);
+				_reportSettingsChanged_ReportPageHeaderImage_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.ReportSettingsChanged_ReportPageHeaderImage_adt, 140068);
+				_userSettingsChanged_AutoLockTimeInterval_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_AutoLockTimeInterval_adt, 140026);
+				_userSettingsChanged_PasswordRenewalTimeSpan_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_PasswordRenewalTimeSpan_adt, 140024);
+				_userSettingsChanged_UseCLIACompliantPasswordRules_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.UserSettingsChanged_UseCLIACompliantPasswordRules_adt, 140089);
+				_worklistSettingsChanged_EnableCheckSumForLIMSImport_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt, 140069);
+				_worklistSettingsChanged_FormatOfWorklistName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_FormatOfWorklistName_adt, 140013);
+				_worklistSettingsChanged_ProcessInvalidSamples_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ProcessInvalidSamples_adt, 140003);
+				_worklistSettingsChanged_ProcessUnclearSamples_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ProcessUnclearSamples_adt, 140019);
+				_worklistSettingsChanged_RequireExpirationDateInClosedMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt, 140071);
+				_worklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt, 140072);
+				_worklistSettingsChanged_RequireLotNumberInClosedMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireLotNumberInClosedMode_adt, 140073);
+				_worklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt, 140074);
+				_worklistSettingsChanged_RequireMaterialNumberInClosedMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt, 140075);
+				_worklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt, 140076);
+				_worklistSettingsChanged_ShouldAllowDate_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowDate_adt, 140014);
+				_worklistSettingsChanged_ShouldAllowOperator_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowOperator_adt, 140018);
+				_worklistSettingsChanged_ShouldAllowTime_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_ShouldAllowTime_adt, 140015);
+				_worklistSettingsChanged_UserDefinedWorklistName_adt = new Ralsatra.ApplicationFramework.Internationalization.MessageKey(LogMessages.ResourceManager, ResourceNames.WorklistSettingsChanged_UserDefinedWorklistName_adt, 140016);
 			}
 			
 			public MessageKeys() {
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AnalysisSettingsChanged_ManualChangeOfAssay_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AnalysisSettingsChanged_ManualChangeOfAssay_adt {
 				get {
 					return MessageKeys._analysisSettingsChanged_ManualChangeOfAssay_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AnalysisSettingsChanged_SignApprovalRelease_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AnalysisSettingsChanged_SignApprovalRelease_adt {
 				get {
 					return MessageKeys._analysisSettingsChanged_SignApprovalRelease_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ApplicationSettingsView_CLIA_compliant_PWD_Rules_chk {
 				get {
 					return MessageKeys._applicationSettingsView_CLIA_compliant_PWD_Rules_chk;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_ActivationsStatus_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_ActivationsStatus_adt {
 				get {
 					return MessageKeys._archiveSettingsChanged_ActivationsStatus_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_Selected_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_Selected_adt {
 				get {
 					return MessageKeys._archiveSettingsChanged_Selected_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_Unselected_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ArchiveSettingsChanged_Unselected_adt {
 				get {
 					return MessageKeys._archiveSettingsChanged_Unselected_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileActivated_msg {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileActivated_msg {
 				get {
 					return MessageKeys._assayProfileActivated_msg;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileActivatedAfterSubstitution_msg {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileActivatedAfterSubstitution_msg {
 				get {
 					return MessageKeys._assayProfileActivatedAfterSubstitution_msg;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileDeactivated_msg {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileDeactivated_msg {
 				get {
 					return MessageKeys._assayProfileDeactivated_msg;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileImported_msg {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileImported_msg {
 				get {
 					return MessageKeys._assayProfileImported_msg;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey AssayProfileImportedAfterSubstitution_msg {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileImportedAfterSubstitution_msg {
 				get {
 					return MessageKeys._assayProfileImportedAfterSubstitution_msg;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey CalibrationSettingsChanged_DisableUncalibratedCyclers_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CalibrationSettingsChanged_DisableUncalibratedCyclers_adt {
 				get {
 					return MessageKeys._calibrationSettingsChanged_DisableUncalibratedCyclers_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey CalibrationSettingsChanged_ShowCalibrationStatus_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey CalibrationSettingsChanged_ShowCalibrationStatus_adt {
 				get {
 					return MessageKeys._calibrationSettingsChanged_ShowCalibrationStatus_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_NewUserCreated_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_NewUserCreated_adt {
 				get {
 					return MessageKeys._editUserProfile_NewUserCreated_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_PasswordChanged_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_PasswordChanged_adt {
 				get {
 					return MessageKeys._editUserProfile_PasswordChanged_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UpdateProfileDetails_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UpdateProfileDetails_adt {
 				get {
 					return MessageKeys._editUserProfile_UpdateProfileDetails_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UpdateRoles_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UpdateRoles_adt {
 				get {
 					return MessageKeys._editUserProfile_UpdateRoles_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UserProfileActivated_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UserProfileActivated_adt {
 				get {
 					return MessageKeys._editUserProfile_UserProfileActivated_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UserProfileDeactivated_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserProfile_UserProfileDeactivated_adt {
 				get {
 					return MessageKeys._editUserProfile_UserProfileDeactivated_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_GeneratedExperimentName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_GeneratedExperimentName_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_GeneratedExperimentName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_SelectPattern_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_SelectPattern_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_SelectPattern_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseAssayShortName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseAssayShortName_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UseAssayShortName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseDate_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseDate_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UseDate_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UserDefinedString_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UserDefinedString_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UserDefinedString_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UserOperatorName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UserOperatorName_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UserOperatorName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseTime_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseTime_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UseTime_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseWorkListName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ExperimentSettingsChanged_UseWorkListName_adt {
 				get {
 					return MessageKeys._experimentSettingsChanged_UseWorkListName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey FinishRunSettingsChanged_ReleaseRun_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FinishRunSettingsChanged_ReleaseRun_adt {
 				get {
 					return MessageKeys._finishRunSettingsChanged_ReleaseRun_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey FinishRunSettingsChanged_SignRunRelease_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey FinishRunSettingsChanged_SignRunRelease_adt {
 				get {
 					return MessageKeys._finishRunSettingsChanged_SignRunRelease_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingChanged_CustomerSupportMailAddress_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingChanged_CustomerSupportMailAddress_adt {
 				get {
 					return MessageKeys._generalSettingChanged_CustomerSupportMailAddress_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_MailServerAddress_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_MailServerAddress_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_MailServerAddress_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_NotificationEnabled_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_NotificationEnabled_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_NotificationEnabled_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_Password_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_Password_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_Password_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_SendThroughMail_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_SendThroughMail_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_SendThroughMail_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_StoreInFile_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_StoreInFile_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_StoreInFile_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_UserName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey GeneralSettingsChanged_UserName_adt {
 				get {
 					return MessageKeys._generalSettingsChanged_UserName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayDevelopment_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayDevelopment_adt {
 				get {
 					return MessageKeys._localSettingsChanged_AssayDevelopment_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayExport_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayExport_adt {
 				get {
 					return MessageKeys._localSettingsChanged_AssayExport_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayImport_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_AssayImport_adt {
 				get {
 					return MessageKeys._localSettingsChanged_AssayImport_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ExportedExperimentsPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ExportedExperimentsPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ExportedExperimentsPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ExportResultsToLIMS_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ExportResultsToLIMS_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ExportResultsToLIMS_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_IdentWorklistsPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_IdentWorklistsPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_IdentWorklistsPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ImportedExperimentsPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ImportedExperimentsPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ImportedExperimentsPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ImportWorkListType_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ImportWorkListType_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ImportWorkListType_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_LimsFolder_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_LimsFolder_adt {
 				get {
 					return MessageKeys._localSettingsChanged_LimsFolder_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_LimsWorklistPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_LimsWorklistPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_LimsWorklistPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_PathForQiasymphonySPResutFile {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_PathForQiasymphonySPResutFile {
 				get {
 					return MessageKeys._localSettingsChanged_PathForQiasymphonySPResutFile;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QiaSymphonyASResultFilesPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QiaSymphonyASResultFilesPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_QiaSymphonyASResultFilesPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QiaSymphonyWorklistPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QiaSymphonyWorklistPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_QiaSymphonyWorklistPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QutTemplatesPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_QutTemplatesPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_QutTemplatesPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ReportFolder_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ReportFolder_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ReportFolder_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ReportProfilesPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_ReportProfilesPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_ReportProfilesPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_RetTemplatesPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_RetTemplatesPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_RetTemplatesPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_RexFilePathForAssayTesting_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_RexFilePathForAssayTesting_adt {
 				get {
 					return MessageKeys._localSettingsChanged_RexFilePathForAssayTesting_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_SupportPackagesPath_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey LocalSettingsChanged_SupportPackagesPath_adt {
 				get {
 					return MessageKeys._localSettingsChanged_SupportPackagesPath_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportConcludingDelete {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportConcludingDelete {
 				get {
 					return MessageKeys._reportSettingsChanged_ReportConcludingDelete;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportConcludingImage_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportConcludingImage_adt {
 				get {
 					return MessageKeys._reportSettingsChanged_ReportConcludingImage_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportPageHeader_Delete {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportPageHeader_Delete {
 				get {
 					return MessageKeys._reportSettingsChanged_ReportPageHeader_Delete;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportPageHeaderImage_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey ReportSettingsChanged_ReportPageHeaderImage_adt {
 				get {
 					return MessageKeys._reportSettingsChanged_ReportPageHeaderImage_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_AutoLockTimeInterval_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_AutoLockTimeInterval_adt {
 				get {
 					return MessageKeys._userSettingsChanged_AutoLockTimeInterval_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_PasswordRenewalTimeSpan_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_PasswordRenewalTimeSpan_adt {
 				get {
 					return MessageKeys._userSettingsChanged_PasswordRenewalTimeSpan_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_UseCLIACompliantPasswordRules_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey UserSettingsChanged_UseCLIACompliantPasswordRules_adt {
 				get {
 					return MessageKeys._userSettingsChanged_UseCLIACompliantPasswordRules_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_EnableCheckSumForLIMSImport_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_FormatOfWorklistName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_FormatOfWorklistName_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_FormatOfWorklistName_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ProcessInvalidSamples_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ProcessInvalidSamples_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_ProcessInvalidSamples_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ProcessUnclearSamples_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ProcessUnclearSamples_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_ProcessUnclearSamples_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireExpirationDateInClosedMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireLotNumberInClosedMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireLotNumberInClosedMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireLotNumberInClosedMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireMaterialNumberInClosedMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowDate_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowDate_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_ShouldAllowDate_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowOperator_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowOperator_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_ShouldAllowOperator_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowTime_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_ShouldAllowTime_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_ShouldAllowTime_adt;
 				}
 			}
 			
-			public static Qiagen.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_UserDefinedWorklistName_adt {
+			public static Ralsatra.ApplicationFramework.Internationalization.MessageKey WorklistSettingsChanged_UserDefinedWorklistName_adt {
 				get {
 					return MessageKeys._worklistSettingsChanged_UserDefinedWorklistName_adt;
 				}

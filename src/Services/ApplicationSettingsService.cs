@@ -18,7 +18,7 @@ namespace Ident.Configuration.Services
     using Ident.ObjectModel;
     using Ident.ObjectModel.ApplicationSettings;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
     using Ralsatra.ApplicationFramework.Foundation.CommonInterfaces;
     using Ralsatra.ApplicationFramework.Foundation.Security;
@@ -363,7 +363,7 @@ namespace Ident.Configuration.Services
         public void SaveReportSettings(SettingsReportGenerationEvents.SettingsReportGenerationCompletedArgs arguments, string settingsReportFileName)
         {
             // The renderer is resolved from the service locator at call time, not held as a field.
-            var reportRenderingService = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IReportRenderer>();
+            var reportRenderingService = CommonServiceLocator.ServiceLocator.Current.GetInstance<IReportRenderer>();
             byte[] workListReportPdf = reportRenderingService.RefreshReport(arguments.DataSources, arguments.ReportStream);
 
             // The PDF is written with both a user and an owner password before preview, because

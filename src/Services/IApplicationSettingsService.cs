@@ -2,9 +2,9 @@ namespace Ident.Configuration.Services
 {
     using System.Collections.Generic;
     using System.Windows.Media.Imaging;
-    using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
-    using Qiagen.ApplicationFramework.Internationalization;
-    using Qiagen.Theme.Utility;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+    using Ralsatra.ApplicationFramework.Internationalization;
+    using Ralsatra.Theme.Utility;
     using Ident.Configuration.Dialogs.ApplicationSettings;
     using Ident.Infrastructure.Events.ReportViewer.SettingsReportGenerationEvents;
     using Ident.ObjectModel.ApplicationSettings;
@@ -37,12 +37,12 @@ namespace Ident.Configuration.Services
         /// <summary>
         /// Gets all errors during field validation.
         /// </summary>
-        QiagenObservableCollection<MessageItem> FieldValidationErrors { get; }
+        RalsatraObservableCollection<MessageItem> FieldValidationErrors { get; }
 
         /// <summary>
         /// Gets all errors of local and global settings.
         /// </summary>
-        QiagenObservableCollection<MessageItem> ErrorsAndWarnings { get; }
+        RalsatraObservableCollection<MessageItem> ErrorsAndWarnings { get; }
 
         /// <summary>
         /// Gets the file name.
@@ -52,14 +52,14 @@ namespace Ident.Configuration.Services
         /// <summary>
         /// Gets message informing user on resizing of image.
         /// </summary>
-        QiagenMessage ImageResizeConfirmationMsg { get; }
+        RalsatraMessage ImageResizeConfirmationMsg { get; }
 
         /// <summary>
         /// Determines whether the specified errors contains an error.
         /// </summary>
         /// <param name="messages">The messages to look for errors.</param>
         /// <returns>True, if any if the messages is error; otherwise, false.</returns>
-        bool HasErrors(QiagenObservableCollection<MessageItem> messages);
+        bool HasErrors(RalsatraObservableCollection<MessageItem> messages);
 
         /// <summary>
         /// Saves the report settings.
@@ -83,7 +83,7 @@ namespace Ident.Configuration.Services
         /// </summary>
         /// <param name="messages">Contains errors and warnings.</param>
         /// <returns>True, if any of the global settngs have non empty value.</returns>
-        bool CanPrintSettings(QiagenObservableCollection<MessageItem> messages);
+        bool CanPrintSettings(RalsatraObservableCollection<MessageItem> messages);
 
         /// <summary>
         /// Apply password rules.

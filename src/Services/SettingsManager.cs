@@ -10,13 +10,13 @@ using Ident.ObjectModel.ApplicationSettings;
 using Ident.ObjectModel.AuditTrail;
 using Ident.ObjectModel.Utility;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Qiagen.ApplicationFramework.Foundation.Data;
-using Qiagen.ApplicationFramework.Foundation.Logging;
-using Qiagen.ApplicationFramework.Foundation.Security;
-using Qiagen.ApplicationFramework.Foundation.Services;
-using Qiagen.ApplicationFramework.Internationalization;
+using Ralsatra.ApplicationFramework.Foundation.Data;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Foundation.Security;
+using Ralsatra.ApplicationFramework.Foundation.Services;
+using Ralsatra.ApplicationFramework.Internationalization;
 using LogMessages = Ident.Configuration.Resources.LogMessages;
 
 namespace Ident.Configuration.Services
@@ -44,7 +44,7 @@ namespace Ident.Configuration.Services
         /// The container is kept so the session controller and the audit logger are resolved at
         /// call time rather than at construction.
         /// </summary>
-        public SettingsManager(IEventAggregator eventAggregator, IQiagenLoggerFacade logger, IUnityContainer container,
+        public SettingsManager(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IUnityContainer container,
                                IUnitOfWorkFactory unitOfWorkFactory, IApplicationIdService applicationIdService,
                                ISystemSettingsRepository systemSettingsRepository,
                                ILocalSettingsRepository localSettingsRepository, IArchiveDatabaseRepository archiveDatabaseRepository)
@@ -351,9 +351,9 @@ namespace Ident.Configuration.Services
         /// Returns an empty list when nothing differs. The save still runs in that case, but it
         /// writes no audit entries.
         /// </summary>
-        private IEnumerable<QiagenMessage> PopulateSystemSettingsChangeLog(SystemSettings newSettings)
+        private IEnumerable<RalsatraMessage> PopulateSystemSettingsChangeLog(SystemSettings newSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
 
             SystemSettings currentSettings = GetSystemSettings();
             GetChangeLogs(newSettings, changeLog, currentSettings);
@@ -365,7 +365,7 @@ namespace Ident.Configuration.Services
         /// user management, analysis, experiment, then finish run. Report settings are not compared
         /// here.
         /// </summary>
-        private void GetChangeLogs(SystemSettings newSettings, List<QiagenMessage> changeLog, SystemSettings currentSettings)
+        private void GetChangeLogs(SystemSettings newSettings, List<RalsatraMessage> changeLog, SystemSettings currentSettings)
         {
             changeLog.AddRange(PopulateWorklistSettingsChangeLog(currentSettings.WorklistSystemSettings, newSettings.WorklistSystemSettings));
             changeLog.AddRange(PopulateCalibrationSettingsChangeLog(currentSettings.CalibrationSystemSettings, newSettings.CalibrationSystemSettings));
@@ -375,9 +375,9 @@ namespace Ident.Configuration.Services
             changeLog.AddRange(PopulateFinishRunSettingsChangeLog(currentSettings.FinishRunSystemSettings, newSettings.FinishRunSystemSettings));
         }
 
-        private IEnumerable<QiagenMessage> PopulateSystemSettingsChangeLog(SystemSettings newSettings, string reportHeaderImageFileName, string reportConcludingImageFileName)
+        private IEnumerable<RalsatraMessage> PopulateSystemSettingsChangeLog(SystemSettings newSettings, string reportHeaderImageFileName, string reportConcludingImageFileName)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             SystemSettings currentSettings = GetSystemSettings();
             GetChangeLogs(newSettings, changeLog, currentSettings);
             // Report changes are appended after all other sections.
@@ -387,45 +387,45 @@ namespace Ident.Configuration.Services
         }
 
 
-        private IEnumerable<QiagenMessage> PopulateWorklistSettingsChangeLog(WorklistSystemSettings currentWorklistSettings, WorklistSystemSettings newWorklistSettings)
+        private IEnumerable<RalsatraMessage> PopulateWorklistSettingsChangeLog(WorklistSystemSettings currentWorklistSettings, WorklistSystemSettings newWorklistSettings)
         {
             // Each differing setting adds one entry carrying the old value and then the new value.
             // Unchanged settings add nothing.
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
 
             if (currentWorklistSettings.RequireMaterialNumberInUserDefinedTestMode != newWorklistSettings.RequireMaterialNumberInUserDefinedTestMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireMaterialNumberInUserDefinedTestMode_adt,
                     currentWorklistSettings.RequireMaterialNumberInUserDefinedTestMode, newWorklistSettings.RequireMaterialNumberInUserDefinedTestMode));
             }
 
             if (currentWorklistSettings.RequireExpiryDateInUserDefinedTestMode != newWorklistSettings.RequireExpiryDateInUserDefinedTestMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireExpirationDateInUserDefinedTestMode_adt,
                     currentWorklistSettings.RequireExpiryDateInUserDefinedTestMode, newWorklistSettings.RequireExpiryDateInUserDefinedTestMode));
             }
 
             if (currentWorklistSettings.RequireLotNumberInUserDefinedTestMode != newWorklistSettings.RequireLotNumberInUserDefinedTestMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireLotNumberInUserDefinedTestMode_adt,
                     currentWorklistSettings.RequireLotNumberInUserDefinedTestMode, newWorklistSettings.RequireLotNumberInUserDefinedTestMode));
             }
 
             if (currentWorklistSettings.RequireMaterialNumberInClosedMode != newWorklistSettings.RequireMaterialNumberInClosedMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireMaterialNumberInClosedMode_adt,
                     currentWorklistSettings.RequireMaterialNumberInClosedMode, newWorklistSettings.RequireMaterialNumberInClosedMode));
             }
 
             if (currentWorklistSettings.RequireExpiryDateInClosedMode != newWorklistSettings.RequireExpiryDateInClosedMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireExpirationDateInClosedMode_adt,
                     currentWorklistSettings.RequireExpiryDateInClosedMode, newWorklistSettings.RequireExpiryDateInClosedMode));
             }
 
             if (currentWorklistSettings.RequireLotNumberInClosedMode != newWorklistSettings.RequireLotNumberInClosedMode)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireLotNumberInClosedMode_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_RequireLotNumberInClosedMode_adt,
                     currentWorklistSettings.RequireLotNumberInClosedMode, newWorklistSettings.RequireLotNumberInClosedMode));
             }
 
@@ -433,43 +433,43 @@ namespace Ident.Configuration.Services
             // CheckSettings, so a change from "Run_A" to "run_a" is logged here.
             if (string.Compare(currentWorklistSettings.FormatOfWorklistName, newWorklistSettings.FormatOfWorklistName, StringComparison.Ordinal) != 0)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_FormatOfWorklistName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_FormatOfWorklistName_adt,
                     currentWorklistSettings.FormatOfWorklistName, newWorklistSettings.FormatOfWorklistName));
             }
 
             if (string.Compare(currentWorklistSettings.UserDefinedWorklistName, newWorklistSettings.UserDefinedWorklistName, StringComparison.Ordinal) != 0)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_UserDefinedWorklistName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_UserDefinedWorklistName_adt,
                     currentWorklistSettings.UserDefinedWorklistName, newWorklistSettings.UserDefinedWorklistName));
             }
 
             if (currentWorklistSettings.ShouldAllowDate != newWorklistSettings.ShouldAllowDate)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowDate_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowDate_adt,
                     currentWorklistSettings.ShouldAllowDate, newWorklistSettings.ShouldAllowDate));
             }
 
             if (currentWorklistSettings.ShouldAllowTime != newWorklistSettings.ShouldAllowTime)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowTime_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowTime_adt,
                     currentWorklistSettings.ShouldAllowTime, newWorklistSettings.ShouldAllowTime));
             }
 
             if (currentWorklistSettings.ShouldAllowOperator != newWorklistSettings.ShouldAllowOperator)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowOperator_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ShouldAllowOperator_adt,
                     currentWorklistSettings.ShouldAllowOperator, newWorklistSettings.ShouldAllowOperator));
             }
 
             if (currentWorklistSettings.IsProcessingOfUnclearSampleAllowed != newWorklistSettings.IsProcessingOfUnclearSampleAllowed)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ProcessUnclearSamples_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_ProcessUnclearSamples_adt,
                     currentWorklistSettings.IsProcessingOfUnclearSampleAllowed, newWorklistSettings.IsProcessingOfUnclearSampleAllowed));
             }
 
             if (currentWorklistSettings.EnableChecksumForLIMSImport != newWorklistSettings.EnableChecksumForLIMSImport)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.WorklistSettingsChanged_EnableCheckSumForLIMSImport_adt,
                     currentWorklistSettings.EnableChecksumForLIMSImport, newWorklistSettings.EnableChecksumForLIMSImport));
             }
 
@@ -477,27 +477,27 @@ namespace Ident.Configuration.Services
         }
 
 
-        private IEnumerable<QiagenMessage> PopulateCalibrationSettingsChangeLog(CalibrationSystemSettings currentCalibrationSettings, CalibrationSystemSettings newCalibrationSettings)
+        private IEnumerable<RalsatraMessage> PopulateCalibrationSettingsChangeLog(CalibrationSystemSettings currentCalibrationSettings, CalibrationSystemSettings newCalibrationSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             // Calibration has a single audited flag. A change logs its old and new boolean value.
             if (currentCalibrationSettings.DisableUncalibratedCyclers != newCalibrationSettings.DisableUncalibratedCyclers)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.CalibrationSettingsChanged_DisableUncalibratedCyclers_adt, currentCalibrationSettings.DisableUncalibratedCyclers, newCalibrationSettings.DisableUncalibratedCyclers));
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.CalibrationSettingsChanged_DisableUncalibratedCyclers_adt, currentCalibrationSettings.DisableUncalibratedCyclers, newCalibrationSettings.DisableUncalibratedCyclers));
             }
 
             return changeLog;
         }
 
-        private IEnumerable<QiagenMessage> PopulateUserManagementSettingsChangeLog(UserManagementSystemSettings currentUserManagementSettings, UserManagementSystemSettings newUserManagementSettings)
+        private IEnumerable<RalsatraMessage> PopulateUserManagementSettingsChangeLog(UserManagementSystemSettings currentUserManagementSettings, UserManagementSystemSettings newUserManagementSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             // The TimeSpan values are compared exactly but logged as TotalDays. A change from 90
             // to 90.5 days logs "90" and "90.5". Because TotalDays is a double, a change of a few
             // hours still shows up as a fractional difference.
             if (currentUserManagementSettings.PasswordRenewalTimeSpan != newUserManagementSettings.PasswordRenewalTimeSpan)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.UserSettingsChanged_PasswordRenewalTimeSpan_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.UserSettingsChanged_PasswordRenewalTimeSpan_adt,
                     currentUserManagementSettings.PasswordRenewalTimeSpan.TotalDays, newUserManagementSettings.PasswordRenewalTimeSpan.TotalDays));
             }
 
@@ -505,47 +505,47 @@ namespace Ident.Configuration.Services
             // appears as 0.5.
             if (currentUserManagementSettings.AutoLockTimeInterval != newUserManagementSettings.AutoLockTimeInterval)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.UserSettingsChanged_AutoLockTimeInterval_adt, currentUserManagementSettings.AutoLockTimeInterval.TotalMinutes, newUserManagementSettings.AutoLockTimeInterval.TotalMinutes));
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.UserSettingsChanged_AutoLockTimeInterval_adt, currentUserManagementSettings.AutoLockTimeInterval.TotalMinutes, newUserManagementSettings.AutoLockTimeInterval.TotalMinutes));
             }
 
             if (currentUserManagementSettings.UseCLIACompliantPasswordRules != newUserManagementSettings.UseCLIACompliantPasswordRules)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.UserSettingsChanged_UseCLIACompliantPasswordRules_adt, currentUserManagementSettings.UseCLIACompliantPasswordRules, newUserManagementSettings.UseCLIACompliantPasswordRules));
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.UserSettingsChanged_UseCLIACompliantPasswordRules_adt, currentUserManagementSettings.UseCLIACompliantPasswordRules, newUserManagementSettings.UseCLIACompliantPasswordRules));
             }
 
             return changeLog;
         }
 
-        private IEnumerable<QiagenMessage> PopulateAnalysisSettingsChangeLog(AnalysisSystemSettings currentAnalysisSettings, AnalysisSystemSettings newAnalysisSettings)
+        private IEnumerable<RalsatraMessage> PopulateAnalysisSettingsChangeLog(AnalysisSystemSettings currentAnalysisSettings, AnalysisSystemSettings newAnalysisSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             if (currentAnalysisSettings.ShouldAllowIgnoreInvalidControls != newAnalysisSettings.ShouldAllowIgnoreInvalidControls)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.AnalysisSettingsChanged_ManualChangeOfAssay_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.AnalysisSettingsChanged_ManualChangeOfAssay_adt,
                     currentAnalysisSettings.ShouldAllowIgnoreInvalidControls, newAnalysisSettings.ShouldAllowIgnoreInvalidControls));
             }
 
             if (currentAnalysisSettings.UserMustSignApprovalRelease != newAnalysisSettings.UserMustSignApprovalRelease)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.AnalysisSettingsChanged_SignApprovalRelease_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.AnalysisSettingsChanged_SignApprovalRelease_adt,
                     currentAnalysisSettings.UserMustSignApprovalRelease, newAnalysisSettings.UserMustSignApprovalRelease));
             }
 
             return changeLog;
         }
 
-        private IEnumerable<QiagenMessage> PopulateFinishRunSettingsChangeLog(FinishRunSystemSettings currentFinishRunSettings, FinishRunSystemSettings newFinishRunSettings)
+        private IEnumerable<RalsatraMessage> PopulateFinishRunSettingsChangeLog(FinishRunSystemSettings currentFinishRunSettings, FinishRunSystemSettings newFinishRunSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             if (currentFinishRunSettings.UserMustReleaseRun != newFinishRunSettings.UserMustReleaseRun)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.FinishRunSettingsChanged_ReleaseRun_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.FinishRunSettingsChanged_ReleaseRun_adt,
                     currentFinishRunSettings.UserMustReleaseRun, newFinishRunSettings.UserMustReleaseRun));
             }
 
             if (currentFinishRunSettings.UserMustSignReleaseOfRun != newFinishRunSettings.UserMustSignReleaseOfRun)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.FinishRunSettingsChanged_SignRunRelease_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.FinishRunSettingsChanged_SignRunRelease_adt,
                     currentFinishRunSettings.UserMustSignReleaseOfRun, newFinishRunSettings.UserMustSignReleaseOfRun));
             }
 
@@ -556,9 +556,9 @@ namespace Ident.Configuration.Services
         /// Compares only the two image fields. reportLogoFileName is quoted for the page header
         /// image and reportFooterImage for the concluding image.
         /// </summary>
-        private IEnumerable<QiagenMessage> PopulateReportSettingsChangeLog(ReportSystemSettings currentReportSettings, ReportSystemSettings newReportSettings, string reportLogoFileName, string reportFooterImage)
+        private IEnumerable<RalsatraMessage> PopulateReportSettingsChangeLog(ReportSystemSettings currentReportSettings, ReportSystemSettings newReportSettings, string reportLogoFileName, string reportFooterImage)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
 
             // string.Equals compares ordinally and treats two nulls as equal. The entry quotes the
             // file name passed by the caller, not the stored image value. A null or empty file
@@ -567,11 +567,11 @@ namespace Ident.Configuration.Services
             {
                 if (!string.IsNullOrEmpty(reportLogoFileName))
                 {
-                    changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportPageHeaderImage_adt, reportLogoFileName));
+                    changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportPageHeaderImage_adt, reportLogoFileName));
                 }
                 else
                 {
-                    changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportPageHeader_Delete));
+                    changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportPageHeader_Delete));
                 }
             }
 
@@ -579,11 +579,11 @@ namespace Ident.Configuration.Services
             {
                 if (!string.IsNullOrEmpty(reportFooterImage))
                 {
-                    changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportConcludingImage_adt, reportFooterImage));
+                    changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportConcludingImage_adt, reportFooterImage));
                 }
                 else
                 {
-                    changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportConcludingDelete));
+                    changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ReportSettingsChanged_ReportConcludingDelete));
                 }
             }
 
@@ -591,19 +591,19 @@ namespace Ident.Configuration.Services
         }
 
 
-        private IEnumerable<QiagenMessage> PopulateExperimentSettingsChangeLog(ExperimentSystemSettings currentExperimentSettings, ExperimentSystemSettings newExperimentSettings)
+        private IEnumerable<RalsatraMessage> PopulateExperimentSettingsChangeLog(ExperimentSystemSettings currentExperimentSettings, ExperimentSystemSettings newExperimentSettings)
         {
 
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
             if (currentExperimentSettings.ShouldUseWorklistName != newExperimentSettings.ShouldUseWorklistName)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseWorkListName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseWorkListName_adt,
                     currentExperimentSettings.ShouldUseWorklistName, newExperimentSettings.ShouldUseWorklistName));
             }
 
             if (currentExperimentSettings.ShouldSelectPattern != newExperimentSettings.ShouldSelectPattern)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_SelectPattern_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_SelectPattern_adt,
                     currentExperimentSettings.ShouldSelectPattern, newExperimentSettings.ShouldSelectPattern));
             }
 
@@ -611,37 +611,37 @@ namespace Ident.Configuration.Services
             // user-defined string is logged.
             if (string.Compare(currentExperimentSettings.GeneratedExperimentName, newExperimentSettings.GeneratedExperimentName, StringComparison.Ordinal) != 0)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_GeneratedExperimentName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_GeneratedExperimentName_adt,
                     currentExperimentSettings.GeneratedExperimentName, newExperimentSettings.GeneratedExperimentName));
             }
 
             if (string.Compare(currentExperimentSettings.UserDefinedString, newExperimentSettings.UserDefinedString, StringComparison.Ordinal) != 0)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UserDefinedString_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UserDefinedString_adt,
                     currentExperimentSettings.UserDefinedString, newExperimentSettings.UserDefinedString));
             }
 
             if (currentExperimentSettings.ShouldSelectShortNameForAssay != newExperimentSettings.ShouldSelectShortNameForAssay)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseAssayShortName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseAssayShortName_adt,
                     currentExperimentSettings.ShouldSelectShortNameForAssay, newExperimentSettings.ShouldSelectShortNameForAssay));
             }
 
             if (currentExperimentSettings.ShouldSelectDate != newExperimentSettings.ShouldSelectDate)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseDate_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseDate_adt,
                     currentExperimentSettings.ShouldSelectDate, newExperimentSettings.ShouldSelectDate));
             }
 
             if (currentExperimentSettings.ShouldSelectTime != newExperimentSettings.ShouldSelectTime)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseTime_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UseTime_adt,
                     currentExperimentSettings.ShouldSelectTime, newExperimentSettings.ShouldSelectTime));
             }
 
             if (currentExperimentSettings.ShouldSelectOperator != newExperimentSettings.ShouldSelectOperator)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UserOperatorName_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.ExperimentSettingsChanged_UserOperatorName_adt,
                     currentExperimentSettings.ShouldSelectOperator, newExperimentSettings.ShouldSelectOperator));
             }
 
@@ -649,7 +649,7 @@ namespace Ident.Configuration.Services
         }
 
         private void CheckSettings(string currentSettings, string newSettings, MessageKey messageId,
-                                   List<QiagenMessage> changeLog)
+                                   List<RalsatraMessage> changeLog)
         {
             // OrdinalIgnoreCase means a path that changes only in letter case, such as
             // "C:\Reports" to "c:\reports", is saved but produces no audit entry. A null on one
@@ -657,13 +657,13 @@ namespace Ident.Configuration.Services
             // string.Compare orders null before "".
             if (string.Compare(currentSettings, newSettings, StringComparison.OrdinalIgnoreCase) != 0)
             {
-                changeLog.Add(new QiagenMessage(messageId, currentSettings, newSettings));
+                changeLog.Add(new RalsatraMessage(messageId, currentSettings, newSettings));
             }
         }
 
-        private IEnumerable<QiagenMessage> PopulateLocalSettingsChangeLog(LocalSettings newSettings)
+        private IEnumerable<RalsatraMessage> PopulateLocalSettingsChangeLog(LocalSettings newSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
 
             LocalSettings currentsettings = GetLocalSettings();
 
@@ -702,7 +702,7 @@ namespace Ident.Configuration.Services
 
             if (currentsettings.ExportWorklistToLIMS != newSettings.ExportWorklistToLIMS)
             {
-                changeLog.Add(new QiagenMessage(LogMessages.MessageKeys.LocalSettingsChanged_ExportResultsToLIMS_adt,
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.LocalSettingsChanged_ExportResultsToLIMS_adt,
                     currentsettings.ExportWorklistToLIMS, newSettings.ExportWorklistToLIMS));
             }
 
@@ -752,14 +752,14 @@ namespace Ident.Configuration.Services
         /// Produces one entry for each stored database whose searchable flag differs from the
         /// passed value. The list is empty when nothing changed.
         /// </summary>
-        private IEnumerable<QiagenMessage> PopulateArchiveSettingsChangeLog(IEnumerable<ArchiveDatabase> changedSettings)
+        private IEnumerable<RalsatraMessage> PopulateArchiveSettingsChangeLog(IEnumerable<ArchiveDatabase> changedSettings)
         {
-            var changeLog = new List<QiagenMessage>();
+            var changeLog = new List<RalsatraMessage>();
 
             // These two messages are built once and used only for their text. They are never added
             // to the log themselves.
-            var activeMessage = new QiagenMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_Selected_adt);
-            var inactiveMessage = new QiagenMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_Unselected_adt);
+            var activeMessage = new RalsatraMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_Selected_adt);
+            var inactiveMessage = new RalsatraMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_Unselected_adt);
             var currentSettings = this.GetArchiveSettings();
 
             foreach (var loadedSetting in currentSettings)
@@ -776,7 +776,7 @@ namespace Ident.Configuration.Services
                     // database's friendly name.
                     string currentSelectState = isCurrentActive ? activeMessage.ToString() : inactiveMessage.ToString();
                     string changeSelectState = isChangedActive ? activeMessage.ToString() : inactiveMessage.ToString();
-                    var outdatarow = new QiagenMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_ActivationsStatus_adt, loadedSetting.FriendlyName, currentSelectState, changeSelectState);
+                    var outdatarow = new RalsatraMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_ActivationsStatus_adt, loadedSetting.FriendlyName, currentSelectState, changeSelectState);
                     changeLog.Add(outdatarow);
                 }
             }
@@ -788,9 +788,9 @@ namespace Ident.Configuration.Services
         /// All import-type changes share one message key. The setting name string is passed as its
         /// first argument, followed by the old and new flags.
         /// </summary>
-        private static QiagenMessage GetImportWorkListTypeChangedMessage(string settingName, bool oldValue, bool newValue)
+        private static RalsatraMessage GetImportWorkListTypeChangedMessage(string settingName, bool oldValue, bool newValue)
         {
-            return new QiagenMessage(LogMessages.MessageKeys.LocalSettingsChanged_ImportWorkListType_adt, settingName, oldValue, newValue);
+            return new RalsatraMessage(LogMessages.MessageKeys.LocalSettingsChanged_ImportWorkListType_adt, settingName, oldValue, newValue);
         }
 
 

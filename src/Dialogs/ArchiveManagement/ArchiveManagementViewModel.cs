@@ -9,7 +9,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
     using Ident.Infrastructure.Interfaces;
     using Ident.ObjectModel.Utility;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;

@@ -10,24 +10,24 @@ using System.Windows;
 
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
-using Qiagen.ApplicationFramework.Foundation.AsyncServices;
-using Qiagen.ApplicationFramework.Foundation.Collections;
-using Qiagen.ApplicationFramework.Foundation.Data;
-using Qiagen.ApplicationFramework.Foundation.Exceptions;
-using Qiagen.ApplicationFramework.Foundation.Logging;
-using Qiagen.ApplicationFramework.Foundation.Security;
-using Qiagen.ApplicationFramework.Foundation.Utility;
-using Qiagen.ApplicationFramework.Foundation.Utility.Collections;
-using Qiagen.ApplicationFramework.Foundation.Validation;
-using Qiagen.ApplicationFramework.Internationalization;
-using Qiagen.ApplicationFramework.Presentation.Commands;
-using Qiagen.ApplicationFramework.Presentation.Dialogs;
-using Qiagen.ApplicationFramework.Presentation.Dialogs.Files;
-using Qiagen.ApplicationFramework.Presentation.Dialogs.Progress;
-using Qiagen.ApplicationFramework.Presentation.Events;
-using Qiagen.ApplicationFramework.Presentation.MVVM;
-using Qiagen.ApplicationFramework.Presentation.Utility;
+using Unity;
+using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
+using Ralsatra.ApplicationFramework.Foundation.Collections;
+using Ralsatra.ApplicationFramework.Foundation.Data;
+using Ralsatra.ApplicationFramework.Foundation.Exceptions;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Foundation.Security;
+using Ralsatra.ApplicationFramework.Foundation.Utility;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
+using Ralsatra.ApplicationFramework.Foundation.Validation;
+using Ralsatra.ApplicationFramework.Internationalization;
+using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
+using Ralsatra.ApplicationFramework.Presentation.Events;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ident.Configuration.Resources;
 using Ident.Infrastructure;
 using Ident.Infrastructure.Exceptions;
@@ -55,7 +55,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
         #region Private properties
 
         private readonly IEventAggregator eventAggregator;
-        private readonly IQiagenObservableList<AssayProfile> assayProfiles;
+        private readonly IRalsatraObservableList<AssayProfile> assayProfiles;
         private readonly DataGridCollectionView filteredAssayProfiles;
         private readonly IUnitOfWorkFactory unitOfWorkFactory;
         private readonly IPluginManager pluginManager;
@@ -302,11 +302,11 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
 
         #region Local commands
 
-        public QiagenCommand DeactivateAssayProfileCommand { get; private set; }
+        public RalsatraCommand DeactivateAssayProfileCommand { get; private set; }
         [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "The coupling is intrinsic by design because of commands")]
-        public QiagenCommand ActivateAssayProfileCommand { get; private set; }
-        public QiagenCommand ImportAssayProfileCommand { get; private set; }
-        public QiagenCommand ExportAssayProfileCommand { get; private set; }
+        public RalsatraCommand ActivateAssayProfileCommand { get; private set; }
+        public RalsatraCommand ImportAssayProfileCommand { get; private set; }
+        public RalsatraCommand ExportAssayProfileCommand { get; private set; }
 
         /// <summary>
         /// Deactivation is offered only for activated profiles; expired ones cannot be deactivated
@@ -323,8 +323,8 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
         {
             // A null message means the plugin has nothing to add to the confirmation text.
             var pluginMessage = PluginUpdateReusableService.CheckAssayDeactivationResult(selectedAssayProfile);
-            var compositeMessage = new CompositeQiagenMessage();
-            compositeMessage.AppendMessage(new QiagenMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DeactivateAssayProfile_msg, selectedAssayProfile.Name, selectedAssayProfile.Version));
+            var compositeMessage = new CompositeRalsatraMessage();
+            compositeMessage.AppendMessage(new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DeactivateAssayProfile_msg, selectedAssayProfile.Name, selectedAssayProfile.Version));
             if (pluginMessage != null)
             {
                 compositeMessage.AppendMessage(pluginMessage);
@@ -343,7 +343,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             else
             {
                 Container.Resolve<IInformationDialogViewModel>().ShowInformation(
-                    new QiagenMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccessActivationStatus),
+                    new RalsatraMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccessActivationStatus),
                     ConfigurationLabels.AssayProfiles_ConcurrentAccessHeader);
             }
 
@@ -369,10 +369,10 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             // selects the confirmation text that names that version.
             var activeVersion = ActivationStatusService.GetActiveAssayProfileVersion(selectedAssayProfile.Name, selectedAssayProfile.ApplicationMode);
 
-            QiagenMessage message;
+            RalsatraMessage message;
             if (activeVersion != null)
             {
-                message = new QiagenMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DifferentVersionExistsActivate_msg, selectedAssayProfile.Name,
+                message = new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DifferentVersionExistsActivate_msg, selectedAssayProfile.Name,
                                             selectedAssayProfile.Version, activeVersion);
                 if (Container.Resolve<IConfirmationDialogViewModel>().ShowConfirmation(message,ConfigurationLabels.AssayProfileViewModel_Confirmation_lbl) != MessageBoxResult.OK)
                 {
@@ -381,7 +381,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             }
             else
             {
-                message = new QiagenMessage(AssayProfilesMessageKeys.AssayProfileViewModel_ActivateAssayProfile_msg, selectedAssayProfile.Name,
+                message = new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_ActivateAssayProfile_msg, selectedAssayProfile.Name,
                                             selectedAssayProfile.Version);
                 if (Container.Resolve<IConfirmationDialogViewModel>().ShowConfirmation(message, ConfigurationLabels.AssayProfileViewModel_Confirmation_lbl) != MessageBoxResult.OK)
                 {
@@ -394,7 +394,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             var assayProfilesWithTheSameAps = GetActiveAssayProfilesWithTheSameAps(selectedAssayProfile);
             if (assayProfilesWithTheSameAps.Count > 0)
             {
-                QiagenMessage qiagenMessage = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfile_CouldNotActivatedBecauseOfApsNames_msg,
+                RalsatraMessage qiagenMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfile_CouldNotActivatedBecauseOfApsNames_msg,
                                             CreateAssayProfilesNamesAndVersionString(assayProfilesWithTheSameAps));
                 LogApsMessage(qiagenMessage);
                 ShowErrorMessage(qiagenMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
@@ -405,7 +405,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             if (activationStatusService.GetAssayProfileByNameVersionAndMode(selectedAssayProfile.Name, selectedAssayProfile.Version, selectedAssayProfile.ApplicationMode).ActivationState != ActivationState.Activated)
             {
                 // A non-null result is compatibility information that is shown after activation.
-                QiagenMessage compatibilityMessage = ActivationStatusService.ActivateAssayProfile(selectedAssayProfile.Name, selectedAssayProfile.Version, selectedAssayProfile.ApplicationMode);
+                RalsatraMessage compatibilityMessage = ActivationStatusService.ActivateAssayProfile(selectedAssayProfile.Name, selectedAssayProfile.Version, selectedAssayProfile.ApplicationMode);
                 if (compatibilityMessage != null)
                 {
                     Container.Resolve<IInformationDialogViewModel>().ShowInformation(
@@ -416,7 +416,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             else
             {
                 Container.Resolve<IInformationDialogViewModel>().ShowInformation(
-                    new QiagenMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccessActivationStatus),
+                    new RalsatraMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccessActivationStatus),
                     ConfigurationLabels.AssayProfiles_ConcurrentAccessHeader);
             }
 
@@ -532,10 +532,10 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             {
                 if (arguments.Error.IsOrContainsExceptionOfType<PersistenceException>())
                 {
-                    throw new PersistenceException(new FixedValueQiagenMessage(TechnicalMessages.Persistence_Error), arguments.Error);
+                    throw new PersistenceException(new FixedValueRalsatraMessage(TechnicalMessages.Persistence_Error), arguments.Error);
                 }
 
-                QiagenMessage message = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileExportError_Msg, arguments.Error.MessageWrapper);
+                RalsatraMessage message = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileExportError_Msg, arguments.Error.MessageWrapper);
                 Container.Resolve<IErrorDialogViewModel>().ShowError(
                     message,
                    Messages.AssayProfileExportErrorCaption);
@@ -550,7 +550,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             // The helper steps read the path from this field rather than from args, so it must be
             // set before the chain runs.
             assayProfileFilePath = args.Path;
-            QiagenVersion assayProfileVersion;
+            RalsatraVersion assayProfileVersion;
             string assayProfileName;
             ApplicationMode mode;
             PluginKey pluginKey;
@@ -599,7 +599,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             string versionNumber = assayProfile.Version.MajorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.QiagenVersion_VersionNumberSeparator +
                                    assayProfile.Version.MinorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.QiagenVersion_VersionNumberSeparator +
                                    assayProfile.Version.MaintenanceVersion.ToString(CultureInfo.CurrentCulture);
-            QiagenMessage message = new QiagenMessage(AssayProfilesMessageKeys.AssayProfileViewModel_AsasyProfileSuccessfullyImported_msg, assayProfile.Name, versionNumber);
+            RalsatraMessage message = new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_AsasyProfileSuccessfullyImported_msg, assayProfile.Name, versionNumber);
             informationDialog.ShowInformation(message, ConfigurationLabels.ConfigurationService_ImportSuccessFull_lbl);
         }
 
@@ -608,7 +608,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             bool isValid = assayProfile.IsValid();
             if (!isValid)
             {
-                HandleFileLoadError(args, new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                HandleFileLoadError(args, new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
         }
@@ -621,7 +621,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             // Not more than one assay parameter set should be included.
             if (assayProfile.AssayParameterSetNames.Count > 1)
             {
-                QiagenMessage message1 = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg);
+                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg);
                 Container.Resolve<IErrorDialogViewModel>().ShowError(
                     message1,
                     ConfigurationLabels.AssayProfileViewModel_Error_lbl, false);
@@ -640,17 +640,17 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             bool isValid = true;
 
             // test against the active assay profile version
-            QiagenVersion activeVersion = ActivationStatusService.GetActiveAssayProfileVersion(assayProfile.Name, assayProfile.ApplicationMode);
+            RalsatraVersion activeVersion = ActivationStatusService.GetActiveAssayProfileVersion(assayProfile.Name, assayProfile.ApplicationMode);
             if (activeVersion == null)
             {
                 return isValid;
             }
 
-            CompositeQiagenMessage compositeMessage = new CompositeQiagenMessage();
-            compositeMessage.AppendMessage(new QiagenMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DifferentVersionExistsImport_msg, assayProfile.Name, activeVersion, assayProfile.Version));
+            CompositeRalsatraMessage compositeMessage = new CompositeRalsatraMessage();
+            compositeMessage.AppendMessage(new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_DifferentVersionExistsImport_msg, assayProfile.Name, activeVersion, assayProfile.Version));
             // This is resolved for the imported profile's own plugin key, not through the cached
             // service tied to the selection.
-            QiagenMessage pluginMessage = pluginManager.Resolve<IPluginUpdateReusableDataService>(assayProfile.PluginKey).CheckAssayImportResult(assayProfile.Name, activeVersion);
+            RalsatraMessage pluginMessage = pluginManager.Resolve<IPluginUpdateReusableDataService>(assayProfile.PluginKey).CheckAssayImportResult(assayProfile.Name, activeVersion);
             IConfirmationDialogViewModel dialog = Container.Resolve<IConfirmationDialogViewModel>();
 
             if (pluginMessage != null)
@@ -674,9 +674,9 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             if (!assayProfile.IsFinalized)
             {
                 isValid = false;
-                QiagenMessage message1 = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
-                QiagenMessage message2 = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AssayProfileNotFinalized);
-                CompositeQiagenMessage composedMessage = new CompositeQiagenMessage(new List<QiagenMessageBase>() { message1, message2 });
+                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
+                RalsatraMessage message2 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AssayProfileNotFinalized);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { message1, message2 });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
@@ -691,7 +691,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             if (assayProfilesWithTheSameAps.Count > 0 && assayProfile.IsQIAsymphonySpasUsedUpfront)
             {
                 isValid = false;
-                QiagenMessage composedMessage = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfile_CouldNotImportedBecauseOfApsNames_msg,
+                RalsatraMessage composedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfile_CouldNotImportedBecauseOfApsNames_msg,
                                             CreateAssayProfilesNamesAndVersionString(assayProfilesWithTheSameAps));
 
                 LogApsMessage(composedMessage);
@@ -706,16 +706,16 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             IAssayProfileCheckService assayProfileCheckService = Container.Resolve<IAssayProfileCheckService>();
             try
             {
-                // A failed check is signalled by a QiagenException. Any other exception type
+                // A failed check is signalled by a RalsatraException. Any other exception type
                 // propagates out of the validation chain.
                 assayProfileCheckService.CheckAssayProfileForLoad(assayProfile);
             }
-            catch (QiagenException exception)
+            catch (RalsatraException exception)
             {
                 isValid = false;
-                GetLogger().Log(QiagenLogCategory.Exception, exception);
-                QiagenMessage message1 = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
-                CompositeQiagenMessage composedMessage = new CompositeQiagenMessage(new List<QiagenMessageBase>() { message1, exception.MessageWrapper });
+                GetLogger().Log(RalsatraLogCategory.Exception, exception);
+                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { message1, exception.MessageWrapper });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
@@ -730,18 +730,18 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             {
                 assayProfile = LoadAssayProfileFromFile(assayProfileFilePath);
             }
-            catch (QiagenException exception)
+            catch (RalsatraException exception)
             {
                 isValid = false;
-                GetLogger().Log(QiagenLogCategory.Exception, exception);
-                QiagenMessage importFailedMessage = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_SchemaValidationFailed_msg);
-                CompositeQiagenMessage composedMessage = new CompositeQiagenMessage(new List<QiagenMessageBase> { importFailedMessage, exception.MessageWrapper });
+                GetLogger().Log(RalsatraLogCategory.Exception, exception);
+                RalsatraMessage importFailedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_SchemaValidationFailed_msg);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase> { importFailedMessage, exception.MessageWrapper });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
         }
 
-        private bool ValidateAssayProfileNotExists(ValidateFileDialogSelectedPathEventArgs args, string assayProfileName, QiagenVersion assayProfileVersion, ApplicationMode mode)
+        private bool ValidateAssayProfileNotExists(ValidateFileDialogSelectedPathEventArgs args, string assayProfileName, RalsatraVersion assayProfileVersion, ApplicationMode mode)
         {
             bool isValid = true;
             // A profile with this name, version and mode already exists in storage. If it is also
@@ -753,13 +753,13 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
                 if (assayProfiles.Any(ap => ap.AssayProfileKey.ApplicationMode == mode && ap.AssayProfileKey.AssayProfileName == assayProfileName && ap.AssayProfileKey.AssayProfileVersion == assayProfileVersion))
                 {
                     HandleFileLoadError(args,
-                                        new QiagenMessage(
+                                        new RalsatraMessage(
                                             AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AsasyProfileAlreadyExists_msg),
                                         ConfigurationLabels.AssayProfileViewModel_Error_lbl);
                 }
                 else
                 {
-                    Container.Resolve<IInformationDialogViewModel>().ShowInformation(new QiagenMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccess), ConfigurationLabels.AssayProfiles_ConcurrentAccessHeader);
+                    Container.Resolve<IInformationDialogViewModel>().ShowInformation(new RalsatraMessage(Labels.MessageKeys.AssayProfiles_ConcurrentAccess), ConfigurationLabels.AssayProfiles_ConcurrentAccessHeader);
                 }
                 isValid = false;
             }
@@ -774,7 +774,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             if (!(Container.Resolve<IPluginManager>().IsPluginOrCompatibleVersionInstalled(pluginKey)))
             {
                 isValid = false;
-                HandleFileLoadError(args, new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_CompatiblePluginNotInstalled_msg, pluginKey.Name, pluginKey.Version), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                HandleFileLoadError(args, new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_CompatiblePluginNotInstalled_msg, pluginKey.Name, pluginKey.Version), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
         }
@@ -788,17 +788,17 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
                 isValid = false;
                 if (sessionController.CurrentSession.Mode.Equals(ApplicationModes.UserDefinedTest))
                 {
-                    HandleFileLoadError(args, new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                    HandleFileLoadError(args, new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AsasyProfileAlreadyExists_Locked_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
                 }
                 else
                 {
-                    HandleFileLoadError(args, new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                    HandleFileLoadError(args, new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AsasyProfileAlreadyExists_Closed_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
                 }
             }
             return isValid;
         }
 
-        private bool ReadAssayProfileAdminInfo(ValidateFileDialogSelectedPathEventArgs args, out QiagenVersion assayProfileVersion, out string assayProfileName, out PluginKey pluginKey, out ApplicationMode mode)
+        private bool ReadAssayProfileAdminInfo(ValidateFileDialogSelectedPathEventArgs args, out RalsatraVersion assayProfileVersion, out string assayProfileName, out PluginKey pluginKey, out ApplicationMode mode)
         {
             bool isValid = true;
             // The out parameters are assigned null up front so that they are defined when reading
@@ -817,12 +817,12 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
                 mode = assayProfileAdminInfo.AssayProfileKey.ApplicationMode;
                 pluginKey = assayProfileAdminInfo.PluginKey;
             }
-            catch (QiagenException exception)
+            catch (RalsatraException exception)
             {
                 isValid = false;
-                GetLogger().Log(QiagenLogCategory.Exception, exception);
-                QiagenMessage importFailedMessage = new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_SchemaValidationFailed_msg);
-                CompositeQiagenMessage composedMessage = new CompositeQiagenMessage(new List<QiagenMessageBase> { importFailedMessage, exception.MessageWrapper });
+                GetLogger().Log(RalsatraLogCategory.Exception, exception);
+                RalsatraMessage importFailedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_SchemaValidationFailed_msg);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase> { importFailedMessage, exception.MessageWrapper });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
@@ -833,39 +833,39 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             bool isValid = true;
             try
             {
-                // A false result means the signature does not match. A QiagenException thrown
+                // A false result means the signature does not match. A RalsatraException thrown
                 // during the check is shown with its own message.
                 if (!AssayProfileXmlService.CheckSignature(assayProfileFilePath))
                 {
                     isValid = false;
-                    HandleFileLoadError(args, new QiagenMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidSignature_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                    HandleFileLoadError(args, new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidSignature_msg), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
                 }
             }
-            catch (QiagenException exception)
+            catch (RalsatraException exception)
             {
                 isValid = false;
-                GetLogger().Log(QiagenLogCategory.Exception, exception);
+                GetLogger().Log(RalsatraLogCategory.Exception, exception);
                 HandleFileLoadError(args, exception.MessageWrapper, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
         }
-        private void LogApsMessage(QiagenMessageBase message)
+        private void LogApsMessage(RalsatraMessageBase message)
         {
             // APS conflicts are logged at trace level under the exception category.
-            GetLogger().Log(QiagenLogLevel.Trace, QiagenLogCategory.Exception, message);
+            GetLogger().Log(RalsatraLogLevel.Trace, RalsatraLogCategory.Exception, message);
         }
 
         /// <summary>
         /// Every import error path goes through here, so marking the path invalid and showing the
         /// error always happen together.
         /// </summary>
-        private void HandleFileLoadError(ValidateFileDialogSelectedPathEventArgs args, QiagenMessageBase message, string caption)
+        private void HandleFileLoadError(ValidateFileDialogSelectedPathEventArgs args, RalsatraMessageBase message, string caption)
         {
             args.IsPathValid = false;
             ShowErrorMessage(message, caption);
         }
 
-        private void ShowErrorMessage(QiagenMessageBase message, string caption)
+        private void ShowErrorMessage(RalsatraMessageBase message, string caption)
         {
             IErrorDialogViewModel error = Container.Resolve<IErrorDialogViewModel>();
             error.ShowError(message,caption);
@@ -938,7 +938,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             return stringBuilder.ToString();
         }
 
-        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The wcf interface generates a QiagenException.")]
+        [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "The wcf interface generates a RalsatraException.")]
         private AssayProfile LoadAssayProfileFromFile(string filePath)
         {
             AssayProfile assayProfile;
@@ -949,7 +949,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             }
             catch (XmlSerializationServiceException exception)
             {
-                throw new QiagenException(exception.MessageWrapper);
+                throw new RalsatraException(exception.MessageWrapper);
             }
             
             return assayProfile;
@@ -1016,27 +1016,27 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
 
         private void CreateLocalCommands()
         {
-            DeactivateAssayProfileCommand = new QiagenCommand(
+            DeactivateAssayProfileCommand = new RalsatraCommand(
                 this,
                 OnDeactivateAssayProfileCommand,
                 OnDeactivateAssayProfileCommandCanExecute);
 
-            ActivateAssayProfileCommand = new QiagenCommand(
+            ActivateAssayProfileCommand = new RalsatraCommand(
                 this,
                 OnActivateAssayProfileCommand,
                 OnActivateAssayProfileCommandCanExecute);
 
-            ImportAssayProfileCommand = new QiagenCommand(
+            ImportAssayProfileCommand = new RalsatraCommand(
                 this,
                 OnImportAssayProfileCommand,
                 OnImportAssayProfileCommandCanExecute);
 
-            ExportAssayProfileCommand = new QiagenCommand(
+            ExportAssayProfileCommand = new RalsatraCommand(
                 this,
                 OnExportAssayProfileCommand,
                 OnExportAssayProfileCommandCanExecute);
 
-            RefreshCommand = new QiagenCommand(
+            RefreshCommand = new RalsatraCommand(
                 this,
                 OnRefreshCommand,
                 OnRefreshCommandCanExecute);
@@ -1059,7 +1059,7 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
         /// Gets the refresh command.
         /// </summary>
         /// <value>The refresh command.</value>
-        public QiagenCommand RefreshCommand { get; private set; }
+        public RalsatraCommand RefreshCommand { get; private set; }
 
         private void OnRefreshCommand(EmptyCommandArgument parameter)
         {

@@ -10,7 +10,7 @@ using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
 using Ident.Infrastructure.TransferObjects;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;

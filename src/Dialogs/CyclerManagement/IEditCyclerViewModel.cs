@@ -2,8 +2,8 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
 {
     using System.Windows;
     using Ident.Infrastructure.TransferObjects;
-    using Qiagen.ApplicationFramework.Presentation.Commands;
-    using Qiagen.ApplicationFramework.Presentation.MVVM;
+    using Ralsatra.ApplicationFramework.Presentation.Commands;
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>
     /// Represents the interface for edit Cycler view model.
@@ -22,7 +22,7 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
         /// <summary>
         /// Gets the close command.
         /// </summary>
-        QiagenParameterCommand<MessageBoxResult> CloseCommand { get; }
+        RalsatraParameterCommand<MessageBoxResult> CloseCommand { get; }
 
         /// <summary>
         /// Gets the selected Cycler.

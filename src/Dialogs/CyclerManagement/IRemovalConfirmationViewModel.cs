@@ -2,7 +2,7 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
 {
     using System.Windows;
     using Ident.Infrastructure.TransferObjects;
-    using Qiagen.ApplicationFramework.Presentation.MVVM;
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>
     /// Represents the interface for removal confirmation view model.

@@ -30,7 +30,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
     using Ralsatra.GalteLin.Services;
     using Ralsatra.Theme.Utility;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using ErrorMessages = Ident.Configuration.Resources.ErrorMessages;
     using Labels = Ident.Configuration.Resources.Labels;

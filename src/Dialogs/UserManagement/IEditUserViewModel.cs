@@ -1,7 +1,7 @@
 namespace Ident.Configuration.Dialogs.UserManagement
 {
-    using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
-    using Qiagen.ApplicationFramework.Presentation.MVVM;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>
     /// Represents the interface for edit user view model.

@@ -15,7 +15,7 @@ using Ident.ObjectModel.DataTypes;
 using Ident.ObjectModel.Plugin;
 using Ident.ObjectModel.Profiles.Assay;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;

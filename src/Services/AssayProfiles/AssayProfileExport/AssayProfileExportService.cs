@@ -5,12 +5,12 @@ using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
 using Ident.ObjectModel.Profiles.Assay;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
-using Qiagen.ApplicationFramework.Foundation.AsyncServices;
-using Qiagen.ApplicationFramework.Foundation.Exceptions;
-using Qiagen.ApplicationFramework.Foundation.Logging;
-using Qiagen.ApplicationFramework.Foundation.Utility.Wrappers;
-using Qiagen.ApplicationFramework.Internationalization;
+using Unity;
+using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
+using Ralsatra.ApplicationFramework.Foundation.Exceptions;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
 {
@@ -28,7 +28,7 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
         /// <param name="logger"></param>
         /// <param name="dispatcher"></param>
         /// <param name="container"></param>
-        public AssayProfileExportService(IEventAggregator eventAggregator, IQiagenLoggerFacade logger, IDispatcher dispatcher,
+        public AssayProfileExportService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IDispatcher dispatcher,
                                         IUnityContainer container)
                                         : base(eventAggregator, logger, dispatcher)
         {
@@ -79,7 +79,7 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
                                                                     AssayProfileExportProgressEvent, AssayProfileExportProgressArgs>
         {
             private readonly IUnityContainer _container;
-            private readonly IQiagenLoggerFacade _logger;
+            private readonly IRalsatraLoggerFacade _logger;
 
             /// <summary>
             /// Constructor
@@ -91,7 +91,7 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
             /// <param name="logger"></param>
             /// <param name="container"></param>
             public AssayProfileExportWorker(string name, ServiceHandle handle, IEventAggregator eventAggregator, IDispatcher dispatcher, 
-                                            IQiagenLoggerFacade logger, IUnityContainer container)
+                                            IRalsatraLoggerFacade logger, IUnityContainer container)
                                             : base(name, handle, eventAggregator, dispatcher, logger)
             {
                 _container = container;
@@ -126,10 +126,10 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
 
                 serializationService.Serialize(assayProfile, targetPath, true);
 
-                QiagenMessageBase message = new QiagenMessage(MessageKeys.AssayProfile_Export_Successful_Msg, assayProfile.Name);
+                RalsatraMessageBase message = new RalsatraMessage(MessageKeys.AssayProfile_Export_Successful_Msg, assayProfile.Name);
                 // This audit entry is written only after Serialize returns, so a failed save
                 // leaves no success record.
-                _logger.Log(QiagenLogLevel.Warning, QiagenLogCategory.Audit | QiagenLogCategory.User | QiagenLogCategory.Info, message);
+                _logger.Log(RalsatraLogLevel.Warning, RalsatraLogCategory.Audit | RalsatraLogCategory.User | RalsatraLogCategory.Info, message);
 
                 // The cancelled flag is read again after the file has been written, so a stop
                 // requested during serialization is reported as cancelled even though the export
@@ -144,9 +144,9 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
             /// <returns></returns>
             protected override AssayProfileExportCompletedArgs CreateExceptionArguments(System.Exception ex)
             {
-                // Only a QiagenException is carried in the args; any other exception type arrives
+                // Only a RalsatraException is carried in the args; any other exception type arrives
                 // as null, and cancelled is always reported as false here.
-                return new AssayProfileExportCompletedArgs(ex as QiagenException, false, Handle, null, null, null);
+                return new AssayProfileExportCompletedArgs(ex as RalsatraException, false, Handle, null, null, null);
             }
         }
 

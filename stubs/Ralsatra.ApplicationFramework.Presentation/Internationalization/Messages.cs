@@ -1,0 +1,77 @@
+// Stand-in for the framework's message types: a key into a resource set and a message that
+// formats the key's text with its arguments.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Resources;
+
+namespace Ralsatra.ApplicationFramework.Internationalization
+{
+    /// <summary>
+    /// Names one entry of a resource set together with its message id. Nothing is looked up
+    /// until a message is formatted.
+    /// </summary>
+    public class MessageKey
+    {
+        public MessageKey(ResourceManager resourceManager, string resourceName, int messageId)
+        {
+            ResourceManager = resourceManager;
+            ResourceName = resourceName;
+            MessageId = messageId;
+        }
+
+        public ResourceManager ResourceManager { get; private set; }
+
+        public string ResourceName { get; private set; }
+
+        public int MessageId { get; private set; }
+    }
+
+    /// <summary>
+    /// A text that is formatted for a culture when it is shown or logged.
+    /// </summary>
+    public abstract class RalsatraMessageBase
+    {
+        public abstract string ToString(CultureInfo culture);
+
+        public override string ToString()
+        {
+            return ToString(CultureInfo.CurrentCulture);
+        }
+
+        public string ToStringUI()
+        {
+            return ToString(CultureInfo.CurrentUICulture);
+        }
+    }
+
+    /// <summary>
+    /// The text of a message key formatted with its arguments. A key without a text in its
+    /// resource set gives the key's name followed by the arguments.
+    /// </summary>
+    public class RalsatraMessage : RalsatraMessageBase
+    {
+        public RalsatraMessage(MessageKey key, params object[] arguments)
+        {
+            Key = key;
+            Arguments = arguments ?? new object[0];
+        }
+
+        public MessageKey Key { get; private set; }
+
+        public object[] Arguments { get; private set; }
+
+        public override string ToString(CultureInfo culture)
+        {
+            string text = Key.ResourceManager.GetString(Key.ResourceName, culture);
+            if (text == null)
+            {
+                return Arguments.Length == 0
+                    ? Key.ResourceName
+                    : Key.ResourceName + ": " + string.Join(", ", Arguments.Select(argument => Convert.ToString(argument, culture)));
+            }
+
+            return string.Format(culture, text, Arguments);
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Ident.Hosts;
+using Ident.Infrastructure.BaseClasses;
+using Ident.Infrastructure.Data;
+using Ident.Infrastructure.Interfaces;
+using Ident.Infrastructure.Services;
+using Ident.Configuration.Services;
+using Microsoft.Data.Sqlite;
+using Microsoft.Practices.Composite.Events;
+using Ralsatra.ApplicationFramework.Foundation.Data;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
+using Ralsatra.ApplicationFramework.Foundation.Security;
+using Ralsatra.ApplicationFramework.Internationalization;
+using Unity;
+using Unity.Lifetime;
+
+namespace Ident.Configuration.Tests
+{
+    /// <summary>
+    /// A container set up as the start sets it up, on a temporary database file.
+    /// </summary>
+    public sealed class TestHost : ModuleBase, IDisposable
+    {
+        public TestHost(string databaseFile = null) : base(new UnityContainer())
+        {
+            DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"));
+            Container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
+            Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
+            Container.RegisterInstance<ISessionController>(Sessions);
+            Container.RegisterType<IApplicationIdService, ApplicationIdService>();
+            Container.RegisterType<ISystemSettingsRepository, SystemSettingsRepository>();
+            Container.RegisterType<ILocalSettingsRepository, LocalSettingsRepository>();
+            Container.RegisterType<IArchiveDatabaseRepository, ArchiveDatabaseRepository>();
+            Container.RegisterType<IIdentAuditTrailLogger, IdentAuditTrailLogger>();
+            // As ConfigurationModule registers the settings manager.
+            Container.RegisterType<SettingsManager>(new ContainerControlledLifetimeManager());
+            RegisterLoggableClass<ISettingsManager, SettingsManager>();
+        }
+
+        public string DatabaseFile { get; private set; }
+
+        public SessionController Sessions { get; } = new SessionController();
+
+        public RecordingLogger Log { get; } = new RecordingLogger();
+
+        public T Resolve<T>()
+        {
+            return Container.Resolve<T>();
+        }
+
+        /// <summary>
+        /// The audit entries as "Context|MessageKey|arguments", oldest first.
+        /// </summary>
+        public List<string> AuditEntries()
+        {
+            var entries = new List<string>();
+            using (var connection = new SqliteConnection("Data Source=" + DatabaseFile + ";Pooling=False"))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "SELECT Context, MessageKey, Arguments FROM AuditTrail ORDER BY Id";
+                using (var reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        entries.Add(reader.GetString(0) + "|" + reader.GetString(1) + "|" + reader.GetString(2));
+                    }
+                }
+            }
+
+            return entries;
+        }
+
+        public void Dispose()
+        {
+            Container.Dispose();
+        }
+
+        public sealed class RecordingLogger : IRalsatraLoggerFacade
+        {
+            public List<string> Entries { get; } = new List<string>();
+
+            public void Log(RalsatraLogLevel level, RalsatraLogCategory category, RalsatraMessageBase message)
+            {
+                Entries.Add(message.ToString());
+            }
+
+            public void Log(RalsatraLogLevel level, RalsatraLogCategory category, string message)
+            {
+                Entries.Add(message);
+            }
+        }
+    }
+}
