@@ -313,6 +313,12 @@ namespace Ident.Configuration.Resources {
             }
         }
         
+        public static string SettingsReport_Header_DateFormat {
+            get {
+                return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("SettingsReport_Header_DateFormat", _resourceCulture);
+            }
+        }
+        
         public static string SettingsViewModel_RefreshSettings_Confirmation_msg {
             get {
                 return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("SettingsViewModel_RefreshSettings_Confirmation_msg", _resourceCulture);

@@ -5,10 +5,7 @@ namespace Ident.Configuration.Services
     #region using
 
     using Ident.Configuration.Dialogs.ApplicationSettings;
-    using Ident.Configuration.Dialogs.Settings;
-    using Ident.Configuration.Modules.Applications.ExtendedProcesses;
     using Ident.Configuration.Resources;
-    using Ident.Configuration.Services.PasswordServices.Validators;
     using Ident.Infrastructure.Constants;
     using Ident.Infrastructure.Events.ReportViewer;
     using Ident.Infrastructure.Interfaces;
@@ -17,10 +14,11 @@ namespace Ident.Configuration.Services
     using Ident.Infrastructure.Utility;
     using Ident.ObjectModel;
     using Ident.ObjectModel.ApplicationSettings;
+    using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using CommonServiceLocator;
     using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-    using Ralsatra.ApplicationFramework.Foundation.CommonInterfaces;
+    using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
@@ -37,8 +35,6 @@ namespace Ident.Configuration.Services
     using System.IO;
     using System.Linq;
     using System.Windows.Media.Imaging;
-    using ExtendedProcessEntityType = Ident.ObjectModel.Applications.ExtendedProcesses.ExtendedProcessEntityType;
-    using IApplicationSettingsService = Ident.Configuration.Modules.Applications.ExtendedProcesses.IApplicationSettingsService;
 
     #endregion
 
@@ -202,6 +198,35 @@ namespace Ident.Configuration.Services
         #endregion Member Declarations
 
         #region Constructors
+
+        /// <summary>
+        /// Takes the services it works with and creates the message items that its checks add to
+        /// and remove from the message lists.
+        /// </summary>
+        public ApplicationSettingsService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, ISettingsManager settingsManager,
+                                          ISessionController sessionController, IUserManagementService userManagementService,
+                                          ISettingsReportGenerationService settingsReportGeneratorService, IReportHelperService reportHelperService)
+            : base(eventAggregator, logger)
+        {
+            this.settingsManager = settingsManager;
+            this.sessionController = sessionController;
+            this.userManagementService = userManagementService;
+            this.settingsReportGeneratorService = settingsReportGeneratorService;
+            this.reportHelperService = reportHelperService;
+            fieldValidationErrors = new RalsatraObservableCollection<MessageItem>();
+            errorsAndWarnings = new RalsatraObservableCollection<MessageItem>();
+            infoMessageItem = new InfoMessageItem(new RalsatraMessage(Messages.MessageKeys.Information_UserManagementSettings_UseCILAPasswordRule_Change));
+            warningMessageForExceedingCharacterLimitItem = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_ExperimentSetting_GeneratedExperimentNamePattern));
+            validationErrorMessageItemForMissingUserDefinableString = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_ExperimentSetting_DefineExperimentNamePattern));
+            warningMessageForExceedingWorkListCharacterLimitItem = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_WorklistSetting_GeneratedWorklistNamePattern));
+            validationErrorMessageItemForMissingWorkListUserDefinableString = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_WorklistSettings_DefineWorklistNamePattern));
+            autoImportQIAsymphonyWorklistFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForAutoImportQIAsymphonyWorklists));
+            limsExportFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForExportResultsToLIMS));
+            qiaSymphonySpFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForImportQIAsymphonySP));
+            identWorklistFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForIdentWorklist));
+            qiaSymphonyWorklistFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForImportQIAsymphonyWorklists));
+            limsWorklistFolderMessage = new WarningMessageItem(new RalsatraMessage(Messages.MessageKeys.Validation_LocalSettings_PathDoesNotExist_ForLIMSWorklist));
+        }
 
         #endregion
 
@@ -534,17 +559,16 @@ namespace Ident.Configuration.Services
         /// </summary>
         private void CheckAutoImportSettingsForWarnings()
         {
-            // A null path skips both branches, leaving the message in whatever state it already
-            // had. The Contains guards keep the item in the list at most once.
-            if (!localSettings.AutoImportQIAsymphonyWorklists
+            // The message is listed while the feature is on and its folder is missing. The
+            // Contains guard keeps the item in the list at most once.
+            if (localSettings.AutoImportQIAsymphonyWorklists
                 && localSettings.PathForQIAsymphonyWorklistsForAutoImport != null && !Directory.Exists(localSettings.PathForQIAsymphonyWorklistsForAutoImport)
                   && !ErrorsAndWarnings.Contains(autoImportQIAsymphonyWorklistFolderMessage))
             {
                 ErrorsAndWarnings.Add(autoImportQIAsymphonyWorklistFolderMessage);
             }
-            else if (localSettings.AutoImportQIAsymphonyWorklists
-                && localSettings.PathForQIAsymphonyWorklistsForAutoImport != null && !Directory.Exists(localSettings.PathForQIAsymphonyWorklistsForAutoImport)
-                && ErrorsAndWarnings.Contains(autoImportQIAsymphonyWorklistFolderMessage))
+            else if (!localSettings.AutoImportQIAsymphonyWorklists
+                || localSettings.PathForQIAsymphonyWorklistsForAutoImport == null || Directory.Exists(localSettings.PathForQIAsymphonyWorklistsForAutoImport))
             {
                 ErrorsAndWarnings.Remove(autoImportQIAsymphonyWorklistFolderMessage);
             }
@@ -555,13 +579,12 @@ namespace Ident.Configuration.Services
         /// </summary>
         private void CheckExportSettingsForWarnings()
         {
-            if (!LocalSettings.ExportWorklistToLIMS && localSettings.LimsFolder != null && !Directory.Exists(localSettings.LimsFolder)
+            if (LocalSettings.ExportWorklistToLIMS && localSettings.LimsFolder != null && !Directory.Exists(localSettings.LimsFolder)
                 && !ErrorsAndWarnings.Contains(limsExportFolderMessage))
             {
                 ErrorsAndWarnings.Add(limsExportFolderMessage);
             }
-            else if (LocalSettings.ExportWorklistToLIMS && localSettings.LimsFolder != null && !Directory.Exists(localSettings.LimsFolder)
-                && ErrorsAndWarnings.Contains(limsExportFolderMessage))
+            else if (!LocalSettings.ExportWorklistToLIMS || localSettings.LimsFolder == null || Directory.Exists(localSettings.LimsFolder))
             {
                 ErrorsAndWarnings.Remove(limsExportFolderMessage);
             }
@@ -572,28 +595,26 @@ namespace Ident.Configuration.Services
         /// </summary>
         private void CheckImportSettingsForWarnings()
         {
-            if (!localSettings.ImportIdentWorklists
+            if (localSettings.ImportIdentWorklists
                 && localSettings.PathForIdentWorklist != null && !Directory.Exists(localSettings.PathForIdentWorklist)
                 && !ErrorsAndWarnings.Contains(identWorklistFolderMessage))
             {
                 ErrorsAndWarnings.Add(identWorklistFolderMessage);
             }
-            else if (localSettings.ImportIdentWorklists
-                && localSettings.PathForIdentWorklist != null && !Directory.Exists(localSettings.PathForIdentWorklist)
-              && ErrorsAndWarnings.Contains(identWorklistFolderMessage))
+            else if (!localSettings.ImportIdentWorklists
+                || localSettings.PathForIdentWorklist == null || Directory.Exists(localSettings.PathForIdentWorklist))
             {
                 ErrorsAndWarnings.Remove(identWorklistFolderMessage);
             }
 
-            if (!localSettings.ImportLimsWorklists
+            if (localSettings.ImportLimsWorklists
                 && localSettings.PathForLimsWorklist != null && !Directory.Exists(localSettings.PathForLimsWorklist)
                  && !ErrorsAndWarnings.Contains(limsWorklistFolderMessage))
             {
                 ErrorsAndWarnings.Add(limsWorklistFolderMessage);
             }
-            else if (localSettings.ImportLimsWorklists
-                && localSettings.PathForLimsWorklist != null && !Directory.Exists(localSettings.PathForLimsWorklist)
-                && ErrorsAndWarnings.Contains(limsWorklistFolderMessage))
+            else if (!localSettings.ImportLimsWorklists
+                || localSettings.PathForLimsWorklist == null || Directory.Exists(localSettings.PathForLimsWorklist))
             {
                 ErrorsAndWarnings.Remove(limsWorklistFolderMessage);
             }
@@ -604,28 +625,26 @@ namespace Ident.Configuration.Services
         /// </summary>
         private void CheckWarningsForQIAsymphoney()
         {
-            if (!localSettings.ImportQIAsymphonyWorklists
+            if (localSettings.ImportQIAsymphonyWorklists
                 && localSettings.PathForQIAsymphonyWorklist != null && !Directory.Exists(localSettings.PathForQIAsymphonyWorklist)
                 && !ErrorsAndWarnings.Contains(qiaSymphonyWorklistFolderMessage))
             {
                 ErrorsAndWarnings.Add(qiaSymphonyWorklistFolderMessage);
             }
-            else if (localSettings.ImportQIAsymphonyWorklists
-                && localSettings.PathForQIAsymphonyWorklist != null && !Directory.Exists(localSettings.PathForQIAsymphonyWorklist)
-                && ErrorsAndWarnings.Contains(qiaSymphonyWorklistFolderMessage))
+            else if (!localSettings.ImportQIAsymphonyWorklists
+                || localSettings.PathForQIAsymphonyWorklist == null || Directory.Exists(localSettings.PathForQIAsymphonyWorklist))
             {
                 ErrorsAndWarnings.Remove(qiaSymphonyWorklistFolderMessage);
             }
 
-            if (!localSettings.ImportQIAsymphonySP
+            if (localSettings.ImportQIAsymphonySP
                 && localSettings.PathForQIAsymphonySP != null && !Directory.Exists(localSettings.PathForQIAsymphonySP)
                  && !ErrorsAndWarnings.Contains(qiaSymphonySpFolderMessage))
             {
                 ErrorsAndWarnings.Add(qiaSymphonySpFolderMessage);
             }
-            else if (localSettings.ImportQIAsymphonySP
-                && localSettings.PathForQIAsymphonySP != null && !Directory.Exists(localSettings.PathForQIAsymphonySP)
-                && ErrorsAndWarnings.Contains(qiaSymphonySpFolderMessage))
+            else if (!localSettings.ImportQIAsymphonySP
+                || localSettings.PathForQIAsymphonySP == null || Directory.Exists(localSettings.PathForQIAsymphonySP))
             {
                 ErrorsAndWarnings.Remove(qiaSymphonySpFolderMessage);
             }

@@ -6,7 +6,7 @@ namespace Ident.Configuration.Services
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.Theme.Utility;
     using Ident.Configuration.Dialogs.ApplicationSettings;
-    using Ident.Infrastructure.Events.ReportViewer.SettingsReportGenerationEvents;
+    using static Ident.Infrastructure.Events.ReportViewer.SettingsReportGenerationEvents;
     using Ident.ObjectModel.ApplicationSettings;
 
     /// <summary>

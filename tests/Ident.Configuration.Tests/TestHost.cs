@@ -6,13 +6,18 @@ using Ident.Infrastructure.BaseClasses;
 using Ident.Infrastructure.Data;
 using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
+using CommonServiceLocator;
+using Ident.Configuration.Dialogs.ApplicationSettings;
 using Ident.Configuration.Services;
+using Ident.Infrastructure.Interfaces.ReportGenerator;
 using Microsoft.Data.Sqlite;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Internationalization;
+using Ralsatra.QiaAuth;
+using Ralsatra.QiaAuth.Services;
 using Unity;
 using Unity.Lifetime;
 
@@ -26,7 +31,7 @@ namespace Ident.Configuration.Tests
         public TestHost(string databaseFile = null) : base(new UnityContainer())
         {
             DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"));
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS);
             Container.RegisterInstance<IEventAggregator>(new EventAggregator());
             Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
             Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
@@ -39,6 +44,13 @@ namespace Ident.Configuration.Tests
             // As ConfigurationModule registers the settings manager.
             Container.RegisterType<SettingsManager>(new ContainerControlledLifetimeManager());
             RegisterLoggableClass<ISettingsManager, SettingsManager>();
+            Container.RegisterInstance<IUserManagementService>(Accounts);
+            Container.RegisterType<ISettingsReportGenerationService, SettingsReportGenerationService>();
+            Container.RegisterType<IReportRenderer, ReportRenderer>();
+            Container.RegisterInstance<IReportHelperService>(Reports);
+            Container.RegisterType<IApplicationSettingsService, ApplicationSettingsService>();
+            Container.RegisterType<IApplicationSettingsViewModel, ApplicationSettingsViewModel>();
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(Container));
         }
 
         public string DatabaseFile { get; private set; }
@@ -46,6 +58,10 @@ namespace Ident.Configuration.Tests
         public SessionController Sessions { get; } = new SessionController();
 
         public RecordingLogger Log { get; } = new RecordingLogger();
+
+        public UserManagementService Accounts { get; } = new UserManagementService();
+
+        public ReportHelperService Reports { get; } = new ReportHelperService();
 
         public T Resolve<T>()
         {

@@ -1,4 +1,5 @@
 using System;
+using Ralsatra.ApplicationFramework.Foundation.Model;
 
 namespace Ident.ObjectModel.ApplicationSettings
 {
@@ -37,7 +38,7 @@ namespace Ident.ObjectModel.ApplicationSettings
     /// <summary>
     /// Worklist naming and the sample data a worklist must carry in each mode.
     /// </summary>
-    public class WorklistSystemSettings
+    public class WorklistSystemSettings : ObjectModelBase
     {
         public bool RequireMaterialNumberInUserDefinedTestMode { get; set; }
 
@@ -90,7 +91,7 @@ namespace Ident.ObjectModel.ApplicationSettings
     /// <summary>
     /// Experiment naming: the worklist name, or a pattern of the chosen parts.
     /// </summary>
-    public class ExperimentSystemSettings
+    public class ExperimentSystemSettings : ObjectModelBase
     {
         public bool ShouldUseWorklistName { get; set; }
 

@@ -82,5 +82,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
     public interface ISessionController
     {
         Session CurrentSession { get; }
+
+        bool CurrentUserHasPermission(int permission);
     }
 }

@@ -43,6 +43,32 @@ namespace Ralsatra.ApplicationFramework.Internationalization
         {
             return ToString(CultureInfo.CurrentUICulture);
         }
+
+        /// <summary>
+        /// Validation results and other text-only consumers take the message as text.
+        /// </summary>
+        public static implicit operator string(RalsatraMessageBase message)
+        {
+            return message == null ? null : message.ToStringUI();
+        }
+    }
+
+    /// <summary>
+    /// A message whose text is given as it is.
+    /// </summary>
+    public class FixedValueRalsatraMessage : RalsatraMessageBase
+    {
+        private readonly string _text;
+
+        public FixedValueRalsatraMessage(string text)
+        {
+            _text = text;
+        }
+
+        public override string ToString(CultureInfo culture)
+        {
+            return _text;
+        }
     }
 
     /// <summary>

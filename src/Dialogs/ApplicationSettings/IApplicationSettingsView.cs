@@ -1,0 +1,9 @@
+namespace Ident.Configuration.Dialogs.ApplicationSettings
+{
+    /// <summary>
+    /// The view of the application settings screen.
+    /// </summary>
+    public interface IApplicationSettingsView
+    {
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for the framework's observable collection.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Ralsatra.ApplicationFramework.Foundation.Utility.Collections
+{
+    /// <summary>
+    /// An observable collection that can be filled from a sequence.
+    /// </summary>
+    public class RalsatraObservableCollection<T> : ObservableCollection<T>
+    {
+        public RalsatraObservableCollection()
+        {
+        }
+
+        public RalsatraObservableCollection(IEnumerable<T> items) : base(items)
+        {
+        }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                Add(item);
+            }
+        }
+    }
+}
