@@ -8,6 +8,8 @@ using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
 using CommonServiceLocator;
 using Ident.Configuration.Dialogs.ApplicationSettings;
+using Ident.Configuration.Dialogs.ArchiveManagement;
+using Ident.Infrastructure;
 using Ident.Configuration.Services;
 using Ident.Infrastructure.Interfaces.ReportGenerator;
 using Microsoft.Data.Sqlite;
@@ -16,6 +18,7 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Internationalization;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.QiaAuth;
 using Ralsatra.QiaAuth.Services;
 using Unity;
@@ -31,7 +34,7 @@ namespace Ident.Configuration.Tests
         public TestHost(string databaseFile = null) : base(new UnityContainer())
         {
             DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS);
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement);
             Container.RegisterInstance<IEventAggregator>(new EventAggregator());
             Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
             Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
@@ -50,6 +53,8 @@ namespace Ident.Configuration.Tests
             Container.RegisterInstance<IReportHelperService>(Reports);
             Container.RegisterType<IApplicationSettingsService, ApplicationSettingsService>();
             Container.RegisterType<IApplicationSettingsViewModel, ApplicationSettingsViewModel>();
+            Container.RegisterType<IArchiveManagementViewModel, ArchiveManagementViewModel>();
+            Container.RegisterInstance<IInformationDialogViewModel>(Dialogs);
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(Container));
         }
 
@@ -62,6 +67,8 @@ namespace Ident.Configuration.Tests
         public UserManagementService Accounts { get; } = new UserManagementService();
 
         public ReportHelperService Reports { get; } = new ReportHelperService();
+
+        public RecordingDialogs Dialogs { get; } = new RecordingDialogs();
 
         public T Resolve<T>()
         {
@@ -94,6 +101,19 @@ namespace Ident.Configuration.Tests
         public void Dispose()
         {
             Container.Dispose();
+        }
+
+        /// <summary>
+        /// Answers the dialogs the screens open, recording their messages.
+        /// </summary>
+        public sealed class RecordingDialogs : IInformationDialogViewModel
+        {
+            public List<string> Shown { get; } = new List<string>();
+
+            public void ShowInformation(RalsatraMessageBase message, string caption)
+            {
+                Shown.Add(message.ToString());
+            }
         }
 
         public sealed class RecordingLogger : IRalsatraLoggerFacade

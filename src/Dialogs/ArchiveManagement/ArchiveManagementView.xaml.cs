@@ -10,7 +10,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
     /// <summary>
     /// Interaction logic for ArchiveManagementView.xaml
     /// </summary>
-    public partial class ArchiveManagementView : MitavikViewBase, IArchiveManagementView
+    public partial class ArchiveManagementView : QiaViewBase, IArchiveManagementView
     {
         public ArchiveManagementView()
         {

@@ -5,7 +5,8 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
     using System.Globalization;
     using System.Threading;
     using System.Threading.Tasks;
-    using Ident.Configuration.Resources.Labels;
+    using static Ident.Configuration.Resources.Labels;
+    using Ident.Infrastructure;
     using Ident.Infrastructure.Interfaces;
     using Ident.ObjectModel.Utility;
     using Microsoft.Practices.Composite.Events;
@@ -20,6 +21,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
     using Ralsatra.ApplicationFramework.Presentation.Events;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
+    using Labels = Ident.Configuration.Resources.Labels;
 
     /// <summary>
     /// Lists the archive databases, tracks edits to IsSearchable and saves them only if the store
@@ -53,7 +55,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
             this.ArchiveManagementTOList = new RalsatraObservableCollection<ArchiveManagementTO>();
             this.currentIsSearchableSettings = new Dictionary<string, bool>();
 
-            this.DisplayName = ArchiveManagement_Labels.ArchiveManagement_Header;
+            this.DisplayName = Labels.ArchiveManagementTabItemHeader_ti;
             // Lets the host ask about unsaved changes before closing. Unsubscribed in OnRelease.
             container.Resolve<IEventAggregator>().GetEvent<PersistenceCheckEvent>().Subscribe(this.OnPersistenceCheck);
         }
@@ -73,7 +75,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
         {
             base.OnPrepare();
 
-            this.UserCanActivate = this.Container.Resolve<ISessionController>().CurrentUserHasPermission(ArchiveManagement_Labels.ArchiveManagement_Permission);
+            this.UserCanActivate = this.Container.Resolve<ISessionController>().CurrentUserHasPermission(ConfigurationPermissions.ArchiveManagement);
             // PopulateArchiveManagementList reads this field, so it must be set before the first
             // load.
             this.settingsManager = this.Container.Resolve<ISettingsManager>();
@@ -332,7 +334,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
                 this.Container.Resolve<IInformationDialogViewModel>().ShowInformation(
                     new RalsatraMessage(
                         MessageKeys.ArchiveManagement_ConcurrentAccess),
-                    ArchiveManagement_Labels.ArchiveManagement_ConcurrentAccessHeader);
+                    Labels.ArchiveManagement_ConcurrentAccessHeader);
             }
             else
             {
@@ -356,7 +358,7 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
             {
                 // Adding a dialog only while edits are pending makes the host prompt before they
                 // are lost.
-                args.AddDialog(ArchiveManagementView_Labels.ArchiveManagementView_UnsavedChanges_Title);
+                args.AddDialog(Labels.ArchiveManagementView_UnsavedChanges_Title);
             }
         }
 

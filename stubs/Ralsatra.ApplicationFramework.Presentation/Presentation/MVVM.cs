@@ -16,9 +16,13 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         bool UserCanActivate { get; }
 
+        bool IsActive { get; }
+
         void Prepare();
 
         void Activate();
+
+        void Deactivate();
 
         void Release();
     }
@@ -59,6 +63,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
             }
         }
 
+        public bool IsActive { get; private set; }
+
         protected IUnityContainer Container { get; private set; }
 
         public void Prepare()
@@ -73,8 +79,15 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (UserCanActivate)
             {
+                IsActive = true;
                 OnActivate();
             }
+        }
+
+        public void Deactivate()
+        {
+            IsActive = false;
+            OnDeactivate();
         }
 
         public void Release()
@@ -87,6 +100,10 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         }
 
         protected virtual void OnActivate()
+        {
+        }
+
+        protected virtual void OnDeactivate()
         {
         }
 
@@ -109,14 +126,27 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     }
 
     /// <summary>
-    /// Base of the views: a user control that shows its view model.
+    /// Base of the views: a user control that shows its view model. Setting the view model makes
+    /// it the data context, then lets the view attach its handlers to it.
     /// </summary>
     public class QiaViewBase : UserControl
     {
-        public object ViewModel
+        public IViewModel ViewModel
         {
-            get { return DataContext; }
-            set { DataContext = value; }
+            get
+            {
+                return DataContext as IViewModel;
+            }
+
+            set
+            {
+                DataContext = value;
+                OnAddAllViewModelHandlers(value);
+            }
+        }
+
+        protected virtual void OnAddAllViewModelHandlers(IViewModel newViewModel)
+        {
         }
     }
 }
