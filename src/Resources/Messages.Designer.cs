@@ -199,6 +199,12 @@ namespace Ident.Configuration.Resources {
             }
         }
         
+        public static string CyclerManagement_DisplayName_mnu {
+            get {
+                return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("CyclerManagement_DisplayName_mnu", _resourceCulture);
+            }
+        }
+        
         public static string Confirmation {
             get {
                 return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("Confirmation", _resourceCulture);
@@ -440,6 +446,7 @@ namespace Ident.Configuration.Resources {
             public const string AssayProfileViewModel_DeactivateAssayProfile_msg = "AssayProfileViewModel_DeactivateAssayProfile_msg";
             public const string AssayProfileViewModel_DifferentVersionExistsActivate_msg = "AssayProfileViewModel_DifferentVersionExistsActivate_msg";
             public const string AssayProfileViewModel_DifferentVersionExistsImport_msg = "AssayProfileViewModel_DifferentVersionExistsImport_msg";
+            public const string CyclerManagement_DisplayName_mnu = "CyclerManagement_DisplayName_mnu";
             public const string Confirmation = "Confirmation";
             public const string CyclerManagement_CyclerStateChangedInBackground_msg = "CyclerManagement_CyclerStateChangedInBackground_msg";
             public const string CyclerManagement_CyclerStateChangedInBackgroundHeader_msg = "CyclerManagement_CyclerStateChangedInBackgroundHeader_msg";
@@ -503,6 +510,7 @@ namespace Ident.Configuration.Resources {
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileViewModel_DeactivateAssayProfile_msg;
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileViewModel_DifferentVersionExistsActivate_msg;
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _assayProfileViewModel_DifferentVersionExistsImport_msg;
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _cyclerManagement_DisplayName_mnu;
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _confirmation;
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _cyclerManagement_CyclerStateChangedInBackground_msg;
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey _cyclerManagement_CyclerStateChangedInBackgroundHeader_msg;
@@ -668,6 +676,12 @@ namespace Ident.Configuration.Resources {
             public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey AssayProfileViewModel_DifferentVersionExistsImport_msg {
                 get {
                     return _assayProfileViewModel_DifferentVersionExistsImport_msg;
+                }
+            }
+            
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey CyclerManagement_DisplayName_mnu {
+                get {
+                    return _cyclerManagement_DisplayName_mnu;
                 }
             }
             
@@ -903,6 +917,7 @@ namespace Ident.Configuration.Resources {
                 _assayProfileViewModel_DeactivateAssayProfile_msg = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "AssayProfileViewModel_DeactivateAssayProfile_msg", 820015);
                 _assayProfileViewModel_DifferentVersionExistsActivate_msg = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "AssayProfileViewModel_DifferentVersionExistsActivate_msg", 820016);
                 _assayProfileViewModel_DifferentVersionExistsImport_msg = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "AssayProfileViewModel_DifferentVersionExistsImport_msg", 820017);
+                _cyclerManagement_DisplayName_mnu = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "CyclerManagement_DisplayName_mnu", 820057);
                 _confirmation = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "Confirmation", 820019);
                 _cyclerManagement_CyclerStateChangedInBackground_msg = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "CyclerManagement_CyclerStateChangedInBackground_msg", 820021);
                 _cyclerManagement_CyclerStateChangedInBackgroundHeader_msg = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, "CyclerManagement_CyclerStateChangedInBackgroundHeader_msg", 820020);

@@ -4,6 +4,9 @@ using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
 using Ident.ObjectModel.Instrument;
 using Ident.ObjectModel.Instrument.Rotor;
+using Microsoft.Practices.Composite.Events;
+using Ralsatra.ApplicationFramework.Foundation.Data;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 
 namespace Ident.Configuration.Services
@@ -15,6 +18,33 @@ namespace Ident.Configuration.Services
         private readonly List<ShootLocation> _shootLocations;
         private readonly IRotorTypeRepository _rotorTypeRepository;
         private readonly IShootLocationRepository _shootLocationRepository;
+
+        /// <summary>
+        /// Loads all rotor types and shoot locations in one unit of work. Both rotor type lookups
+        /// are built from the same list.
+        /// </summary>
+        public MasterDataService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger, IUnitOfWorkFactory unitOfWorkFactory,
+                                 IRotorTypeRepository rotorTypeRepository, IShootLocationRepository shootLocationRepository)
+            : base(eventAggregator, logger)
+        {
+            _rotorTypeRepository = rotorTypeRepository;
+            _shootLocationRepository = shootLocationRepository;
+            _rotorTypesByName = new Dictionary<string, RotorType>();
+            _rotorTypeNamesByRotorGeneId = new Dictionary<int, string>();
+            using (unitOfWorkFactory.Create())
+            {
+                foreach (RotorType rotorType in _rotorTypeRepository.GetAll())
+                {
+                    _rotorTypesByName[rotorType.Name] = rotorType;
+                    if (rotorType.RotorGeneId.HasValue)
+                    {
+                        _rotorTypeNamesByRotorGeneId[rotorType.RotorGeneId.Value] = rotorType.Name;
+                    }
+                }
+
+                _shootLocations = new List<ShootLocation>(_shootLocationRepository.GetAll());
+            }
+        }
 
         public bool RotorTypeIsKnownBySystem (string rotorTypeName)
         {

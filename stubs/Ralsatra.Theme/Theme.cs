@@ -1,6 +1,9 @@
 // Stand-in for the maker's theme: the items of a screen's message list and the themed check box
 // and radio button (plain WPF controls here).
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Controls;
+using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ralsatra.Theme.Utility
@@ -9,7 +12,8 @@ namespace Ralsatra.Theme.Utility
     {
         Error,
         Warning,
-        Information
+        Information,
+        Info = Information
     }
 
     /// <summary>
@@ -30,6 +34,31 @@ namespace Ralsatra.Theme.Utility
         public override string ToString()
         {
             return Message.ToStringUI();
+        }
+
+        /// <summary>
+        /// Two items are equal when they are of one kind and show the same text.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var other = obj as MessageItem;
+            return other != null && other.GetType() == GetType() && other.ToString() == ToString();
+        }
+
+        public override int GetHashCode()
+        {
+            return ToString().GetHashCode();
+        }
+    }
+
+    public static class ValidationResultConverter
+    {
+        /// <summary>
+        /// One validation error item for each result.
+        /// </summary>
+        public static IEnumerable<MessageItem> ConvertToMessageItems(ValidationResults results)
+        {
+            return results.Select(result => (MessageItem)new ValidationErrorMessageItem(new FixedValueRalsatraMessage(result.Message))).ToList();
         }
     }
 
@@ -72,6 +101,10 @@ namespace Ralsatra.Theme.Controls
     }
 
     public class RalsatraRadioButton : RadioButton
+    {
+    }
+
+    public class SortableListView : ListView
     {
     }
 }

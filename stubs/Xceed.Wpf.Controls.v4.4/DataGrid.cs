@@ -42,6 +42,12 @@ namespace Xceed.Wpf.DataGrid
 
         public bool IsMainColumn { get; set; }
 
+        public object Title
+        {
+            get { return Header; }
+            set { Header = value; }
+        }
+
         public bool ReadOnly
         {
             get { return IsReadOnly; }

@@ -9,6 +9,7 @@ using Ident.Infrastructure.Services;
 using CommonServiceLocator;
 using Ident.Configuration.Dialogs.ApplicationSettings;
 using Ident.Configuration.Dialogs.ArchiveManagement;
+using Ident.Configuration.Dialogs.CyclerManagement;
 using Ident.Infrastructure;
 using Ident.Configuration.Services;
 using Ident.Infrastructure.Interfaces.ReportGenerator;
@@ -17,6 +18,7 @@ using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
+using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.QiaAuth;
@@ -34,7 +36,7 @@ namespace Ident.Configuration.Tests
         public TestHost(string databaseFile = null) : base(new UnityContainer())
         {
             DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement);
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement, PermissionCodes.ConfigurationAccessCyclerGUIPermission);
             Container.RegisterInstance<IEventAggregator>(new EventAggregator());
             Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
             Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
@@ -55,6 +57,14 @@ namespace Ident.Configuration.Tests
             Container.RegisterType<IApplicationSettingsViewModel, ApplicationSettingsViewModel>();
             Container.RegisterType<IArchiveManagementViewModel, ArchiveManagementViewModel>();
             Container.RegisterInstance<IInformationDialogViewModel>(Dialogs);
+            Container.RegisterType<ISystemConstantsService, SystemConstantsService>();
+            Container.RegisterType<IDateTime, SystemDateTime>();
+            Container.RegisterType<IRotorTypeRepository, RotorTypeRepository>();
+            Container.RegisterType<IShootLocationRepository, ShootLocationRepository>();
+            Container.RegisterType<IMasterDataService, MasterDataService>();
+            Cyclers = new ConnectedCyclerManagement(Container.Resolve<IEventAggregator>(), new SystemConstantsService());
+            Container.RegisterInstance<IConnectedCyclerManagement>(Cyclers);
+            Container.RegisterType<ICyclerManagementViewModel, CyclerManagementViewModel>();
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(Container));
         }
 
@@ -69,6 +79,8 @@ namespace Ident.Configuration.Tests
         public ReportHelperService Reports { get; } = new ReportHelperService();
 
         public RecordingDialogs Dialogs { get; } = new RecordingDialogs();
+
+        public ConnectedCyclerManagement Cyclers { get; private set; }
 
         public T Resolve<T>()
         {

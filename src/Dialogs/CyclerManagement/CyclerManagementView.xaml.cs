@@ -15,7 +15,7 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
     /// <summary>
     /// Interaction logic for CyclerManagementView.xaml
     /// </summary>
-    public partial class CyclerManagementView : MitavikViewBase, ICyclerManagementView
+    public partial class CyclerManagementView : QiaViewBase, ICyclerManagementView
     {
         private const char COPYING_SEPERATOR = '\t';
 

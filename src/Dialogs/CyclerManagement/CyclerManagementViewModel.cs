@@ -13,7 +13,7 @@ using Ralsatra.Theme.Utility;
 using Microsoft.Practices.Composite.Events;
 using CommonServiceLocator;
 using Unity;
-using Ident.Configuration.Resources.Messages;
+using static Ident.Configuration.Resources.Messages;
 using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
 using Ident.Infrastructure.TransferObjects;
@@ -355,12 +355,20 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
                 _editDialogCyclerStateChangedNowBusyMessageDialog.ShowInformation(new RalsatraMessage(MessageKeys.CyclerManagement_CyclerStateChangedInBackground_msg), StringFormatter.Format(System.Globalization.CultureInfo.CurrentCulture, Ident.Configuration.Resources.Messages.CyclerManagement_CyclerStateChangedInBackgroundHeader_msg));
 
                 // and close the edit cycler dialog, because we cannot proceed to work with it; all changes would/should now be no longer possible to be saved properly.
-                _editCyclerDialog.CloseCommand.Execute(MessageBoxResult.Cancel);
+                CancelEditCyclerDialog();
                 // Reset so a later state change during another edit session can show the message
                 // again.
                 _editDialogCyclerStateChangedNowBusyMessageDialog = null;
             }
         }
 
+        /// <summary>
+        /// Closes the edit cycler dialog with Cancel. Kept out of the state handler, so that the
+        /// handler itself uses no WPF type.
+        /// </summary>
+        private void CancelEditCyclerDialog()
+        {
+            _editCyclerDialog.CloseCommand.Execute(MessageBoxResult.Cancel);
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace Ident.Infrastructure.Data
             "CREATE TABLE IF NOT EXISTS LocalSettings (ApplicationId TEXT PRIMARY KEY, Data TEXT NOT NULL);" +
             "CREATE TABLE IF NOT EXISTS ArchiveDatabase (FriendlyName TEXT PRIMARY KEY, Data TEXT NOT NULL);" +
             "CREATE TABLE IF NOT EXISTS AuditTrail (Id INTEGER PRIMARY KEY AUTOINCREMENT, Context TEXT NOT NULL, " +
-            "MessageKey TEXT NOT NULL, Arguments TEXT NOT NULL, UserName TEXT, Time TEXT NOT NULL);";
+            "MessageKey TEXT NOT NULL, Arguments TEXT NOT NULL, UserName TEXT, Time TEXT NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS RotorType (Name TEXT PRIMARY KEY, Data TEXT NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS ShootLocation (Id INTEGER PRIMARY KEY AUTOINCREMENT, Data TEXT NOT NULL);";
     }
 }

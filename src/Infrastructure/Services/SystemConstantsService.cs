@@ -5,9 +5,25 @@ namespace Ident.Infrastructure.Services
     /// <summary>
     /// Constants of the running system.
     /// </summary>
-    public class SystemConstantsService
+    public interface ISystemConstantsService
+    {
+        int MaximumNumberOfActivatedInstruments { get; }
+    }
+
+    /// <summary>
+    /// Constants of the running system.
+    /// </summary>
+    public class SystemConstantsService : ISystemConstantsService
     {
         private static readonly string pdfOwnerPassword = Guid.NewGuid().ToString("N");
+
+        /// <summary>
+        /// The number of cycler positions.
+        /// </summary>
+        public int MaximumNumberOfActivatedInstruments
+        {
+            get { return 4; }
+        }
 
         /// <summary>
         /// Reports open without a password.

@@ -26,3 +26,21 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility.Collections
         }
     }
 }
+
+namespace Ralsatra.ApplicationFramework.Foundation.Utility.Collections
+{
+    using System.Collections.Generic;
+    using System.Collections.Specialized;
+
+    /// <summary>
+    /// An observable list that can be filled from a sequence.
+    /// </summary>
+    public interface IRalsatraObservableList<T> : IList<T>, INotifyCollectionChanged
+    {
+        void AddRange(IEnumerable<T> items);
+    }
+
+    public class RalsatraObservableList<T> : RalsatraObservableCollection<T>, IRalsatraObservableList<T>
+    {
+    }
+}

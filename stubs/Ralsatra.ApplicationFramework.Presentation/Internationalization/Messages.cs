@@ -25,6 +25,14 @@ namespace Ralsatra.ApplicationFramework.Internationalization
         public string ResourceName { get; private set; }
 
         public int MessageId { get; private set; }
+
+        /// <summary>
+        /// A key stands for its text in the current user interface culture.
+        /// </summary>
+        public static implicit operator string(MessageKey key)
+        {
+            return key == null ? null : key.ResourceManager.GetString(key.ResourceName, CultureInfo.CurrentUICulture);
+        }
     }
 
     /// <summary>

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Text.Json;
+using Ident.Configuration.Dialogs.CyclerManagement;
+using Ident.Infrastructure.Interfaces;
+using Ident.Infrastructure.TransferObjects;
+using Ident.ObjectModel.Instrument;
+using Ident.ObjectModel.Instrument.Rotor;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+namespace Ident.Configuration.Tests
+{
+    public class CyclerManagementTests
+    {
+        [Fact]
+        public void ActivationListsThePositionsWithVerificationMessages()
+        {
+            using (var host = new TestHost())
+            {
+                Activate(host, 1, "Cycler1", "S1", DateTime.Today.AddDays(5));
+                Activate(host, 3, "Cycler3", "S3", DateTime.Today);
+
+                var viewModel = OpenScreen(host);
+
+                Assert.Equal(new[] { "S1", null, "S3", null }, viewModel.ActivatedCyclers.Select(cycler => cycler.SerialNumber));
+                Assert.Equal(new[]
+                {
+                    "CyclerManagement_Info_CyclerVerificationSoon_msg: Cycler1, 5",
+                    "CyclerManagement_Info_CyclerVerificationOverdue_msg: Cycler3"
+                }, viewModel.ValidationErrorMessages.Select(item => item.ToString()));
+                Assert.True(viewModel.RemoveCycler.CanExecute(viewModel.ActivatedCyclers[0]));
+                Assert.False(viewModel.RemoveCycler.CanExecute(viewModel.ActivatedCyclers[1]));
+            }
+        }
+
+        [Fact]
+        public void AStateChangeUpdatesTheListedCycler()
+        {
+            using (var host = new TestHost())
+            {
+                Activate(host, 1, "Cycler1", "S1", null);
+                var viewModel = OpenScreen(host);
+                Assert.Equal(CyclerState.Idle, viewModel.ActivatedCyclers[0].CyclerState);
+
+                host.Cyclers.ChangeInstrumentState("S1", CyclerState.Running);
+
+                Assert.Equal(CyclerState.Running, viewModel.ActivatedCyclers[0].CyclerState);
+                Assert.False(viewModel.EditCycler.CanExecute(viewModel.ActivatedCyclers[0]));
+            }
+        }
+
+        [Fact]
+        public void MasterDataIsLookedUpByNameRotorIdAndFirmware()
+        {
+            using (var host = new TestHost())
+            {
+                Insert(host, "INSERT INTO RotorType (Name, Data) VALUES ($key, $data)", "72-Well", new RotorType { Name = "72-Well", RotorGeneId = 2 });
+                Insert(host, "INSERT INTO RotorType (Name, Data) VALUES ($key, $data)", "Disc", new RotorType { Name = "Disc" });
+                Insert(host, "INSERT INTO ShootLocation (Data) VALUES ($data)", null, new ShootLocation { FirmwareVersion = new Version(2, 6, 80) });
+                Insert(host, "INSERT INTO ShootLocation (Data) VALUES ($data)", null, new ShootLocation { FirmwareVersion = new Version(2, 7, 1) });
+
+                var masterData = host.Resolve<IMasterDataService>();
+
+                Assert.Equal("72-Well", masterData.GetRotorTypeByName("72-Well").Name);
+                Assert.Equal("72-Well", masterData.GetRotorTypeByRotorGeneId(2).Name);
+                Assert.Null(masterData.GetRotorTypeByName("Unknown"));
+                Assert.Null(masterData.GetRotorTypeByRotorGeneId(9));
+                Assert.True(masterData.RotorTypeIsKnownBySystem("Disc"));
+                Assert.Equal(new Version(2, 6, 80), masterData.GetShootLocationByFirmware(2, 6, 80).Single().FirmwareVersion);
+                Assert.Equal(2, masterData.AllShootLocations.Count());
+            }
+        }
+
+        private static void Activate(TestHost host, int position, string name, string serialNumber, DateTime? nextVerification)
+        {
+            host.Cyclers.ConnectInstrument(serialNumber, "Q", new Version(2, 6, 80), 1, "6-plex", true, true);
+            host.Cyclers.UpdateAndPersistInstrument(new CyclerTO
+            {
+                Position = position,
+                CyclerName = name,
+                SerialNumber = serialNumber,
+                NextVerification = nextVerification,
+                IsActivated = true
+            });
+        }
+
+        private static CyclerManagementViewModel OpenScreen(TestHost host)
+        {
+            var viewModel = (CyclerManagementViewModel)host.Resolve<ICyclerManagementViewModel>();
+            viewModel.Prepare();
+            viewModel.Activate();
+            return viewModel;
+        }
+
+        private static void Insert(TestHost host, string sql, string key, object entity)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + host.DatabaseFile + ";Pooling=False"))
+            {
+                connection.Open();
+                new SqliteCommand(Ident.Infrastructure.Data.DatabaseSchema.Script, connection).ExecuteNonQuery();
+                var command = new SqliteCommand(sql, connection);
+                if (key != null)
+                {
+                    command.Parameters.AddWithValue("$key", key);
+                }
+
+                command.Parameters.AddWithValue("$data", JsonSerializer.Serialize(entity, entity.GetType()));
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}
