@@ -479,6 +479,30 @@ namespace Ident.Configuration.Resources
             }
         }
 
+        public static string Validation_EditUser_Password_MustNotContainWhitespaces_msg
+        {
+            get
+            {
+                return ErrorMessages.ResourceManager.GetString(ResourceNames.Validation_EditUser_Password_MustNotContainWhitespaces_msg, ErrorMessages._resourceCulture);
+            }
+        }
+
+        public static string Validation_EditUser_Password_Criteria_Msg
+        {
+            get
+            {
+                return ErrorMessages.ResourceManager.GetString(ResourceNames.Validation_EditUser_Password_Criteria_Msg, ErrorMessages._resourceCulture);
+            }
+        }
+
+        public static string Validation_UserId_MustNotBeEmailAddress_msg
+        {
+            get
+            {
+                return ErrorMessages.ResourceManager.GetString(ResourceNames.Validation_UserId_MustNotBeEmailAddress_msg, ErrorMessages._resourceCulture);
+            }
+        }
+
         public static string Validation_WorklistSettings_DefineWorklistNamePattern
         {
             get
@@ -592,6 +616,9 @@ namespace Ident.Configuration.Resources
 
             public const string Validation_UserManagementSettings_PasswordRenewalIntervalRange = "Validation_UserManagementSettings_PasswordRenewalIntervalRange";
 
+            public const string Validation_EditUser_Password_MustNotContainWhitespaces_msg = "Validation_EditUser_Password_MustNotContainWhitespaces_msg";
+            public const string Validation_EditUser_Password_Criteria_Msg = "Validation_EditUser_Password_Criteria_Msg";
+            public const string Validation_UserId_MustNotBeEmailAddress_msg = "Validation_UserId_MustNotBeEmailAddress_msg";
             public const string Validation_WorklistSettings_DefineWorklistNamePattern = "Validation_WorklistSettings_DefineWorklistNamePattern";
 
         }
@@ -1006,6 +1033,38 @@ namespace Ident.Configuration.Resources
                     return Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey;
                 }
             }
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_RoleIsNotDefinedError_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey UserManagement_RoleIsNotDefinedError_msg
+            {
+                get
+                {
+                    return UserManagement_RoleIsNotDefinedError_msgKey;
+                }
+            }
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Password_MustNotContainWhitespaces_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Password_MustNotContainWhitespaces_msg
+            {
+                get
+                {
+                    return Validation_EditUser_Password_MustNotContainWhitespaces_msgKey;
+                }
+            }
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Password_Criteria_MsgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_EditUser_Password_Criteria_Msg
+            {
+                get
+                {
+                    return Validation_EditUser_Password_Criteria_MsgKey;
+                }
+            }
+            private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotBeEmailAddress_msgKey;
+            public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_UserId_MustNotBeEmailAddress_msg
+            {
+                get
+                {
+                    return Validation_UserId_MustNotBeEmailAddress_msgKey;
+                }
+            }
             private static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePatternKey;
             public static global::Ralsatra.ApplicationFramework.Internationalization.MessageKey Validation_WorklistSettings_DefineWorklistNamePattern
             {
@@ -1068,6 +1127,10 @@ namespace Ident.Configuration.Resources
                 Validation_UserManagementSettings_PasswordRenewalIntervalKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalInterval, 150078);
                 Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValueKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalEmptyValue, 150087);
                 Validation_UserManagementSettings_PasswordRenewalIntervalRangeKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserManagementSettings_PasswordRenewalIntervalRange, 150070);
+                UserManagement_RoleIsNotDefinedError_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(global::Ident.Configuration.Resources.Messages.ResourceManager, global::Ident.Configuration.Resources.Messages.ResourceNames.Validation_NoRole_msg, 150149);
+                Validation_EditUser_Password_MustNotContainWhitespaces_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_EditUser_Password_MustNotContainWhitespaces_msg, 150150);
+                Validation_EditUser_Password_Criteria_MsgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_EditUser_Password_Criteria_Msg, 150151);
+                Validation_UserId_MustNotBeEmailAddress_msgKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_UserId_MustNotBeEmailAddress_msg, 150152);
                 Validation_WorklistSettings_DefineWorklistNamePatternKey = new global::Ralsatra.ApplicationFramework.Internationalization.MessageKey(ErrorMessages.ResourceManager, ResourceNames.Validation_WorklistSettings_DefineWorklistNamePattern, 150076);
             }
         }

@@ -428,6 +428,8 @@ namespace Ident.Configuration.Resources {
             private static MessageKey messageKey208;
             
             private static MessageKey messageKey209;
+            
+            private static MessageKey messageKey210;
         }
     }
 }

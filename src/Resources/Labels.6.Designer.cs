@@ -676,6 +676,12 @@ namespace Ident.Configuration.Resources {
                 }
             }
             
+            public static Ralsatra.ApplicationFramework.Internationalization.MessageKey EditUserManagement_UserNameEmpty {
+                get {
+                    return messageKey210;
+                }
+            }
+            
             /// <summary>
             ///    [%(UserManagementGridColumn_Roles)]
             /// </summary>

@@ -243,6 +243,7 @@ namespace Ident.Configuration.Resources {
                 messageKey206 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24606), 130057);
                 messageKey207 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24670), 130058);
                 messageKey208 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24740), 130059);
+                messageKey210 = new MessageKey(Labels.ResourceManager, "EditUserManagement_UserNameEmpty", 130142);
                 // Last assignment of the constructor. After it returns, every field assigned in
                 // this body refers to a MessageKey instance, because new never yields null.
                 messageKey209 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24792), 130052);

@@ -6,6 +6,7 @@ namespace Ident.Configuration.Services
 
     using Ident.Configuration.Dialogs.ApplicationSettings;
     using Ident.Configuration.Resources;
+    using Ident.Configuration.Services.PasswordServices.Validators;
     using Ident.Infrastructure.Constants;
     using Ident.Infrastructure.Events.ReportViewer;
     using Ident.Infrastructure.Interfaces;

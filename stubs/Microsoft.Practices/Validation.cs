@@ -70,3 +70,54 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
     {
     }
 }
+
+namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
+{
+    using System;
+
+    /// <summary>
+    /// Marks a class whose [SelfValidation] methods validate it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public sealed class HasSelfValidationAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks a method that takes a ValidationResults and adds its findings.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class SelfValidationAttribute : Attribute
+    {
+    }
+}
+
+namespace Microsoft.Practices.EnterpriseLibrary.Validation
+{
+    using System.Reflection;
+    using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
+
+    public static class Validation
+    {
+        /// <summary>
+        /// Runs the [SelfValidation] methods of a target whose class has [HasSelfValidation].
+        /// </summary>
+        public static ValidationResults Validate(object target)
+        {
+            var results = new ValidationResults();
+            var type = target.GetType();
+            if (type.GetCustomAttribute<HasSelfValidationAttribute>() != null)
+            {
+                foreach (var method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (method.GetCustomAttribute<SelfValidationAttribute>() != null)
+                    {
+                        method.Invoke(target, new object[] { results });
+                    }
+                }
+            }
+
+            return results;
+        }
+    }
+}

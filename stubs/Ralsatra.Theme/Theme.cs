@@ -12,6 +12,7 @@ namespace Ralsatra.Theme.Utility
     {
         Error,
         Warning,
+        Success,
         Information,
         Info = Information
     }
@@ -23,17 +24,17 @@ namespace Ralsatra.Theme.Utility
     {
         protected MessageItem(RalsatraMessageBase message, MessagePriority priority)
         {
-            Message = message;
+            RalsatraMessage = message;
             Priority = priority;
         }
 
-        public RalsatraMessageBase Message { get; private set; }
+        public RalsatraMessageBase RalsatraMessage { get; private set; }
 
         public MessagePriority Priority { get; private set; }
 
         public override string ToString()
         {
-            return Message.ToStringUI();
+            return RalsatraMessage.ToStringUI();
         }
 
         /// <summary>

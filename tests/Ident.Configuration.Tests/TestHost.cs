@@ -10,6 +10,7 @@ using CommonServiceLocator;
 using Ident.Configuration.Dialogs.ApplicationSettings;
 using Ident.Configuration.Dialogs.ArchiveManagement;
 using Ident.Configuration.Dialogs.CyclerManagement;
+using Ident.Configuration.Dialogs.UserManagement;
 using Ident.Infrastructure;
 using Ident.Configuration.Services;
 using Ident.Infrastructure.Interfaces.ReportGenerator;
@@ -36,7 +37,7 @@ namespace Ident.Configuration.Tests
         public TestHost(string databaseFile = null) : base(new UnityContainer())
         {
             DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement, PermissionCodes.ConfigurationAccessCyclerGUIPermission);
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement, PermissionCodes.ConfigurationAccessCyclerGUIPermission, Rights.AreaConfigurationUserManagement);
             Container.RegisterInstance<IEventAggregator>(new EventAggregator());
             Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
             Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
@@ -65,6 +66,7 @@ namespace Ident.Configuration.Tests
             Cyclers = new ConnectedCyclerManagement(Container.Resolve<IEventAggregator>(), new SystemConstantsService());
             Container.RegisterInstance<IConnectedCyclerManagement>(Cyclers);
             Container.RegisterType<ICyclerManagementViewModel, CyclerManagementViewModel>();
+            Container.RegisterType<IUserManagementViewModel, UserManagementViewModel>();
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(Container));
         }
 

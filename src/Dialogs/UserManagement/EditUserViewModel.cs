@@ -8,6 +8,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
     using System.Windows;
 
     using Ident.Configuration.Services;
+    using Ident.Configuration.Services.PasswordServices.Validators;
     using Ident.Infrastructure.Interfaces;
     using Ident.ObjectModel.AuditTrail;
 
@@ -26,8 +27,8 @@ namespace Ident.Configuration.Dialogs.UserManagement
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.GalteLin.Model;
-    using Ralsatra.GalteLin.Services;
+    using Ralsatra.QiaAuth.Model;
+    using Ralsatra.QiaAuth.Services;
     using Ralsatra.Theme.Utility;
 
     using Unity;
@@ -103,6 +104,26 @@ namespace Ident.Configuration.Dialogs.UserManagement
         /// </summary>
         private UserManagementTO _previousUserManagementTo;
         private bool _isCapsLocked;
+
+        /// <summary>
+        /// Takes the dispatcher and the audit trail logger, creates the message items of the user
+        /// id and password rules, and the OK command.
+        /// </summary>
+        public EditUserViewModel(IUnityContainer container, IDispatcher dispatcher, IComponentDispatcher componentDispatcher, IIdentAuditTrailLogger identAuditTrailLogger)
+            : base(container, dispatcher, componentDispatcher)
+        {
+            _dispatcher = dispatcher;
+            _identAuditTrailLogger = identAuditTrailLogger;
+            InvalidUserAlreadyExistError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserIdExist_msg));
+            InvalidUserIdError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserId_msg));
+            InvalidUserIdMustNotContainCommaMessage = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserId_MustNotContainComma_msg));
+            InvalidEmptySpaceUserIdMessage = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserId_MustNotContainWhitespaces_msg));
+            InvalidUserError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserId_MustNotBeEmailAddress_msg));
+            InvalidPasswordWhitespaceError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_EditUser_Password_MustNotContainWhitespaces_msg));
+            InvalidPasswordContainsNameAndLabIdAndUserIdError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_EditUser_Password_Criteria_Msg));
+            InvalidPasswordComplexityPolicyError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_EditUser_Softer_Password_Criteria_Msg));
+            CreateLocalCommands();
+        }
 
         /// <summary>
         /// Ok command required by the bottom-right button in the GUI.

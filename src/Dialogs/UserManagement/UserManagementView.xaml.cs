@@ -12,7 +12,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
     /// <summary>
     /// Interaction logic for UserManagementView.xaml
     /// </summary>
-    public partial class UserManagementView : MitavikViewBase, IUserManagementView
+    public partial class UserManagementView : QiaViewBase, IUserManagementView
     {
         public UserManagementView()
         {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Unity;
-using Ralsatra.MitavikAuth.Services;
+using Ralsatra.QiaAuth.Services;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;

@@ -6,6 +6,7 @@ namespace Ident.ObjectModel.AuditTrail
     public enum AuditTrailContext
     {
         SystemSettings,
-        ArchiveSettings
+        ArchiveSettings,
+        UserManagement
     }
 }

@@ -1,30 +1,39 @@
 // Stand-in for the framework's entity base: validation results that services attach to an
 // entity from outside.
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 namespace Ralsatra.ApplicationFramework.Foundation.Model
 {
     /// <summary>
-    /// Keeps the latest validation results of each outside source; a new set from a source
-    /// replaces its earlier one.
+    /// The latest validation results of each outside source; a new set from a source replaces
+    /// its earlier one, and null removes it.
     /// </summary>
-    public abstract class ObjectModelBase
+    public sealed class ExternalValidationResults
     {
-        private readonly Dictionary<object, ValidationResults> _externalResults = new Dictionary<object, ValidationResults>();
+        private readonly Dictionary<object, ValidationResults> _results = new Dictionary<object, ValidationResults>();
 
-        public void SetExternalValidationResult(object source, ValidationResults results)
+        public void Set(object source, ValidationResults results)
         {
-            _externalResults[source] = results;
+            if (results == null)
+            {
+                _results.Remove(source);
+            }
+            else
+            {
+                _results[source] = results;
+            }
         }
 
         /// <summary>
-        /// All results that the outside sources attached.
+        /// The target's own [SelfValidation] results, then every outside source's results.
         /// </summary>
-        public ValidationResults Validate()
+        public ValidationResults Validate(object target)
         {
-            var results = new ValidationResults();
-            foreach (var sourceResults in _externalResults.Values)
+            var results = Microsoft.Practices.EnterpriseLibrary.Validation.Validation.Validate(target);
+            foreach (var sourceResults in _results.Values)
             {
                 foreach (var result in sourceResults)
                 {
@@ -34,13 +43,69 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
 
             return results;
         }
+
+        /// <summary>
+        /// The first message about the member, or null.
+        /// </summary>
+        public string MessageFor(object target, string member)
+        {
+            foreach (var result in Validate(target))
+            {
+                if (result.Key == member)
+                {
+                    return result.Message;
+                }
+            }
+
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Base of the entities: change notification and validation results that services attach
+    /// from outside.
+    /// </summary>
+    [Serializable]
+    public abstract class ObjectModelBase : INotifyPropertyChanged
+    {
+        [NonSerialized]
+        private ExternalValidationResults _externalResults = new ExternalValidationResults();
+
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public void SetExternalValidationResult(object source, ValidationResults results)
+        {
+            ExternalResults.Set(source, results);
+        }
+
+        /// <summary>
+        /// The entity's own results and all that outside sources attached.
+        /// </summary>
+        public ValidationResults Validate()
+        {
+            return ExternalResults.Validate(this);
+        }
+
+        public bool IsValid()
+        {
+            return Validate().IsValid;
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private ExternalValidationResults ExternalResults
+        {
+            get { return _externalResults ?? (_externalResults = new ExternalValidationResults()); }
+        }
     }
 }
 
 namespace Ralsatra.ApplicationFramework.Foundation.Model
 {
-    using System;
-    using System.ComponentModel;
     using System.Reflection;
 
     /// <summary>
@@ -48,12 +113,44 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
     /// handlers; this stand-in carries no persistence information, so both copies are alike.
     /// </summary>
     [Serializable]
-    public abstract class TransferObjectBase : INotifyPropertyChanged
+    public abstract class TransferObjectBase : INotifyPropertyChanged, IDataErrorInfo
     {
         private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
+        [NonSerialized]
+        private ExternalValidationResults _externalResults = new ExternalValidationResults();
+
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Error
+        {
+            get { return null; }
+        }
+
+        public string this[string columnName]
+        {
+            get { return ExternalResults.MessageFor(this, columnName); }
+        }
+
+        private ExternalValidationResults ExternalResults
+        {
+            get { return _externalResults ?? (_externalResults = new ExternalValidationResults()); }
+        }
+
+        /// <summary>
+        /// Attaches a source's results (null removes them) and tells the bindings to ask again.
+        /// </summary>
+        public void SetExternalValidationResult(object source, ValidationResults results)
+        {
+            ExternalResults.Set(source, results);
+            OnPropertyChanged(string.Empty);
+        }
+
+        public bool IsValid()
+        {
+            return ExternalResults.Validate(this).IsValid;
+        }
 
         public object Clone()
         {
@@ -81,8 +178,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
         }
 
         /// <summary>
-        /// Copies every object reachable through fields once; delegates (event handlers) are
-        /// dropped, strings and values are shared.
+        /// Copies every object reachable through fields once; delegates (event handlers) and
+        /// fields not meant for serialization are dropped, strings and values are shared.
         /// </summary>
         private static object DeepCopy(object source, Dictionary<object, object> copies)
         {
@@ -121,7 +218,11 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!field.FieldType.IsValueType)
+                    if (field.IsNotSerialized)
+                    {
+                        field.SetValue(copy, null);
+                    }
+                    else if (!field.FieldType.IsValueType)
                     {
                         field.SetValue(copy, DeepCopy(field.GetValue(source), copies));
                     }

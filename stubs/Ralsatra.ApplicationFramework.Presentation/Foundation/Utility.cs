@@ -63,6 +63,23 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers
     }
 
     /// <summary>
+    /// Holds a password as entered, so that it can be passed on without binding it.
+    /// </summary>
+    public class PasswordWrapper
+    {
+        public PasswordWrapper()
+        {
+        }
+
+        public PasswordWrapper(string password)
+        {
+            Password = password;
+        }
+
+        public string Password { get; private set; }
+    }
+
+    /// <summary>
     /// The message loop that modal dialogs run in.
     /// </summary>
     public interface IComponentDispatcher

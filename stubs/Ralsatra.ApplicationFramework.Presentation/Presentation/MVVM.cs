@@ -3,6 +3,7 @@
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Unity;
 
 namespace Ralsatra.ApplicationFramework.Presentation.MVVM
@@ -113,6 +114,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         protected virtual void ReevaluateCommandsCanExecute()
         {
+        }
+
+        protected IRalsatraLoggerFacade GetLogger()
+        {
+            return Container.Resolve<IRalsatraLoggerFacade>();
         }
 
         protected void OnPropertyChanged(string propertyName)

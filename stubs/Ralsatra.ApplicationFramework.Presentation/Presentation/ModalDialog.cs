@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
@@ -52,7 +53,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     /// </summary>
     public abstract class ModalDialogViewModelBase : ViewModelBase, IDataErrorInfo
     {
-        private readonly Dictionary<object, ValidationResults> _externalResults = new Dictionary<object, ValidationResults>();
+        private readonly ExternalValidationResults _externalResults = new ExternalValidationResults();
         private Window _window;
         private int _dialogResult;
 
@@ -66,11 +67,27 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         public RalsatraParameterCommand<MessageBoxResult> CloseCommand { get; private set; }
 
+        /// <summary>
+        /// Setting the result closes the dialog with it.
+        /// </summary>
         public MessageBoxResult DialogResult
         {
-            get { return (MessageBoxResult)_dialogResult; }
-            set { _dialogResult = (int)value; }
+            get
+            {
+                return (MessageBoxResult)_dialogResult;
+            }
+
+            set
+            {
+                _dialogResult = (int)value;
+                Close();
+            }
         }
+
+        /// <summary>
+        /// Raised when the dialog has finished its work and may have changed data.
+        /// </summary>
+        public event EventHandler DialogClosed;
 
         public string Error
         {
@@ -85,19 +102,21 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             get
             {
-                if (!IsValidationActive())
-                {
-                    return null;
-                }
-
-                var result = _externalResults.Values.SelectMany(results => results).FirstOrDefault(r => r.Key == columnName);
-                return result == null ? null : result.Message;
+                return IsValidationActive() ? _externalResults.MessageFor(this, columnName) : null;
             }
         }
 
         public void SetExternalValidationResult(object source, ValidationResults results)
         {
-            _externalResults[source] = results;
+            _externalResults.Set(source, results);
+        }
+
+        /// <summary>
+        /// True when the dialog's own [SelfValidation] rules and the outside results find nothing.
+        /// </summary>
+        public bool IsValid()
+        {
+            return _externalResults.Validate(this).IsValid;
         }
 
         /// <summary>
@@ -106,7 +125,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         /// </summary>
         public MessageBoxResult ShowModal()
         {
-            DialogResult = MessageBoxResult.Cancel;
+            _dialogResult = (int)MessageBoxResult.Cancel;
             var view = (MVVM.QiaViewBase)Activator.CreateInstance(ViewAssociationExtensions.GetAssociatedViewType(GetType()));
             view.ViewModel = this;
             _window = new Window
@@ -126,15 +145,40 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         public void Close()
         {
-            if (_window != null)
+            var window = _window;
+            _window = null;
+            if (window != null)
             {
-                _window.Close();
+                window.Close();
             }
         }
 
         protected virtual bool IsValidationActive()
         {
             return false;
+        }
+
+        /// <summary>
+        /// True when no input of the shown view failed its binding validation.
+        /// </summary>
+        protected bool IsViewValid()
+        {
+            return _window == null || !HasValidationError(_window);
+        }
+
+        protected void OnDialogClosed()
+        {
+            DialogClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        private static bool HasValidationError(DependencyObject element)
+        {
+            if (System.Windows.Controls.Validation.GetHasError(element))
+            {
+                return true;
+            }
+
+            return LogicalTreeHelper.GetChildren(element).OfType<DependencyObject>().Any(HasValidationError);
         }
 
         protected virtual void OnCloseCommandExecute(MessageBoxResult result)
@@ -149,7 +193,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
 
         private void OnClose(MessageBoxResult result)
         {
-            DialogResult = result;
+            _dialogResult = (int)result;
             OnCloseCommandExecute(result);
         }
     }
