@@ -6,5 +6,7 @@ namespace Ident.Infrastructure
     public static class ConfigurationPermissions
     {
         public const int ArchiveManagement = 100;
+
+        public const int EditApplicationSettings = 103;
     }
 }

@@ -205,6 +205,18 @@ namespace Ident.Configuration.Resources {
             }
         }
         
+        public static string AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Format {
+            get {
+                return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Format", _resourceCulture);
+            }
+        }
+        
+        public static string AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Separator {
+            get {
+                return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Separator", _resourceCulture);
+            }
+        }
+        
         public static string Confirmation {
             get {
                 return global::Ident.Configuration.Resources.Messages.ResourceManager.GetString("Confirmation", _resourceCulture);
@@ -447,6 +459,8 @@ namespace Ident.Configuration.Resources {
             public const string AssayProfileViewModel_DifferentVersionExistsActivate_msg = "AssayProfileViewModel_DifferentVersionExistsActivate_msg";
             public const string AssayProfileViewModel_DifferentVersionExistsImport_msg = "AssayProfileViewModel_DifferentVersionExistsImport_msg";
             public const string CyclerManagement_DisplayName_mnu = "CyclerManagement_DisplayName_mnu";
+            public const string AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Format = "AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Format";
+            public const string AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Separator = "AssayProfileViewModel_CreateAssayProfilesNamesAndVersionString_Separator";
             public const string Confirmation = "Confirmation";
             public const string CyclerManagement_CyclerStateChangedInBackground_msg = "CyclerManagement_CyclerStateChangedInBackground_msg";
             public const string CyclerManagement_CyclerStateChangedInBackgroundHeader_msg = "CyclerManagement_CyclerStateChangedInBackgroundHeader_msg";

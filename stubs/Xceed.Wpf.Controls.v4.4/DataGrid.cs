@@ -10,6 +10,20 @@ using System.Windows.Markup;
 
 namespace Xceed.Wpf.DataGrid
 {
+    using System.Collections;
+
+    /// <summary>
+    /// A filtered view of a list that may change on another thread.
+    /// </summary>
+    public class DataGridCollectionView : ListCollectionView
+    {
+        public DataGridCollectionView(IList source)
+            : base(source)
+        {
+            BindingOperations.EnableCollectionSynchronization(source, new object());
+        }
+    }
+
     public class DataGridControl : System.Windows.Controls.DataGrid
     {
         public bool AutoCreateColumns

@@ -13,6 +13,9 @@ using Ident.Configuration.Dialogs.CyclerManagement;
 using Ident.Configuration.Dialogs.UserManagement;
 using Ident.Infrastructure;
 using Ident.Configuration.Services;
+using Ident.Configuration.Services.AssayProfiles;
+using Ident.Configuration.Services.AssayProfiles.AssayProfileExport;
+using Ident.Infrastructure.Interfaces.Plugins;
 using Ident.Infrastructure.Interfaces.ReportGenerator;
 using Microsoft.Data.Sqlite;
 using Microsoft.Practices.Composite.Events;
@@ -20,6 +23,7 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.QiaAuth;
@@ -37,7 +41,7 @@ namespace Ident.Configuration.Tests
         public TestHost(string databaseFile = null) : base(new UnityContainer())
         {
             DatabaseFile = databaseFile ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement, PermissionCodes.ConfigurationAccessCyclerGUIPermission, Rights.AreaConfigurationUserManagement);
+            Sessions.SignIn("admin", new ApplicationMode("Closed", "Closed"), (int)ApplicationPermissions.Permissions.USE_APPLICATION_SETTINGS, ConfigurationPermissions.ArchiveManagement, PermissionCodes.ConfigurationAccessCyclerGUIPermission, Rights.AreaConfigurationUserManagement, ConfigurationPermissions.EditApplicationSettings);
             Container.RegisterInstance<IEventAggregator>(new EventAggregator());
             Container.RegisterInstance<IRalsatraLoggerFacade>(Log);
             Container.RegisterInstance<IUnitOfWorkFactory>(new SqliteUnitOfWorkFactory(DatabaseFile, DatabaseSchema.Script));
@@ -67,6 +71,14 @@ namespace Ident.Configuration.Tests
             Container.RegisterInstance<IConnectedCyclerManagement>(Cyclers);
             Container.RegisterType<ICyclerManagementViewModel, CyclerManagementViewModel>();
             Container.RegisterType<IUserManagementViewModel, UserManagementViewModel>();
+            Container.RegisterType<IAssayProfileRepository, AssayProfileRepository>();
+            Container.RegisterType<IXmlSerializationService, XmlSerializationService>();
+            Container.RegisterInstance<IPluginManager>(Plugins);
+            Container.RegisterInstance<IDispatcher>(new ImmediateDispatcher());
+            // As ConfigurationModule registers the assay profile services.
+            RegisterLoggableClass<IActivationStatusService, AssayProfileService>();
+            Container.RegisterType<IAssayProfileXmlService, AssayProfileService>();
+            Container.RegisterType<IAssayProfileExportService, AssayProfileExportService>();
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(Container));
         }
 
@@ -83,6 +95,8 @@ namespace Ident.Configuration.Tests
         public RecordingDialogs Dialogs { get; } = new RecordingDialogs();
 
         public ConnectedCyclerManagement Cyclers { get; private set; }
+
+        public PluginManager Plugins { get; } = new PluginManager();
 
         public T Resolve<T>()
         {
@@ -142,6 +156,22 @@ namespace Ident.Configuration.Tests
             public void Log(RalsatraLogLevel level, RalsatraLogCategory category, string message)
             {
                 Entries.Add(message);
+            }
+
+            public void Log(RalsatraLogCategory category, Exception exception)
+            {
+                Entries.Add(exception.Message);
+            }
+        }
+
+        /// <summary>
+        /// Runs the work at once on the calling thread.
+        /// </summary>
+        public sealed class ImmediateDispatcher : IDispatcher
+        {
+            public void BeginInvoke(Delegate method, params object[] args)
+            {
+                method.DynamicInvoke(args);
             }
         }
     }

@@ -12,14 +12,12 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Unity;
 using Ralsatra.ApplicationFramework.Foundation.AsyncServices;
-using Ralsatra.ApplicationFramework.Foundation.Collections;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
@@ -46,7 +44,7 @@ using AssayProfilesErrorMessages = Ident.Configuration.Resources.ErrorMessages;
 using AssayProfilesMessageKeys = Ident.Configuration.Resources.Messages.MessageKeys;
 using ConfigurationLabels = Ident.Configuration.Resources.Labels;
 using InfrastructureLabels = Ident.Infrastructure.Resources.Labels;
-using TechnicalMessages = Ident.Infrastructure.Resources.TechnicalMessages;
+using TechnicalMessages = Ident.Configuration.Resources.TechnicalMessages;
 
 namespace Ident.Configuration.Dialogs.AssayProfiles
 {
@@ -120,6 +118,24 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// The list starts empty, shown through a view that the filter limits to active profiles
+        /// while only those are asked for. As on the sibling screens, the fetched flag starts
+        /// true so the first load can run.
+        /// </summary>
+        public AssayProfileManagementViewModel(IUnityContainer container, IEventAggregator eventAggregator, IUnitOfWorkFactory unitOfWorkFactory, IPluginManager pluginManager)
+            : base(container)
+        {
+            this.eventAggregator = eventAggregator;
+            this.unitOfWorkFactory = unitOfWorkFactory;
+            this.pluginManager = pluginManager;
+            assayProfiles = new RalsatraObservableList<AssayProfile>();
+            filteredAssayProfiles = new DataGridCollectionView((System.Collections.IList)assayProfiles) { Filter = FilterFunction };
+            isAssayProfileFetched = true;
+            DisplayName = ConfigurationLabels.AssayProfilesTabItemHeader_ti;
+            CreateLocalCommands();
+        }
 
         #endregion
 
@@ -596,8 +612,8 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             IInformationDialogViewModel informationDialog = Container.Resolve<IInformationDialogViewModel>();
             // The version is built from major, minor and maintenance numbers with the localized
             // separator. For example, 2, 1 and 0 with "." give "2.1.0".
-            string versionNumber = assayProfile.Version.MajorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.QiagenVersion_VersionNumberSeparator +
-                                   assayProfile.Version.MinorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.QiagenVersion_VersionNumberSeparator +
+            string versionNumber = assayProfile.Version.MajorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.RalsatraVersion_VersionNumberSeparator +
+                                   assayProfile.Version.MinorVersion.ToString(CultureInfo.CurrentCulture) + InfrastructureLabels.RalsatraVersion_VersionNumberSeparator +
                                    assayProfile.Version.MaintenanceVersion.ToString(CultureInfo.CurrentCulture);
             RalsatraMessage message = new RalsatraMessage(AssayProfilesMessageKeys.AssayProfileViewModel_AsasyProfileSuccessfullyImported_msg, assayProfile.Name, versionNumber);
             informationDialog.ShowInformation(message, ConfigurationLabels.ConfigurationService_ImportSuccessFull_lbl);

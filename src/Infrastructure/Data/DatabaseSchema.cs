@@ -13,6 +13,8 @@ namespace Ident.Infrastructure.Data
             "CREATE TABLE IF NOT EXISTS AuditTrail (Id INTEGER PRIMARY KEY AUTOINCREMENT, Context TEXT NOT NULL, " +
             "MessageKey TEXT NOT NULL, Arguments TEXT NOT NULL, UserName TEXT, Time TEXT NOT NULL);" +
             "CREATE TABLE IF NOT EXISTS RotorType (Name TEXT PRIMARY KEY, Data TEXT NOT NULL);" +
-            "CREATE TABLE IF NOT EXISTS ShootLocation (Id INTEGER PRIMARY KEY AUTOINCREMENT, Data TEXT NOT NULL);";
+            "CREATE TABLE IF NOT EXISTS ShootLocation (Id INTEGER PRIMARY KEY AUTOINCREMENT, Data TEXT NOT NULL);" +
+            "CREATE TABLE IF NOT EXISTS AssayProfile (Name TEXT NOT NULL, Version TEXT NOT NULL, Mode TEXT NOT NULL, " +
+            "State TEXT NOT NULL, Data TEXT NOT NULL, PRIMARY KEY (Name, Version, Mode));";
     }
 }

@@ -8,6 +8,6 @@ namespace Ident.Infrastructure.Interfaces
     /// </summary>
     public interface IIdentAuditTrailLogger
     {
-        void Log(AuditTrailContext context, RalsatraMessage message);
+        void Log(AuditTrailContext context, RalsatraMessageBase message);
     }
 }

@@ -7,6 +7,7 @@ namespace Ident.ObjectModel.AuditTrail
     {
         SystemSettings,
         ArchiveSettings,
-        UserManagement
+        UserManagement,
+        AssayProfileImport
     }
 }

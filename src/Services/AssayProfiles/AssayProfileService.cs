@@ -5,7 +5,7 @@ using System.IO;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Xml;
-using Ident.Configuration.Resources.ErrorMessages;
+using static Ident.Configuration.Resources.ErrorMessages;
 using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Interfaces.Plugins;
 using Ident.Infrastructure.Services;

@@ -7,7 +7,15 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility.Collections
     /// <summary>
     /// An observable collection that can be filled from a sequence.
     /// </summary>
-    public class RalsatraObservableCollection<T> : ObservableCollection<T>
+    public interface IRalsatraObservableCollection<T> : IList<T>
+    {
+        void AddRange(IEnumerable<T> items);
+    }
+
+    /// <summary>
+    /// An observable collection that can be filled from a sequence.
+    /// </summary>
+    public class RalsatraObservableCollection<T> : ObservableCollection<T>, IRalsatraObservableCollection<T>
     {
         public RalsatraObservableCollection()
         {

@@ -30,6 +30,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         void Log(RalsatraLogLevel level, RalsatraLogCategory category, RalsatraMessageBase message);
 
         void Log(RalsatraLogLevel level, RalsatraLogCategory category, string message);
+
+        void Log(RalsatraLogCategory category, Exception exception);
     }
 
     /// <summary>
@@ -45,6 +47,11 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         public void Log(RalsatraLogLevel level, RalsatraLogCategory category, string message)
         {
             Trace.WriteLine(string.Format("{0:O} {1} [{2}] {3}", DateTime.Now, level, category, message));
+        }
+
+        public void Log(RalsatraLogCategory category, Exception exception)
+        {
+            Log(RalsatraLogLevel.Error, category, exception.ToString());
         }
     }
 }

@@ -92,6 +92,14 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
             return Validate().IsValid;
         }
 
+        /// <summary>
+        /// A deep copy; entities here carry no persistence information of their own.
+        /// </summary>
+        public object CloneWithoutPersistenceInformation()
+        {
+            return ObjectCopier.DeepCopy(this);
+        }
+
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
@@ -115,8 +123,6 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
     [Serializable]
     public abstract class TransferObjectBase : INotifyPropertyChanged, IDataErrorInfo
     {
-        private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-
         [NonSerialized]
         private ExternalValidationResults _externalResults = new ExternalValidationResults();
 
@@ -154,7 +160,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
 
         public object Clone()
         {
-            return DeepCopy(this, new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
+            return ObjectCopier.DeepCopy(this);
         }
 
         public object CloneWithoutPersistenceInformation()
@@ -175,6 +181,19 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>
+    /// Deep copies of entities and transfer objects.
+    /// </summary>
+    public static class ObjectCopier
+    {
+        private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        public static object DeepCopy(object source)
+        {
+            return DeepCopy(source, new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
         }
 
         /// <summary>

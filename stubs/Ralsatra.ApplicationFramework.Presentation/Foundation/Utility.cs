@@ -111,6 +111,25 @@ namespace Ralsatra.ApplicationFramework.Foundation.Exceptions
     using Ralsatra.ApplicationFramework.Internationalization;
 
     /// <summary>
+    /// A failure that carries a message for the user.
+    /// </summary>
+    public class RalsatraException : Exception
+    {
+        public RalsatraException(RalsatraMessageBase message)
+            : this(message, null)
+        {
+        }
+
+        public RalsatraException(RalsatraMessageBase message, Exception innerException)
+            : base(message, innerException)
+        {
+            MessageWrapper = message;
+        }
+
+        public RalsatraMessageBase MessageWrapper { get; private set; }
+    }
+
+    /// <summary>
     /// A failure to read or write stored data.
     /// </summary>
     public class PersistenceException : Exception

@@ -1,6 +1,7 @@
 // Stand-in for the framework's message types: a key into a resource set and a message that
 // formats the key's text with its arguments.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Resources;
@@ -58,6 +59,34 @@ namespace Ralsatra.ApplicationFramework.Internationalization
         public static implicit operator string(RalsatraMessageBase message)
         {
             return message == null ? null : message.ToStringUI();
+        }
+    }
+
+    /// <summary>
+    /// Several messages shown as one, each on its own line.
+    /// </summary>
+    public class CompositeRalsatraMessage : RalsatraMessageBase
+    {
+        private readonly List<RalsatraMessageBase> _messages;
+
+        public CompositeRalsatraMessage()
+            : this(new List<RalsatraMessageBase>())
+        {
+        }
+
+        public CompositeRalsatraMessage(List<RalsatraMessageBase> messages)
+        {
+            _messages = messages;
+        }
+
+        public void AppendMessage(RalsatraMessageBase message)
+        {
+            _messages.Add(message);
+        }
+
+        public override string ToString(CultureInfo culture)
+        {
+            return string.Join(Environment.NewLine, _messages.Select(message => message.ToString(culture)));
         }
     }
 

@@ -13,6 +13,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
     public interface IErrorDialogViewModel
     {
         void ShowError(RalsatraMessageBase message, string caption);
+
+        void ShowError(RalsatraMessageBase message, string caption, bool isModal);
     }
 
     public interface IInformationDialogViewModel
@@ -35,6 +37,14 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
             MessageBox.Show(message.ToStringUI(), caption, MessageBoxButton.OK, MessageBoxImage.Error);
         }
 
+        /// <summary>
+        /// Message boxes are always modal here.
+        /// </summary>
+        public void ShowError(RalsatraMessageBase message, string caption, bool isModal)
+        {
+            ShowError(message, caption);
+        }
+
         public void ShowInformation(RalsatraMessageBase message, string caption)
         {
             MessageBox.Show(message.ToStringUI(), caption, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -42,8 +52,73 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
     }
 }
 
+namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress
+{
+    public interface IBusyDialogViewModel
+    {
+        void Show(string message);
+
+        void Close();
+    }
+
+    /// <summary>
+    /// Shows a small window with the message while work goes on.
+    /// </summary>
+    public class BusyDialogViewModel : IBusyDialogViewModel
+    {
+        private Window _window;
+
+        public void Show(string message)
+        {
+            Close();
+            _window = new Window { Content = message, SizeToContent = SizeToContent.WidthAndHeight, WindowStyle = WindowStyle.ToolWindow };
+            _window.Show();
+        }
+
+        public void Close()
+        {
+            if (_window != null)
+            {
+                _window.Close();
+                _window = null;
+            }
+        }
+    }
+}
+
 namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
 {
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.Composite.Presentation.Events;
+
+    /// <summary>
+    /// Published while a file dialog closes on a chosen path; a subscriber that finds the path
+    /// unusable keeps the dialog open.
+    /// </summary>
+    public class ValidateFileDialogSelectedPathEventArgs
+    {
+        public ValidateFileDialogSelectedPathEventArgs(string path)
+        {
+            Path = path;
+            IsPathValid = true;
+        }
+
+        public string Path { get; private set; }
+
+        public bool IsPathValid { get; set; }
+    }
+
+    public class ValidateFileDialogSelectedPathEvent : CompositePresentationEvent<ValidateFileDialogSelectedPathEventArgs>
+    {
+    }
+
+    public interface ISaveFileDialogViewModel
+    {
+        string SelectedPath { get; }
+
+        MessageBoxResult ShowDialog(string caption, string initialPath, string filter, string defaultFileName);
+    }
+
     public interface IOpenFileDialogViewModel
     {
         string SelectedPath { get; }
@@ -61,13 +136,36 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
     /// <summary>
     /// Chooses a file or a folder with WPF's own dialogs.
     /// </summary>
-    public class FileSystemDialogViewModel : IOpenFileDialogViewModel, IFolderBrowserDialogViewModel
+    public class FileSystemDialogViewModel : IOpenFileDialogViewModel, IFolderBrowserDialogViewModel, ISaveFileDialogViewModel
     {
+        private readonly IEventAggregator _eventAggregator;
+
+        public FileSystemDialogViewModel(IEventAggregator eventAggregator)
+        {
+            _eventAggregator = eventAggregator;
+        }
+
         public string SelectedPath { get; private set; }
 
+        /// <summary>
+        /// The chosen file is offered to the ValidateFileDialogSelectedPathEvent subscribers before
+        /// the dialog closes.
+        /// </summary>
         public MessageBoxResult ShowDialog(string caption, string initialPath, string filter)
         {
             var dialog = new OpenFileDialog { Title = caption, InitialDirectory = initialPath, Filter = filter };
+            dialog.FileOk += (sender, e) =>
+            {
+                var args = new ValidateFileDialogSelectedPathEventArgs(dialog.FileName);
+                _eventAggregator.GetEvent<ValidateFileDialogSelectedPathEvent>().Publish(args);
+                e.Cancel = !args.IsPathValid;
+            };
+            return Show(dialog.ShowDialog() == true, dialog.FileName);
+        }
+
+        public MessageBoxResult ShowDialog(string caption, string initialPath, string filter, string defaultFileName)
+        {
+            var dialog = new SaveFileDialog { Title = caption, InitialDirectory = initialPath, Filter = filter, FileName = defaultFileName };
             return Show(dialog.ShowDialog() == true, dialog.FileName);
         }
 

@@ -1,5 +1,5 @@
 using Ident.Configuration.Services.AssayProfiles.Events;
-using Ident.Configuration.Resources.Messages;
+using static Ident.Configuration.Resources.Messages;
 using Ident.Infrastructure.Events.AssayProfiles;
 using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Services;
