@@ -14,6 +14,7 @@ namespace Ident.Configuration
     using Infrastructure.Services;
     using Microsoft.Practices.Composite.Modularity;
     using Unity;
+    using Unity.Lifetime;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Utility;
     using Services;

@@ -187,3 +187,42 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
         }
     }
 }
+
+namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
+{
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+    using Unity;
+
+    /// <summary>
+    /// Presents an environment in the shell's selection by its display name.
+    /// </summary>
+    public class DefaultEnvironmentPreviewViewModel : ViewModelBase
+    {
+        private IViewModel _environment;
+
+        public DefaultEnvironmentPreviewViewModel(IUnityContainer container)
+            : base(container)
+        {
+        }
+
+        public IViewModel Environment
+        {
+            get
+            {
+                return _environment;
+            }
+
+            set
+            {
+                _environment = value;
+                OnPropertyChanged(nameof(Environment));
+                OnPropertyChanged(nameof(Title));
+            }
+        }
+
+        public string Title
+        {
+            get { return _environment == null ? null : _environment.DisplayName; }
+        }
+    }
+}

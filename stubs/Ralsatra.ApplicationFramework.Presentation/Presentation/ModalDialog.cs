@@ -16,17 +16,27 @@ using Unity;
 namespace Ralsatra.ApplicationFramework.Presentation.Utility
 {
     /// <summary>
-    /// Records which view shows which view-model class.
+    /// Records which view shows which view-model class, and which preview view model presents
+    /// an environment to the shell.
     /// </summary>
     public static class ViewAssociationExtensions
     {
         private static readonly Dictionary<Type, Type> viewTypes = new Dictionary<Type, Type>();
+        private static readonly Dictionary<Type, Type> previewViewModelTypes = new Dictionary<Type, Type>();
 
         public static void InjectAssociatedViewType<TViewModel, TView>(this IUnityContainer container)
         {
             lock (viewTypes)
             {
                 viewTypes[typeof(TViewModel)] = typeof(TView);
+            }
+        }
+
+        public static void InjectAssociatedPreviewViewModelType<TViewModel, TPreviewViewModel>(this IUnityContainer container)
+        {
+            lock (previewViewModelTypes)
+            {
+                previewViewModelTypes[typeof(TViewModel)] = typeof(TPreviewViewModel);
             }
         }
 
@@ -40,6 +50,47 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
                 Type viewType;
                 return viewTypes.TryGetValue(viewModelType, out viewType) ? viewType : null;
             }
+        }
+
+        public static Type GetAssociatedPreviewViewModelType(Type viewModelType)
+        {
+            lock (previewViewModelTypes)
+            {
+                Type previewType;
+                return previewViewModelTypes.TryGetValue(viewModelType, out previewType) ? previewType : null;
+            }
+        }
+
+        /// <summary>
+        /// A new view of the class associated with the view model, showing it; null when none is.
+        /// </summary>
+        public static MVVM.QiaViewBase CreateAssociatedView(MVVM.IViewModel viewModel)
+        {
+            Type viewType = viewModel == null ? null : GetAssociatedViewType(viewModel.GetType());
+            if (viewType == null)
+            {
+                return null;
+            }
+
+            var view = (MVVM.QiaViewBase)Activator.CreateInstance(viewType);
+            view.ViewModel = viewModel;
+            return view;
+        }
+    }
+
+    /// <summary>
+    /// Shows a view model through its associated view.
+    /// </summary>
+    public class AssociatedViewConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return ViewAssociationExtensions.CreateAssociatedView(value as MVVM.IViewModel);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
         }
     }
 }
@@ -126,8 +177,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         public MessageBoxResult ShowModal()
         {
             _dialogResult = (int)MessageBoxResult.Cancel;
-            var view = (MVVM.QiaViewBase)Activator.CreateInstance(ViewAssociationExtensions.GetAssociatedViewType(GetType()));
-            view.ViewModel = this;
+            var view = ViewAssociationExtensions.CreateAssociatedView(this);
             _window = new Window
             {
                 Content = view,
