@@ -673,8 +673,8 @@ namespace Ident.Configuration.Dialogs.ApplicationSettings
 
         private void RefreshMessages()
         {
-            var validationErrors = this.Experiment.Validate().Concat(this.Worklist.Validate())
-                .Select(result => new ValidationErrorMessageItem(new FixedValueRalsatraMessage(result.Message)));
+            var validationErrors = ValidationResultConverter.ConvertToMessageItems(this.Experiment.Validate())
+                .Concat(ValidationResultConverter.ConvertToMessageItems(this.Worklist.Validate()));
             var items = this.settingsService.ErrorsAndWarnings
                 .Concat(this.settingsService.FieldValidationErrors)
                 .Concat(this.settingsService.Warnings)

@@ -14,14 +14,13 @@ namespace Ident.Infrastructure.Data
     /// Assay profiles keyed by name, version and mode, with their activation state beside the
     /// serialized profile.
     /// </summary>
-    public class AssayProfileRepository : IAssayProfileRepository
+    public class AssayProfileRepository : RepositoryBase<AssayProfile>, IAssayProfileRepository
     {
         private const string SelectProfiles = "SELECT Data FROM AssayProfile WHERE Mode = $mode";
-        private readonly IUnitOfWorkFactory _unitOfWorkFactory;
 
         public AssayProfileRepository(IUnitOfWorkFactory unitOfWorkFactory)
+            : base(unitOfWorkFactory, "AssayProfile", "Name")
         {
-            _unitOfWorkFactory = unitOfWorkFactory;
         }
 
         public AssayProfile GetByNameVersionAndMode(AssayProfileKey key)
@@ -58,35 +57,21 @@ namespace Ident.Infrastructure.Data
 
         public void SaveOrUpdate(AssayProfile assayProfile)
         {
-            using (var unitOfWork = _unitOfWorkFactory.Create())
-            using (var command = unitOfWork.CreateCommand(
-                "INSERT OR REPLACE INTO AssayProfile (Name, Version, Mode, State, Data) VALUES ($name, $version, $mode, $state, $data)"))
+            Execute("INSERT OR REPLACE INTO AssayProfile (Name, Version, Mode, State, Data) VALUES ($name, $version, $mode, $state, $data)", command =>
             {
                 AddKey(command, assayProfile.ApplicationMode, assayProfile.Name, assayProfile.Version);
                 command.Parameters.AddWithValue("$state", assayProfile.ActivationState.ToString());
                 command.Parameters.AddWithValue("$data", JsonSerializer.Serialize(assayProfile));
-                command.ExecuteNonQuery();
-            }
+            });
         }
 
         private IList<AssayProfile> Query(string sql, ApplicationMode applicationMode, string name, RalsatraVersion version)
         {
-            var profiles = new List<AssayProfile>();
-            using (var unitOfWork = _unitOfWorkFactory.Create())
-            using (var command = unitOfWork.CreateCommand(sql))
+            return Query(sql, command =>
             {
                 AddKey(command, applicationMode, name, version);
                 command.Parameters.AddWithValue("$state", ActivationState.Active.ToString());
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        profiles.Add(JsonSerializer.Deserialize<AssayProfile>(reader.GetString(0)));
-                    }
-                }
-            }
-
-            return profiles;
+            });
         }
 
         private static void AddKey(SqliteCommand command, ApplicationMode applicationMode, string name, RalsatraVersion version)

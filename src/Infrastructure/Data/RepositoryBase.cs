@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Text.Json;
+using Microsoft.Data.Sqlite;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 
 namespace Ident.Infrastructure.Data
@@ -26,7 +28,7 @@ namespace Ident.Infrastructure.Data
         /// </summary>
         protected TEntity Load(object key)
         {
-            foreach (var entity in Query("SELECT Data FROM " + _table + " WHERE " + _keyColumn + " = $key", key))
+            foreach (var entity in Query("SELECT Data FROM " + _table + " WHERE " + _keyColumn + " = $key", command => command.Parameters.AddWithValue("$key", key)))
             {
                 return entity;
             }
@@ -36,7 +38,7 @@ namespace Ident.Infrastructure.Data
 
         protected IList<TEntity> LoadAll()
         {
-            return Query("SELECT Data FROM " + _table + " ORDER BY " + _keyColumn, null);
+            return Query("SELECT Data FROM " + _table + " ORDER BY " + _keyColumn, command => { });
         }
 
         /// <summary>
@@ -44,26 +46,36 @@ namespace Ident.Infrastructure.Data
         /// </summary>
         protected void Store(object key, TEntity entity)
         {
-            using (var unitOfWork = _unitOfWorkFactory.Create())
-            using (var command = unitOfWork.CreateCommand("INSERT OR REPLACE INTO " + _table + " (" + _keyColumn + ", Data) VALUES ($key, $data)"))
+            Execute("INSERT OR REPLACE INTO " + _table + " (" + _keyColumn + ", Data) VALUES ($key, $data)", command =>
             {
                 command.Parameters.AddWithValue("$key", key);
                 command.Parameters.AddWithValue("$data", JsonSerializer.Serialize(entity));
+            });
+        }
+
+        /// <summary>
+        /// Runs a statement with the parameters that addParameters gives it.
+        /// </summary>
+        protected void Execute(string sql, Action<SqliteCommand> addParameters)
+        {
+            using (var unitOfWork = _unitOfWorkFactory.Create())
+            using (var command = unitOfWork.CreateCommand(sql))
+            {
+                addParameters(command);
                 command.ExecuteNonQuery();
             }
         }
 
-        private IList<TEntity> Query(string sql, object key)
+        /// <summary>
+        /// The entities in the Data column of a query's rows.
+        /// </summary>
+        protected IList<TEntity> Query(string sql, Action<SqliteCommand> addParameters)
         {
             var results = new List<TEntity>();
             using (var unitOfWork = _unitOfWorkFactory.Create())
             using (var command = unitOfWork.CreateCommand(sql))
             {
-                if (key != null)
-                {
-                    command.Parameters.AddWithValue("$key", key);
-                }
-
+                addParameters(command);
                 using (var reader = command.ExecuteReader())
                 {
                     while (reader.Read())

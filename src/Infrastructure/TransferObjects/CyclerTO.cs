@@ -131,7 +131,7 @@ namespace Ident.Infrastructure.TransferObjects
             get { return isActivated && cyclerState != CyclerState.Running; }
         }
 
-        public CyclerTO DeepClone()
+        public new CyclerTO DeepClone()
         {
             return (CyclerTO)Clone();
         }
