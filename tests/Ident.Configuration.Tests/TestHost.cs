@@ -31,6 +31,9 @@ using Ralsatra.QiaAuth.Services;
 using Unity;
 using Unity.Lifetime;
 
+// Every host sets the process-wide service locator, so tests must not run side by side.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Ident.Configuration.Tests
 {
     /// <summary>
