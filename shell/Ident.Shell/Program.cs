@@ -102,6 +102,11 @@ namespace Ident.Shell
                             Rights.AreaConfigurationUserManagement);
             container.RegisterInstance<ISessionController>(sessions);
             var accounts = new UserManagementService();
+            foreach (var role in settings.Roles)
+            {
+                accounts.DefineRole(role);
+            }
+
             accounts.CreateAccount(true, string.Empty, new UserInfo(settings.UserName, DateTime.Now, true));
             container.RegisterInstance<IUserManagementService>(accounts);
             container.RegisterInstance<IAuthenticationService>(accounts);
@@ -130,7 +135,8 @@ namespace Ident.Shell
         }
 
         /// <summary>
-        /// The shell's settings file: the database file, and the user and mode signed in.
+        /// The shell's settings file: the database file, the user and mode signed in, and the roles
+        /// that accounts may hold.
         /// </summary>
         private sealed class ShellSettings
         {
@@ -139,6 +145,8 @@ namespace Ident.Shell
             public string UserName { get; set; } = "admin";
 
             public string ApplicationMode { get; set; } = "Closed";
+
+            public string[] Roles { get; set; } = { "Admin", "Operator", "Analyst" };
 
             public static ShellSettings Load(string file)
             {

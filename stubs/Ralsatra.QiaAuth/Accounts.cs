@@ -1,6 +1,6 @@
 // Stand-in for the maker's account (sign-in) service: accounts, passwords, roles, activation and
 // password expiry kept in memory. It refuses what a real one would: an existing user id, an unknown
-// user, an unknown role. Roles are defined through DefineRole by the start or a test.
+// user, an unknown role; a user id not stored has no roles. Roles are defined through DefineRole by the start or a test.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -128,7 +128,8 @@ namespace Ralsatra.QiaAuth.Services
 
         public IEnumerable<string> GetRoles(string userName)
         {
-            return Find(userName).Roles.ToList();
+            Account account;
+            return _accounts.TryGetValue(userName, out account) ? account.Roles.ToList() : new List<string>();
         }
 
         public void UpdateAccount(UserInfo userInfo)
@@ -198,6 +199,11 @@ namespace Ralsatra.QiaAuth.Services
         public void ForcePasswordExpiration(string userName)
         {
             Find(userName).PasswordExpired = true;
+        }
+
+        public bool HasPassword(string userName, string password)
+        {
+            return Find(userName).Password == password;
         }
 
         public bool IsPasswordExpired(string userName)

@@ -58,6 +58,7 @@ namespace Ident.Configuration.Tests
             Container.RegisterType<SettingsManager>(new ContainerControlledLifetimeManager());
             RegisterLoggableClass<ISettingsManager, SettingsManager>();
             Container.RegisterInstance<IUserManagementService>(Accounts);
+            Container.RegisterInstance<IAuthenticationService>(Accounts);
             Container.RegisterType<ISettingsReportGenerationService, SettingsReportGenerationService>();
             Container.RegisterType<IReportRenderer, ReportRenderer>();
             Container.RegisterInstance<IReportHelperService>(Reports);
@@ -74,10 +75,13 @@ namespace Ident.Configuration.Tests
             Container.RegisterInstance<IConnectedCyclerManagement>(Cyclers);
             Container.RegisterType<ICyclerManagementViewModel, CyclerManagementViewModel>();
             Container.RegisterType<IUserManagementViewModel, UserManagementViewModel>();
+            Container.RegisterType<IEditUserViewModel, EditUserViewModel>();
             Container.RegisterType<IAssayProfileRepository, AssayProfileRepository>();
             Container.RegisterType<IXmlSerializationService, XmlSerializationService>();
             Container.RegisterInstance<IPluginManager>(Plugins);
-            Container.RegisterInstance<IDispatcher>(new ImmediateDispatcher());
+            var dispatcher = new ImmediateDispatcher();
+            Container.RegisterInstance<IDispatcher>(dispatcher);
+            Container.RegisterInstance<IComponentDispatcher>(dispatcher);
             // As ConfigurationModule registers the assay profile services.
             RegisterLoggableClass<IActivationStatusService, AssayProfileService>();
             Container.RegisterType<IAssayProfileXmlService, AssayProfileService>();
@@ -170,8 +174,13 @@ namespace Ident.Configuration.Tests
         /// <summary>
         /// Runs the work at once on the calling thread.
         /// </summary>
-        public sealed class ImmediateDispatcher : IDispatcher
+        public sealed class ImmediateDispatcher : IDispatcher, IComponentDispatcher
         {
+            public bool IsThreadModal
+            {
+                get { return false; }
+            }
+
             public void BeginInvoke(Delegate method, params object[] args)
             {
                 method.DynamicInvoke(args);

@@ -2,9 +2,15 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Windows.Input;
 using Ident.Configuration.Dialogs.UserManagement;
+using Ident.Configuration.Resources;
+using Ident.Configuration.Services;
 using Ident.Configuration.Services.PasswordServices.Validators;
+using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.QiaAuth.Model;
+using Ralsatra.Theme.Utility;
 using Xunit;
 
 namespace Ident.Configuration.Tests
@@ -50,6 +56,115 @@ namespace Ident.Configuration.Tests
 
                 Assert.Equal(new[] { "anna", "bert" }, viewModel.UserManagementTOList.Select(user => user.UserName).OrderBy(name => name));
             }
+        }
+
+        [Fact]
+        public void ANewUserIsStoredWithItsRoleAndPasswordAndAudited()
+        {
+            using (var host = new TestHost())
+            {
+                host.Accounts.DefineRole("Admin");
+                host.Accounts.DefineRole("Operator");
+                host.Accounts.CreateAccount(true, "secret1", new UserInfo("anna", DateTime.Now, true));
+                // As the list screen opens the dialog for a new user, and as its view loads.
+                var newUser = new UserManagementTO { IsActivated = true };
+                foreach (var role in host.Accounts.AllRoles)
+                {
+                    newUser.AvailableUserRoles.Add(new UserRolesInfo { UserRoleName = role, UserRoleDisplayName = role });
+                }
+
+                var dialog = (EditUserViewModel)host.Resolve<IEditUserViewModel>();
+                dialog.Initialize(newUser, true, true);
+                dialog.NewPassword = new PasswordWrapper();
+                dialog.ConfirmPassword = new PasswordWrapper();
+
+                dialog.UserManagementTO.FirstName = "Carl";
+                dialog.UserManagementTO.LastName = "Berg";
+                dialog.UserManagementTO.AvailableUserRoles.Single(role => role.UserRoleName == "Operator").IsUserRoleSelected = true;
+                TypePassword(dialog, "secret2");
+                dialog.UserManagementTO.UserName = "Anna";
+
+                Assert.False(Okay(dialog).CanExecute(null));
+                Assert.Contains(new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserIdExist_msg)), dialog.Messages);
+
+                dialog.UserManagementTO.UserName = "Carl";
+                Assert.True(Okay(dialog).CanExecute(null));
+                Okay(dialog).Execute(null);
+
+                Assert.True(host.Accounts.HasPassword("Carl", "secret2"));
+                Assert.Equal(new[] { "Operator" }, host.Accounts.GetRoles("Carl"));
+                Assert.Equal(new[] { "UserManagement|EditUserProfile_NewUserCreated_adt|[\"carl\",\"Operator\"]" }, host.AuditEntries());
+            }
+        }
+
+        [Fact]
+        public void AnEditedUserIsStoredAndARetryAfterAConcurrentChangeSaves()
+        {
+            using (var host = new TestHost())
+            {
+                host.Accounts.DefineRole("Admin");
+                host.Accounts.DefineRole("Operator");
+                host.Accounts.CreateAccount(true, "secret1", new UserInfo("anna", DateTime.Now, true) { FirstName = "Anna", LastName = "Meyer" });
+                host.Accounts.SetRoles("anna", new[] { "Admin" });
+                var list = (UserManagementViewModel)host.Resolve<IUserManagementViewModel>();
+                list.Prepare();
+                list.Activate();
+                WaitUntilLoaded(list);
+                Assert.False(list.EditUserCommand.CanExecute(null));
+                list.SelectedUser = list.UserManagementTOList.Single();
+                Assert.True(list.EditUserCommand.CanExecute(null));
+
+                // As the list screen opens the dialog for the selected user, and as its view loads.
+                var dialog = (EditUserViewModel)host.Resolve<IEditUserViewModel>();
+                dialog.Initialize(list.SelectedUser, list.SelectedUser.IsActivated, false);
+                dialog.NewPassword = new PasswordWrapper("placeholder");
+                dialog.ConfirmPassword = new PasswordWrapper("placeholder");
+                ChangeLastNameAndAddOperator(dialog);
+                host.Accounts.UpdateAccount(new UserInfo("anna", DateTime.Now, true) { FirstName = "Anne", LastName = "Meyer" });
+                Okay(dialog).Execute(null);
+
+                Assert.Single(host.Dialogs.Shown);
+                Assert.Equal("Anne", dialog.UserManagementTO.FirstName);
+                Assert.Equal("Admin", dialog.UserManagementTO.FormattedRoles);
+                Assert.Equal("Admin", dialog.UserManagementTO.AvailableUserRoles.Single(role => role.IsUserRoleSelected).UserRoleDisplayName);
+
+                ChangeLastNameAndAddOperator(dialog);
+                Okay(dialog).Execute(null);
+
+                Assert.Single(host.Dialogs.Shown);
+                Assert.Equal("Berg", host.Accounts.GetUser("anna").LastName);
+                Assert.Equal(new[] { "Admin", "Operator" }, host.Accounts.GetRoles("anna"));
+                Assert.Equal(new[]
+                {
+                    "UserManagement|EditUserProfile_UpdateProfileDetails_adt|[\"anna\"]",
+                    "UserManagement|EditUserProfile_UpdateRoles_adt|[\"anna\",\"Admin, Operator\"]"
+                }, host.AuditEntries());
+            }
+        }
+
+        private static void ChangeLastNameAndAddOperator(EditUserViewModel dialog)
+        {
+            dialog.UserManagementTO.LastName = "Berg";
+            dialog.UserManagementTO.AvailableUserRoles.Single(role => role.UserRoleName == "Operator").IsUserRoleSelected = true;
+        }
+
+        /// <summary>
+        /// As the view hands the typed password and its confirmation on.
+        /// </summary>
+        private static void TypePassword(EditUserViewModel dialog, string password)
+        {
+            dialog.NewPassword = new PasswordWrapper(password);
+            dialog.ConfirmPassword = new PasswordWrapper(password);
+            dialog.PasswordChanged = true;
+            dialog.CheckErrorsAndWarnings();
+        }
+
+        /// <summary>
+        /// The OK command, read without naming its WPF parameter type.
+        /// </summary>
+        private static ICommand Okay(EditUserViewModel dialog)
+        {
+            return (ICommand)typeof(EditUserViewModel).GetProperty("OkayCommand").GetValue(dialog);
         }
 
         private static void WaitUntilLoaded(UserManagementViewModel viewModel)

@@ -10,6 +10,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
     using Ident.Configuration.Services;
     using Ident.Configuration.Services.PasswordServices.Validators;
     using Ident.Infrastructure.Interfaces;
+    using Ident.Infrastructure.Utility;
     using Ident.ObjectModel.AuditTrail;
 
     using Microsoft.Practices.EnterpriseLibrary.Validation;
@@ -341,17 +342,23 @@ namespace Ident.Configuration.Dialogs.UserManagement
             UserManagementTO.AvailableUserRoles.Clear();
             foreach (var role in UserManagementService.AllRoles)
             {
-                // set formatted roles
-                assignedRoles = assignedRoles + role + ", ";
-
-                var newUserRoleInfo = new UserRolesInfo { UserRoleName = role };
+                var newUserRoleInfo = new UserRolesInfo { UserRoleName = role, UserRoleDisplayName = role.TranslateRoleName() };
                 if (fetchedRoleNames.Contains(role))
+                {
                     newUserRoleInfo.IsUserRoleSelected = true;
+                    // set formatted roles
+                    assignedRoles = assignedRoles + newUserRoleInfo.UserRoleDisplayName + ", ";
+                }
 
+                newUserRoleInfo.PropertyChanged += UserManagementTO_PropertyChanged;
                 UserManagementTO.AvailableUserRoles.Add(newUserRoleInfo);
             }
 
             UserManagementTO.FormattedRoles = assignedRoles.TrimEnd(',', ' ');
+
+            // The reloaded user is the new snapshot that a retry is checked against.
+            _previousUserManagementTo = UserManagementTO.DeepClone();
+            _verifyUserActivated = UserManagementTO.IsActivated;
         }
 
         private void UpdatePassword()
@@ -999,8 +1006,8 @@ namespace Ident.Configuration.Dialogs.UserManagement
                     results.AddResult(CreateUserNameValidationResult(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserIdExist_msg)));
 
                 // The forbidden character comes from the localized label rather than a literal
-                // comma, and the search is ordinal.
-                if (UserManagementTO.UserName.IndexOf(Labels.EditUserManagement_Comma_lbl.ToString(), StringComparison.Ordinal) >= 0)
+                // comma, and the search is ordinal. Without the label there is nothing to look for.
+                if (!string.IsNullOrEmpty(Labels.EditUserManagement_Comma_lbl) && UserManagementTO.UserName.IndexOf(Labels.EditUserManagement_Comma_lbl, StringComparison.Ordinal) >= 0)
                     results.AddResult(CreateUserNameValidationResult(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserId_MustNotContainComma_msg)));
             }
         }
@@ -1104,7 +1111,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
                 RemoveError(InvalidUserIdError);
             }
 
-            if (!isUserNameNullOrEmpty && UserManagementTO.UserName.IndexOf(Labels.EditUserManagement_Comma_lbl.ToString(), StringComparison.Ordinal) >= 0)
+            if (!isUserNameNullOrEmpty && !string.IsNullOrEmpty(Labels.EditUserManagement_Comma_lbl) && UserManagementTO.UserName.IndexOf(Labels.EditUserManagement_Comma_lbl, StringComparison.Ordinal) >= 0)
             {
                 AddError(InvalidUserIdMustNotContainCommaMessage);
             }

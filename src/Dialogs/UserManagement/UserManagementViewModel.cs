@@ -99,6 +99,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
                 {
                     selectedUser = value;
                     OnPropertyChanged("SelectedUser");
+                    EditUserCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -265,9 +266,9 @@ namespace Ident.Configuration.Dialogs.UserManagement
 			PopulateUserManagementTO(ShowActivatedUserProfiles);
         }
  
-        private static bool OnEditUserCommandCanExecute(EmptyCommandArgument obj)
+        private bool OnEditUserCommandCanExecute(EmptyCommandArgument obj)
         {
-            return true;
+            return selectedUser != null;
         }
 
         #endregion
