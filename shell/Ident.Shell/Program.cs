@@ -15,6 +15,7 @@ using Ident.Infrastructure.Interfaces;
 using Ident.Infrastructure.Interfaces.Plugins;
 using Ident.Infrastructure.Interfaces.ReportGenerator;
 using Ident.Infrastructure.Services;
+using Ident.ObjectModel.Utility;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -110,7 +111,15 @@ namespace Ident.Shell
             accounts.CreateAccount(true, string.Empty, new UserInfo(settings.UserName, DateTime.Now, true));
             container.RegisterInstance<IUserManagementService>(accounts);
             container.RegisterInstance<IAuthenticationService>(accounts);
-            container.RegisterInstance<IConnectedCyclerManagement>(new ConnectedCyclerManagement(container.Resolve<IEventAggregator>(), new SystemConstantsService()));
+            var cyclers = new ConnectedCyclerManagement(container.Resolve<IEventAggregator>(), new SystemConstantsService());
+            cyclers.SupportedFirmwareVersions.AddRange(settings.SupportedFirmwareVersions);
+            foreach (var instrument in settings.Instruments)
+            {
+                cyclers.ConnectInstrument(instrument.SerialNumber, instrument.CyclerType, instrument.FirmwareVersion, instrument.OpticalConfigurationId,
+                                          instrument.OpticalConfiguration, instrument.OpticalConfigurationSupported, instrument.IsOnline, instrument.DistributionChannel);
+            }
+
+            container.RegisterInstance<IConnectedCyclerManagement>(cyclers);
             var plugins = new PluginManager();
             container.RegisterInstance<IPluginManager>(plugins);
             container.RegisterType<IAssayProfileCheckService, AssayProfileCheckService>();
@@ -130,13 +139,23 @@ namespace Ident.Shell
             container.RegisterInstance<IDispatcher>(dispatcher);
             container.RegisterInstance<IComponentDispatcher>(dispatcher);
 
+            // In place of the part of the application that creates archive databases: those not
+            // stored yet are stored; a stored one keeps its searchable flag.
+            var archives = container.Resolve<IArchiveDatabaseRepository>();
+            var storedArchives = archives.GetAll().Select(archive => archive.FriendlyName).ToList();
+            foreach (var archive in settings.Archives.Where(archive => !storedArchives.Contains(archive.FriendlyName)))
+            {
+                archives.Update(archive);
+            }
+
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             return container;
         }
 
         /// <summary>
-        /// The shell's settings file: the database file, the user and mode signed in, and the roles
-        /// that accounts may hold.
+        /// The shell's settings file: the database file, the user and mode signed in, the roles
+        /// that accounts may hold, the simulated instruments with the supported firmware versions,
+        /// and the archive databases.
         /// </summary>
         private sealed class ShellSettings
         {
@@ -148,10 +167,39 @@ namespace Ident.Shell
 
             public string[] Roles { get; set; } = { "Admin", "Operator", "Analyst" };
 
+            public Version[] SupportedFirmwareVersions { get; set; } = Array.Empty<Version>();
+
+            public ShellInstrument[] Instruments { get; set; } = Array.Empty<ShellInstrument>();
+
+            public ArchiveDatabase[] Archives { get; set; } = Array.Empty<ArchiveDatabase>();
+
             public static ShellSettings Load(string file)
             {
                 return File.Exists(file) ? JsonSerializer.Deserialize<ShellSettings>(File.ReadAllText(file)) : new ShellSettings();
             }
+        }
+
+        /// <summary>
+        /// A simulated instrument as the settings file declares it; a distribution channel of 255
+        /// means none.
+        /// </summary>
+        private sealed class ShellInstrument
+        {
+            public string SerialNumber { get; set; }
+
+            public string CyclerType { get; set; }
+
+            public Version FirmwareVersion { get; set; }
+
+            public int OpticalConfigurationId { get; set; }
+
+            public string OpticalConfiguration { get; set; }
+
+            public bool OpticalConfigurationSupported { get; set; }
+
+            public bool IsOnline { get; set; }
+
+            public int DistributionChannel { get; set; } = 255;
         }
     }
 }

@@ -36,10 +36,11 @@ namespace Ident.Hosts
         }
 
         /// <summary>
-        /// Connects (or reconnects) a simulated instrument; it starts idle when online.
+        /// Connects (or reconnects) a simulated instrument; it starts idle when online. A
+        /// distribution channel of 255 means none.
         /// </summary>
         public void ConnectInstrument(string serialNumber, string cyclerType, Version firmwareVersion, int opticalConfigurationId,
-                                      string opticalConfiguration, bool opticalConfigurationSupported, bool isOnline)
+                                      string opticalConfiguration, bool opticalConfigurationSupported, bool isOnline, int distributionChannel = 255)
         {
             _instruments[serialNumber] = new Instrument
             {
@@ -49,6 +50,7 @@ namespace Ident.Hosts
                 OpticalConfiguration = opticalConfiguration,
                 OpticalConfigurationSupported = opticalConfigurationSupported,
                 IsOnline = isOnline,
+                DistributionChannel = distributionChannel,
                 State = isOnline ? CyclerState.Idle : CyclerState.Offline
             };
         }
@@ -123,8 +125,16 @@ namespace Ident.Hosts
             return _instruments.TryGetValue(serialNumber, out instrument) ? instrument.FirmwareVersion : null;
         }
 
+        /// <summary>
+        /// Stores the instrument; any other record at its position is deactivated.
+        /// </summary>
         public void UpdateAndPersistInstrument(CyclerTO cycler)
         {
+            foreach (var other in _records.Values.Where(r => r.Position == cycler.Position && r.SerialNumber != cycler.SerialNumber))
+            {
+                other.IsActivated = false;
+            }
+
             _records[cycler.SerialNumber] = cycler.DeepClone();
         }
 
@@ -142,7 +152,7 @@ namespace Ident.Hosts
                 cycler.OpticalConfigurationId = instrument.OpticalConfigurationId;
                 cycler.OpticalConfiguration = instrument.OpticalConfiguration;
                 cycler.CyclerState = instrument.State;
-                cycler.DistributionChannel = 255;
+                cycler.DistributionChannel = instrument.DistributionChannel;
             }
             else
             {
@@ -165,6 +175,8 @@ namespace Ident.Hosts
             public bool OpticalConfigurationSupported { get; set; }
 
             public bool IsOnline { get; set; }
+
+            public int DistributionChannel { get; set; }
 
             public CyclerState State { get; set; }
         }

@@ -24,8 +24,17 @@ namespace Xceed.Wpf.DataGrid
         }
     }
 
+    /// <summary>
+    /// Users add and delete no rows here.
+    /// </summary>
     public class DataGridControl : System.Windows.Controls.DataGrid
     {
+        public DataGridControl()
+        {
+            CanUserAddRows = false;
+            CanUserDeleteRows = false;
+        }
+
         public bool AutoCreateColumns
         {
             get { return AutoGenerateColumns; }

@@ -51,6 +51,58 @@ namespace Ident.Configuration.Tests
         }
 
         [Fact]
+        public void ANewCyclerIsStoredAtItsPositionAndListed()
+        {
+            using (var host = new TestHost())
+            {
+                Activate(host, 1, "Cycler1", "S1", null);
+                host.Cyclers.ConnectInstrument("S2", "Q", new Version(2, 6, 80), 1, "6-plex", true, true, 3);
+                var viewModel = OpenScreen(host);
+                host.UserAtDialog = dialog =>
+                {
+                    var edit = (EditCyclerViewModel)dialog;
+                    edit.SerialNumber = "S9";
+                    edit.CyclerName = "Cycler1";
+                    Assert.False(TestHost.CloseCommand(edit).CanExecute("OK"));
+                    var messages = edit.ValidationErrorMessages.Select(item => item.ToString()).ToList();
+                    Assert.Contains("CyclerManager_CyclerNameDuplicated", messages);
+                    Assert.Contains("CyclerManager_CyclerNotFound: S9", messages);
+
+                    edit.SerialNumber = "S2";
+                    edit.CyclerName = "Cycler2";
+                    edit.NextVerification = DateTime.Today.AddDays(30);
+                    Assert.Equal(3, edit.DistributionChannel);
+                    TestHost.Press(edit, "OK");
+                };
+
+                viewModel.EditCycler.Execute(viewModel.ActivatedCyclers[1]);
+
+                Assert.Equal(new[] { "S1", "S2", null, null }, viewModel.ActivatedCyclers.Select(cycler => cycler.SerialNumber));
+                Assert.Equal("Cycler2", viewModel.ActivatedCyclers[1].CyclerName);
+                viewModel.SelectedCycler = viewModel.ActivatedCyclers[1];
+                Assert.True(viewModel.IsDistributionChannelVisible);
+            }
+        }
+
+        [Theory]
+        [InlineData("OK", null)]
+        [InlineData("Cancel", "S1")]
+        public void TheRemovalConfirmationDecidesWhetherThePositionIsFreed(string answer, string serialNumberLeft)
+        {
+            using (var host = new TestHost())
+            {
+                Activate(host, 1, "Cycler1", "S1", null);
+                var viewModel = OpenScreen(host);
+                host.UserAtDialog = dialog => TestHost.Press(dialog, answer);
+
+                viewModel.RemoveCycler.Execute(viewModel.ActivatedCyclers[0]);
+
+                Assert.Equal(serialNumberLeft, viewModel.ActivatedCyclers[0].SerialNumber);
+                Assert.Equal(serialNumberLeft != null, host.Cyclers.IsActivated("S1"));
+            }
+        }
+
+        [Fact]
         public void MasterDataIsLookedUpByNameRotorIdAndFirmware()
         {
             using (var host = new TestHost())

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Input;
 using Ident.Hosts;
 using Ident.Infrastructure.BaseClasses;
 using Ident.Infrastructure.Data;
@@ -26,6 +27,7 @@ using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.QiaAuth;
 using Ralsatra.QiaAuth.Services;
 using Unity;
@@ -74,6 +76,9 @@ namespace Ident.Configuration.Tests
             Cyclers = new ConnectedCyclerManagement(Container.Resolve<IEventAggregator>(), new SystemConstantsService());
             Container.RegisterInstance<IConnectedCyclerManagement>(Cyclers);
             Container.RegisterType<ICyclerManagementViewModel, CyclerManagementViewModel>();
+            Container.RegisterType<IEditCyclerViewModel, EditCyclerViewModel>();
+            Container.RegisterType<IRemovalConfirmationViewModel, RemovalConfirmationViewModel>();
+            Container.RegisterInstance<IModalDialogPresenter>(new DialogUser(this));
             Container.RegisterType<IUserManagementViewModel, UserManagementViewModel>();
             Container.RegisterType<IEditUserViewModel, EditUserViewModel>();
             Container.RegisterType<IAssayProfileRepository, AssayProfileRepository>();
@@ -104,6 +109,27 @@ namespace Ident.Configuration.Tests
         public ConnectedCyclerManagement Cyclers { get; private set; }
 
         public PluginManager Plugins { get; } = new PluginManager();
+
+        /// <summary>
+        /// What the user does while a modal dialog shows; it ends by pressing a close button.
+        /// </summary>
+        public Action<ModalDialogViewModelBase> UserAtDialog { get; set; }
+
+        /// <summary>
+        /// Presses a dialog's close button with the given result ("OK", "Cancel").
+        /// </summary>
+        public static void Press(ModalDialogViewModelBase dialog, string result)
+        {
+            CloseCommand(dialog).Execute(result);
+        }
+
+        /// <summary>
+        /// The close command, read without naming its WPF parameter type.
+        /// </summary>
+        public static ICommand CloseCommand(ModalDialogViewModelBase dialog)
+        {
+            return (ICommand)typeof(ModalDialogViewModelBase).GetProperty("CloseCommand").GetValue(dialog);
+        }
 
         public T Resolve<T>()
         {
@@ -168,6 +194,24 @@ namespace Ident.Configuration.Tests
             public void Log(RalsatraLogCategory category, Exception exception)
             {
                 Entries.Add(exception.Message);
+            }
+        }
+
+        /// <summary>
+        /// The user at a modal dialog, in place of its window.
+        /// </summary>
+        private sealed class DialogUser : IModalDialogPresenter
+        {
+            private readonly TestHost _host;
+
+            public DialogUser(TestHost host)
+            {
+                _host = host;
+            }
+
+            public void Show(ModalDialogViewModelBase dialog)
+            {
+                _host.UserAtDialog(dialog);
             }
         }
 

@@ -355,20 +355,12 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
                 _editDialogCyclerStateChangedNowBusyMessageDialog.ShowInformation(new RalsatraMessage(MessageKeys.CyclerManagement_CyclerStateChangedInBackground_msg), StringFormatter.Format(System.Globalization.CultureInfo.CurrentCulture, Ident.Configuration.Resources.Messages.CyclerManagement_CyclerStateChangedInBackgroundHeader_msg));
 
                 // and close the edit cycler dialog, because we cannot proceed to work with it; all changes would/should now be no longer possible to be saved properly.
-                CancelEditCyclerDialog();
+                _editCyclerDialog.CloseCommand.Execute(MessageBoxResult.Cancel);
                 // Reset so a later state change during another edit session can show the message
                 // again.
                 _editDialogCyclerStateChangedNowBusyMessageDialog = null;
             }
         }
 
-        /// <summary>
-        /// Closes the edit cycler dialog with Cancel. Kept out of the state handler, so that the
-        /// handler itself uses no WPF type.
-        /// </summary>
-        private void CancelEditCyclerDialog()
-        {
-            _editCyclerDialog.CloseCommand.Execute(MessageBoxResult.Cancel);
-        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the framework's modal dialogs and the association of view models with their
-// views. A dialog shows its associated view in a WPF window and returns the result that its close
-// command was given.
+// views. A dialog shows its associated view in a WPF window, or through the IModalDialogPresenter
+// registered in the container, and returns the result that its close command was given.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -102,6 +102,14 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     /// closes it, and returns the result the command was given. Validation results set from
     /// outside are shown on the fields while validation is active.
     /// </summary>
+    /// <summary>
+    /// Shows a modal dialog until it is closed, where a WPF window is not to show it.
+    /// </summary>
+    public interface IModalDialogPresenter
+    {
+        void Show(ModalDialogViewModelBase dialog);
+    }
+
     public abstract class ModalDialogViewModelBase : ViewModelBase, IDataErrorInfo
     {
         private readonly ExternalValidationResults _externalResults = new ExternalValidationResults();
@@ -177,20 +185,35 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         public MessageBoxResult ShowModal()
         {
             _dialogResult = (int)MessageBoxResult.Cancel;
-            var view = ViewAssociationExtensions.CreateAssociatedView(this);
+            Activate();
+            if (Container.IsRegistered<IModalDialogPresenter>())
+            {
+                Container.Resolve<IModalDialogPresenter>().Show(this);
+            }
+            else
+            {
+                ShowWindow();
+            }
+
+            Deactivate();
+            return DialogResult;
+        }
+
+        /// <summary>
+        /// Shows the associated view in a modal WPF window until it is closed.
+        /// </summary>
+        private void ShowWindow()
+        {
             _window = new Window
             {
-                Content = view,
+                Content = ViewAssociationExtensions.CreateAssociatedView(this),
                 Title = DisplayName,
                 SizeToContent = SizeToContent.WidthAndHeight,
                 WindowStartupLocation = WindowStartupLocation.CenterOwner,
                 Owner = Application.Current == null ? null : Application.Current.MainWindow
             };
-            Activate();
             _window.ShowDialog();
-            Deactivate();
             _window = null;
-            return DialogResult;
         }
 
         public void Close()
