@@ -7,6 +7,7 @@ using Ident.Configuration.Services;
 using Ident.Infrastructure.Constants;
 using Ident.Infrastructure.Interfaces;
 using Ident.ObjectModel.ApplicationSettings;
+using Microsoft.Data.Sqlite;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.QiaAuth.Model;
 using Xunit;
@@ -137,6 +138,31 @@ namespace Ident.Configuration.Tests
                 Assert.True(viewModel.DisableUncalibratedCyclers);
                 Assert.Equal(20, viewModel.AutoLockTimer);
                 Assert.Equal("/data/reports", viewModel.ReportFolder);
+            }
+        }
+
+        [Fact]
+        public void ASaveThatTheDatabaseRefusesShowsTheErrorAndStoresNothing()
+        {
+            using (var host = new TestHost())
+            {
+                var viewModel = OpenScreen(host);
+                using (var connection = new SqliteConnection("Data Source=" + host.DatabaseFile + ";Pooling=False"))
+                {
+                    connection.Open();
+                    new SqliteCommand("CREATE TRIGGER RefuseInsert BEFORE INSERT ON SystemSettings BEGIN SELECT RAISE(ABORT, 'refused'); END;" +
+                                      "CREATE TRIGGER RefuseUpdate BEFORE UPDATE ON SystemSettings BEGIN SELECT RAISE(ABORT, 'refused'); END;", connection).ExecuteNonQuery();
+                }
+
+                viewModel.UserDefinedWorklistName = "WL";
+                viewModel.AutoLockTimer = 20;
+                viewModel.SaveCommand.Execute(null);
+
+                Assert.Equal(new[] { "ApplicationSettings_ErrorMessage" }, host.Dialogs.Shown);
+                Assert.True(viewModel.HasUnsavedChanges);
+                Assert.Equal(20, viewModel.AutoLockTimer);
+                Assert.NotEqual("WL", host.Resolve<ISettingsManager>().GetWorklistSystemSettings().UserDefinedWorklistName);
+                Assert.Empty(host.AuditEntries());
             }
         }
 

@@ -130,6 +130,25 @@ namespace Ident.Configuration.Tests
         }
 
         [Fact]
+        public void AnExportToAMissingFolderCompletesWithTheErrorAndWritesNoFile()
+        {
+            using (var host = new TestHost())
+            {
+                string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Kit.iap");
+                var completed = new List<AssayProfileExportCompletedArgs>();
+                host.Resolve<IEventAggregator>().GetEvent<AssayProfileExportCompletedEvent>().Subscribe(completed.Add);
+
+                host.Resolve<IAssayProfileExportService>().ExportAssayProfileAsync(new ServiceHandle(), Profile("Kit", 1, 2, 3), target);
+                SpinWait.SpinUntil(() => completed.Count > 0, TimeSpan.FromSeconds(10));
+
+                var args = Assert.Single(completed);
+                Assert.NotNull(args.Error);
+                Assert.Contains(Path.GetDirectoryName(target), args.Error.MessageWrapper.ToString());
+                Assert.False(File.Exists(target));
+            }
+        }
+
+        [Fact]
         public void ActivationStatesAreOrderedInactiveActiveRequested()
         {
             var states = new List<object> { ActivationState.ActivationRequested, ActivationState.Inactive, ActivationState.Active, ActivationState.Inactive };

@@ -68,6 +68,7 @@ namespace Ident.Configuration.Tests
             Container.RegisterType<IApplicationSettingsViewModel, ApplicationSettingsViewModel>();
             Container.RegisterType<IArchiveManagementViewModel, ArchiveManagementViewModel>();
             Container.RegisterInstance<IInformationDialogViewModel>(Dialogs);
+            Container.RegisterInstance<IErrorDialogViewModel>(Dialogs);
             Container.RegisterType<ISystemConstantsService, SystemConstantsService>();
             Container.RegisterType<IDateTime, SystemDateTime>();
             Container.RegisterType<IRotorTypeRepository, RotorTypeRepository>();
@@ -167,11 +168,21 @@ namespace Ident.Configuration.Tests
         /// <summary>
         /// Answers the dialogs the screens open, recording their messages.
         /// </summary>
-        public sealed class RecordingDialogs : IInformationDialogViewModel
+        public sealed class RecordingDialogs : IInformationDialogViewModel, IErrorDialogViewModel
         {
             public List<string> Shown { get; } = new List<string>();
 
             public void ShowInformation(RalsatraMessageBase message, string caption)
+            {
+                Shown.Add(message.ToString());
+            }
+
+            public void ShowError(RalsatraMessageBase message, string caption)
+            {
+                Shown.Add(message.ToString());
+            }
+
+            public void ShowError(RalsatraMessageBase message, string caption, bool isModal)
             {
                 Shown.Add(message.ToString());
             }

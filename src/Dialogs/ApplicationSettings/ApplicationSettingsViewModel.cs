@@ -729,9 +729,19 @@ namespace Ident.Configuration.Dialogs.ApplicationSettings
             return true;
         }
 
+        /// <summary>
+        /// A save that fails is reported; the unsaved changes stay on the screen.
+        /// </summary>
         private void OnSaveCommand(EmptyCommandArgument argument)
         {
-            this.Save();
+            try
+            {
+                this.Save();
+            }
+            catch (Exception)
+            {
+                this.Container.Resolve<IErrorDialogViewModel>().ShowError(new RalsatraMessage(ErrorMessages.MessageKeys.ApplicationSettings_ErrorMessage), Labels.ApplicationSettings_ErrorHeader);
+            }
         }
 
         /// <summary>

@@ -1,19 +1,17 @@
 using System;
+using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ident.Infrastructure.Exceptions
 {
     /// <summary>
-    /// A file could not be read or written as XML.
+    /// A file could not be read or written as XML; the message says why.
     /// </summary>
-    public class XmlSerializationServiceException : Exception
+    public class XmlSerializationServiceException : RalsatraException
     {
         public XmlSerializationServiceException(RalsatraMessageBase message, Exception innerException)
             : base(message, innerException)
         {
-            MessageWrapper = message;
         }
-
-        public RalsatraMessageBase MessageWrapper { get; private set; }
     }
 }

@@ -58,7 +58,14 @@ namespace Ident.Infrastructure.Services
                 WriteValue("IsFinalized", profile.IsFinalized),
                 WriteValue("IsQIAsymphonySpasUsedUpfront", profile.IsQIAsymphonySpasUsedUpfront),
                 new XElement("AssayParameterSets", profile.AssayParameterSetNames.Select(set => new XElement("AssayParameterSet", new XAttribute(XmlAttribute.Name, set.Name)))));
-            new XDocument(root).Save(targetPath);
+            try
+            {
+                new XDocument(root).Save(targetPath);
+            }
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
+            {
+                throw new XmlSerializationServiceException(new FixedValueRalsatraMessage(exception.Message), exception);
+            }
         }
 
         public bool IsSignatureValid(string filePath)
