@@ -63,7 +63,7 @@ namespace Ident.Configuration.Tests
                     var edit = (EditCyclerViewModel)dialog;
                     edit.SerialNumber = "S9";
                     edit.CyclerName = "Cycler1";
-                    Assert.False(TestHost.CloseCommand(edit).CanExecute("OK"));
+                    Assert.False(TestHost.Command(edit, "CloseCommand").CanExecute("OK"));
                     var messages = edit.ValidationErrorMessages.Select(item => item.ToString()).ToList();
                     Assert.Contains("CyclerManager_CyclerNameDuplicated", messages);
                     Assert.Contains("CyclerManager_CyclerNotFound: S9", messages);

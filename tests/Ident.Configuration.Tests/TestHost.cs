@@ -121,15 +121,15 @@ namespace Ident.Configuration.Tests
         /// </summary>
         public static void Press(ModalDialogViewModelBase dialog, string result)
         {
-            CloseCommand(dialog).Execute(result);
+            Command(dialog, "CloseCommand").Execute(result);
         }
 
         /// <summary>
-        /// The close command, read without naming its WPF parameter type.
+        /// A dialog's command property, read without naming its WPF parameter type.
         /// </summary>
-        public static ICommand CloseCommand(ModalDialogViewModelBase dialog)
+        public static ICommand Command(ModalDialogViewModelBase dialog, string name)
         {
-            return (ICommand)typeof(ModalDialogViewModelBase).GetProperty("CloseCommand").GetValue(dialog);
+            return (ICommand)dialog.GetType().GetProperty(name).GetValue(dialog);
         }
 
         public T Resolve<T>()

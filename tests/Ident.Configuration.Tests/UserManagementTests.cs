@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using System.Windows.Input;
 using Ident.Configuration.Dialogs.UserManagement;
 using Ident.Configuration.Resources;
 using Ident.Configuration.Services;
@@ -84,12 +83,12 @@ namespace Ident.Configuration.Tests
                 TypePassword(dialog, "secret2");
                 dialog.UserManagementTO.UserName = "Anna";
 
-                Assert.False(Okay(dialog).CanExecute(null));
+                Assert.False(TestHost.Command(dialog, "OkayCommand").CanExecute(null));
                 Assert.Contains(new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_UserIdExist_msg)), dialog.Messages);
 
                 dialog.UserManagementTO.UserName = "Carl";
-                Assert.True(Okay(dialog).CanExecute(null));
-                Okay(dialog).Execute(null);
+                Assert.True(TestHost.Command(dialog, "OkayCommand").CanExecute(null));
+                TestHost.Command(dialog, "OkayCommand").Execute(null);
 
                 Assert.True(host.Accounts.HasPassword("Carl", "secret2"));
                 Assert.Equal(new[] { "Operator" }, host.Accounts.GetRoles("Carl"));
@@ -121,7 +120,7 @@ namespace Ident.Configuration.Tests
                 dialog.ConfirmPassword = new PasswordWrapper("placeholder");
                 ChangeLastNameAndAddOperator(dialog);
                 host.Accounts.UpdateAccount(new UserInfo("anna", DateTime.Now, true) { FirstName = "Anne", LastName = "Meyer" });
-                Okay(dialog).Execute(null);
+                TestHost.Command(dialog, "OkayCommand").Execute(null);
 
                 Assert.Single(host.Dialogs.Shown);
                 Assert.Equal("Anne", dialog.UserManagementTO.FirstName);
@@ -129,7 +128,7 @@ namespace Ident.Configuration.Tests
                 Assert.Equal("Admin", dialog.UserManagementTO.AvailableUserRoles.Single(role => role.IsUserRoleSelected).UserRoleDisplayName);
 
                 ChangeLastNameAndAddOperator(dialog);
-                Okay(dialog).Execute(null);
+                TestHost.Command(dialog, "OkayCommand").Execute(null);
 
                 Assert.Single(host.Dialogs.Shown);
                 Assert.Equal("Berg", host.Accounts.GetUser("anna").LastName);
@@ -157,14 +156,6 @@ namespace Ident.Configuration.Tests
             dialog.ConfirmPassword = new PasswordWrapper(password);
             dialog.PasswordChanged = true;
             dialog.CheckErrorsAndWarnings();
-        }
-
-        /// <summary>
-        /// The OK command, read without naming its WPF parameter type.
-        /// </summary>
-        private static ICommand Okay(EditUserViewModel dialog)
-        {
-            return (ICommand)typeof(EditUserViewModel).GetProperty("OkayCommand").GetValue(dialog);
         }
 
         private static void WaitUntilLoaded(UserManagementViewModel viewModel)
