@@ -722,11 +722,11 @@ namespace Ident.Configuration.Services
             }
             if (currentsettings.PathForQIAsymphonySP != newSettings.PathForQIAsymphonySP)
             {
-                changeLog.Add(GetImportWorkListTypeChangedMessage("sc_MssageValuePathForQIAsymphonySP", currentsettings.ImportQIAsymphonySP, newSettings.ImportQIAsymphonySP));
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.LocalSettingsChanged_ImportWorkListType_adt, "sc_MssageValuePathForQIAsymphonySP", currentsettings.PathForQIAsymphonySP, newSettings.PathForQIAsymphonySP));
             }
             if (currentsettings.PathForQIAsymphonyWorklistsForAutoImport != newSettings.PathForQIAsymphonyWorklistsForAutoImport)
             {
-                changeLog.Add(GetImportWorkListTypeChangedMessage("sc_MessageValuePathForAutoImport", currentsettings.AutoImportQIAsymphonyWorklists, newSettings.AutoImportQIAsymphonyWorklists));
+                changeLog.Add(new RalsatraMessage(LogMessages.MessageKeys.LocalSettingsChanged_ImportWorkListType_adt, "sc_MessageValuePathForAutoImport", currentsettings.PathForQIAsymphonyWorklistsForAutoImport, newSettings.PathForQIAsymphonyWorklistsForAutoImport));
             }
             if (currentsettings.IgnoreErrorForMissingAssayProfile != newSettings.IgnoreErrorForMissingAssayProfile)
             {

@@ -5,6 +5,7 @@ using System.Threading;
 using Ident.Configuration.Dialogs.ArchiveManagement;
 using Ident.Infrastructure.Interfaces;
 using Ident.ObjectModel.Utility;
+using Microsoft.Data.Sqlite;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Presentation.Events;
@@ -70,6 +71,25 @@ namespace Ident.Configuration.Tests
                 Assert.Equal(new[] { Ident.Configuration.Resources.Labels.MessageKeys.ArchiveManagement_ConcurrentAccess.ResourceName }, host.Dialogs.Shown);
                 Assert.True(host.Resolve<ISettingsManager>().GetArchiveSettings().First().IsSearchable);
                 Assert.Empty(host.AuditEntries());
+            }
+        }
+
+        [Fact]
+        public void AnArchiveListThatCannotBeReadIsReportedAndTheLoadEnds()
+        {
+            using (var host = new TestHost())
+            {
+                StoreArchives(host, new ArchiveDatabase { FriendlyName = "Archive2020", IsSearchable = true });
+                using (var connection = new SqliteConnection("Data Source=" + host.DatabaseFile + ";Pooling=False"))
+                {
+                    connection.Open();
+                    new SqliteCommand("UPDATE ArchiveDatabase SET Data = 'unreadable'", connection).ExecuteNonQuery();
+                }
+
+                var viewModel = OpenScreen(host);
+
+                Assert.Single(host.Dialogs.Shown);
+                Assert.Empty(viewModel.ArchiveManagementTOList);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using Ident.Configuration.Dialogs.AssayProfiles;
 using Ident.Infrastructure.Events.AssayProfiles;
 using Ident.Infrastructure.Interfaces;
@@ -37,6 +38,22 @@ namespace Ident.Configuration.Tests
                 Assert.Equal(Version(2, 0, 0), info.PluginKey.Version);
                 Assert.Equal(new[] { "72-Well" }, info.RotorTypeNames);
                 Assert.Equal("2.1", info.ApplicationVersion);
+            }
+        }
+
+        [Fact]
+        public void RotorTypeNamesWrittenSideBySideAreAllRead()
+        {
+            using (var host = new TestHost())
+            {
+                var profile = Profile("Kit", 1, 0, 0);
+                profile.RotorTypeNames = new List<string> { "72-Well", "96-Well", "Disc" };
+                string file = WriteProfile(host, profile);
+                XDocument.Load(file).Save(file, SaveOptions.DisableFormatting);
+
+                var info = host.Resolve<IAssayProfileXmlService>().ReadAdministrationInfo(file);
+
+                Assert.Equal(profile.RotorTypeNames, info.RotorTypeNames);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using Ident.Configuration.Dialogs.CyclerManagement;
@@ -57,6 +58,7 @@ namespace Ident.Configuration.Tests
             {
                 Activate(host, 1, "Cycler1", "S1", null);
                 host.Cyclers.ConnectInstrument("S2", "Q", new Version(2, 6, 80), 1, "6-plex", true, true, 3);
+                host.Cyclers.ConnectInstrument("S4", "Q", null, 1, "6-plex", true, true);
                 var viewModel = OpenScreen(host);
                 host.UserAtDialog = dialog =>
                 {
@@ -68,9 +70,16 @@ namespace Ident.Configuration.Tests
                     Assert.Contains("CyclerManager_CyclerNameDuplicated", messages);
                     Assert.Contains("CyclerManager_CyclerNotFound: S9", messages);
 
-                    edit.SerialNumber = "S2";
+                    // An instrument that reports no firmware version cannot be checked.
                     edit.CyclerName = "Cycler2";
+                    edit.SerialNumber = "S4";
+                    Assert.False(TestHost.Command(edit, "CloseCommand").CanExecute("OK"));
+
+                    edit.SerialNumber = "S2";
+                    var changed = new List<string>();
+                    edit.PropertyChanged += (sender, args) => changed.Add(args.PropertyName);
                     edit.NextVerification = DateTime.Today.AddDays(30);
+                    Assert.Contains("IsVerificationCommentReadOnly", changed);
                     Assert.Equal(3, edit.DistributionChannel);
                     TestHost.Press(edit, "OK");
                 };

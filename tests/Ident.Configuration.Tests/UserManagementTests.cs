@@ -105,19 +105,12 @@ namespace Ident.Configuration.Tests
                 host.Accounts.DefineRole("Operator");
                 host.Accounts.CreateAccount(true, "secret1", new UserInfo("anna", DateTime.Now, true) { FirstName = "Anna", LastName = "Meyer" });
                 host.Accounts.SetRoles("anna", new[] { "Admin" });
-                var list = (UserManagementViewModel)host.Resolve<IUserManagementViewModel>();
-                list.Prepare();
-                list.Activate();
-                WaitUntilLoaded(list);
+                var list = OpenList(host);
                 Assert.False(list.EditUserCommand.CanExecute(null));
                 list.SelectedUser = list.UserManagementTOList.Single();
                 Assert.True(list.EditUserCommand.CanExecute(null));
 
-                // As the list screen opens the dialog for the selected user, and as its view loads.
-                var dialog = (EditUserViewModel)host.Resolve<IEditUserViewModel>();
-                dialog.Initialize(list.SelectedUser, list.SelectedUser.IsActivated, false);
-                dialog.NewPassword = new PasswordWrapper("placeholder");
-                dialog.ConfirmPassword = new PasswordWrapper("placeholder");
+                var dialog = OpenEditDialog(host, list.SelectedUser);
                 ChangeLastNameAndAddOperator(dialog);
                 host.Accounts.UpdateAccount(new UserInfo("anna", DateTime.Now, true) { FirstName = "Anne", LastName = "Meyer" });
                 TestHost.Command(dialog, "OkayCommand").Execute(null);
@@ -139,6 +132,48 @@ namespace Ident.Configuration.Tests
                     "UserManagement|EditUserProfile_UpdateRoles_adt|[\"anna\",\"Admin, Operator\"]"
                 }, host.AuditEntries());
             }
+        }
+
+        [Fact]
+        public void ARoleReplacedMeanwhileIsAConcurrentChange()
+        {
+            using (var host = new TestHost())
+            {
+                host.Accounts.DefineRole("Admin");
+                host.Accounts.DefineRole("Operator");
+                host.Accounts.CreateAccount(true, "secret1", new UserInfo("anna", DateTime.Now, true) { FirstName = "Anna", LastName = "Meyer" });
+                host.Accounts.SetRoles("anna", new[] { "Admin" });
+                var dialog = OpenEditDialog(host, OpenList(host).UserManagementTOList.Single());
+                dialog.UserManagementTO.LastName = "Berg";
+                host.Accounts.SetRoles("anna", new[] { "Operator" });
+
+                TestHost.Command(dialog, "OkayCommand").Execute(null);
+
+                Assert.Single(host.Dialogs.Shown);
+                Assert.Equal("Meyer", host.Accounts.GetUser("anna").LastName);
+                Assert.Equal("Operator", dialog.UserManagementTO.FormattedRoles);
+            }
+        }
+
+        private static UserManagementViewModel OpenList(TestHost host)
+        {
+            var list = (UserManagementViewModel)host.Resolve<IUserManagementViewModel>();
+            list.Prepare();
+            list.Activate();
+            WaitUntilLoaded(list);
+            return list;
+        }
+
+        /// <summary>
+        /// As the list screen opens the dialog for the selected user, and as its view loads.
+        /// </summary>
+        private static EditUserViewModel OpenEditDialog(TestHost host, UserManagementTO user)
+        {
+            var dialog = (EditUserViewModel)host.Resolve<IEditUserViewModel>();
+            dialog.Initialize(user, user.IsActivated, false);
+            dialog.NewPassword = new PasswordWrapper("placeholder");
+            dialog.ConfirmPassword = new PasswordWrapper("placeholder");
+            return dialog;
         }
 
         private static void ChangeLastNameAndAddOperator(EditUserViewModel dialog)

@@ -47,6 +47,12 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
         private bool loadedAlreadyonce;
         private RalsatraCommand saveCommand;
         private RalsatraCommand refreshCommand;
+        /// <summary>
+        /// Counts the loads started. Only the worker of the newest load publishes its rows and
+        /// snapshot, under loadLock, so an older worker that finishes last changes nothing.
+        /// </summary>
+        private int loadNumber;
+        private readonly object loadLock = new object();
 
         public ArchiveManagementViewModel(IUnityContainer container) : base(container)
         {
@@ -201,12 +207,18 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
             // finishes.
             using (new WaitCursorBlock())
             {
-                this.ArchiveListLoaded = false;
-                // Detach from the old rows before clearing, so they can no longer set
-                // HasUnsavedChanges.
-                this.UnsubscribePropertyChanged();
-                this.ArchiveManagementTOList.Clear();
-                this.currentIsSearchableSettings.Clear();
+                int load;
+                lock (this.loadLock)
+                {
+                    this.ArchiveListLoaded = false;
+                    // Detach from the old rows before clearing, so they can no longer set
+                    // HasUnsavedChanges.
+                    this.UnsubscribePropertyChanged();
+                    this.ArchiveManagementTOList.Clear();
+                    this.currentIsSearchableSettings.Clear();
+                    load = ++this.loadNumber;
+                }
+
                 this.HasUnsavedChanges = false;
 
                 // Captured on the calling thread, because the task body runs on another thread
@@ -219,49 +231,67 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
                     Thread.CurrentThread.CurrentUICulture = GlobalApplicationSettings.UserInterfaceCultureInfo;
 
                     List<ArchiveManagementTO> toList = new List<ArchiveManagementTO>();
-                    foreach (ArchiveDatabase archiveDatabase in this.settingsManager.GetArchiveSettings())
+                    Dictionary<string, bool> isSearchableSettings = new Dictionary<string, bool>();
+                    try
                     {
-                        RalsatraMessage timePeriod;
-                        // Closed archives show begin and end, open ones only begin. Both are
-                        // stored times converted to local time.
-                        if (archiveDatabase.Closed)
+                        foreach (ArchiveDatabase archiveDatabase in this.settingsManager.GetArchiveSettings())
                         {
-                            timePeriod = new RalsatraMessage(
-                                                 MessageKeys.ArchiveManagementViewModel_ClosedTimePeriod,
-                                                 archiveDatabase.Begin.ToLocalTime().ToShortDateString(),
-                                                 archiveDatabase.Begin.ToLocalTime().ToShortTimeString(),
-                                                 archiveDatabase.End.ToLocalTime().ToShortDateString(),
-                                                 archiveDatabase.End.ToLocalTime().ToShortTimeString(),
-                                                 currentCulture);
-                        }
-                        else
-                        {
-                            timePeriod = new RalsatraMessage(
-                                                 MessageKeys.ArchiveManagementViewModel_OpenTimePeriod,
-                                                 archiveDatabase.Begin.ToLocalTime().ToShortDateString(),
-                                                 archiveDatabase.Begin.ToLocalTime().ToShortTimeString(),
-                                                 currentCulture);
-                        }
+                            RalsatraMessage timePeriod;
+                            // Closed archives show begin and end, open ones only begin. Both are
+                            // stored times converted to local time.
+                            if (archiveDatabase.Closed)
+                            {
+                                timePeriod = new RalsatraMessage(
+                                                     MessageKeys.ArchiveManagementViewModel_ClosedTimePeriod,
+                                                     archiveDatabase.Begin.ToLocalTime().ToShortDateString(),
+                                                     archiveDatabase.Begin.ToLocalTime().ToShortTimeString(),
+                                                     archiveDatabase.End.ToLocalTime().ToShortDateString(),
+                                                     archiveDatabase.End.ToLocalTime().ToShortTimeString(),
+                                                     currentCulture);
+                            }
+                            else
+                            {
+                                timePeriod = new RalsatraMessage(
+                                                     MessageKeys.ArchiveManagementViewModel_OpenTimePeriod,
+                                                     archiveDatabase.Begin.ToLocalTime().ToShortDateString(),
+                                                     archiveDatabase.Begin.ToLocalTime().ToShortTimeString(),
+                                                     currentCulture);
+                            }
 
-                        ArchiveManagementTO toIn = new ArchiveManagementTO
-                        {
-                            FriendlyName = archiveDatabase.FriendlyName,
-                            TimePeriod = timePeriod.ToString(currentCulture),
-                            IsSearchable = archiveDatabase.IsSearchable
-                        };
+                            ArchiveManagementTO toIn = new ArchiveManagementTO
+                            {
+                                FriendlyName = archiveDatabase.FriendlyName,
+                                TimePeriod = timePeriod.ToString(currentCulture),
+                                IsSearchable = archiveDatabase.IsSearchable
+                            };
 
-                        toList.Add(toIn);
-                        // The snapshot comes from the same read as the displayed rows, so the
-                        // later comparison is against what the user saw.
-                        this.currentIsSearchableSettings[archiveDatabase.FriendlyName] = archiveDatabase.IsSearchable;
+                            toList.Add(toIn);
+                            // The snapshot comes from the same read as the displayed rows, so the
+                            // later comparison is against what the user saw.
+                            isSearchableSettings[archiveDatabase.FriendlyName] = archiveDatabase.IsSearchable;
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        // A failed read is shown and leaves the list and the snapshot empty.
+                        toList.Clear();
+                        isSearchableSettings.Clear();
+                        this.Container.Resolve<IErrorDialogViewModel>().ShowError(new FixedValueRalsatraMessage(exception.Message), this.DisplayName);
                     }
 
-                    // The subscription comes after the assignment because SubscribePropertyChanged
-                    // iterates this property. ArchiveListLoaded is set last, so the spinner hides
-                    // only once the rows are wired.
-                    this.ArchiveManagementTOList = new RalsatraObservableCollection<ArchiveManagementTO>(toList);
-                    this.SubscribePropertyChanged();
-                    this.ArchiveListLoaded = true;
+                    lock (this.loadLock)
+                    {
+                        if (load == this.loadNumber)
+                        {
+                            // The subscription comes after the assignment because
+                            // SubscribePropertyChanged iterates this property. ArchiveListLoaded is
+                            // set last, so the spinner hides only once the rows are wired.
+                            this.ArchiveManagementTOList = new RalsatraObservableCollection<ArchiveManagementTO>(toList);
+                            this.currentIsSearchableSettings = isSearchableSettings;
+                            this.SubscribePropertyChanged();
+                            this.ArchiveListLoaded = true;
+                        }
+                    }
                 });
                 task.Start();
             }

@@ -77,9 +77,9 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
         {
             get
             {
-                // This is resolved on first access for the plugin key of the profile selected at
-                // that moment. It is not resolved again when the selection changes.
-                return pluginUpdateReusableDataService ?? (pluginUpdateReusableDataService = pluginManager.Resolve<IPluginUpdateReusableDataService>(selectedAssayProfile.PluginKey));
+                // This is resolved on every access for the plugin key of the profile selected at
+                // that moment, so each profile is checked by its own plugin.
+                return pluginUpdateReusableDataService = pluginManager.Resolve<IPluginUpdateReusableDataService>(selectedAssayProfile.PluginKey);
             }
         }
 
@@ -925,7 +925,16 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
                     assayProfiles.Clear();
                     Task loadAssayProfilesTask = new Task(() =>
                     {
-                        assayProfiles.AddRange(ActivationStatusService.GetAllAssayProfiles(SessionController.CurrentSession.Mode));
+                        try
+                        {
+                            assayProfiles.AddRange(ActivationStatusService.GetAllAssayProfiles(SessionController.CurrentSession.Mode));
+                        }
+                        catch (Exception exception)
+                        {
+                            // A failed load is shown; the list stays empty and later loads run again.
+                            ShowErrorMessage(new FixedValueRalsatraMessage(exception.Message), ConfigurationLabels.AssayProfileViewModel_Error_lbl);
+                        }
+
                         AssayProfileListLoaded = true;
                         AssayProfileFetched = true;
                     });

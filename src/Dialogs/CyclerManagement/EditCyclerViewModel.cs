@@ -225,6 +225,7 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
                     CalculateDaysToNextCalibration();
                     OnPropertyChanged("NextVerification");
                     OnPropertyChanged("NumberOfDaysToNextCalibration");
+                    OnPropertyChanged("IsVerificationCommentReadOnly");
                     VerifyAll();
                 }
             }
@@ -359,8 +360,10 @@ namespace Ident.Configuration.Dialogs.CyclerManagement
             }
             catch (Exception ex)
             {
-                // Only a PersistenceException is passed on; any other exception ends validation
-                // quietly and leaves the messages gathered up to that point.
+                // A failed validation is listed as an error, so OK stays disabled. Only a
+                // PersistenceException is also passed on.
+                m_FromDbValidationErrorMessages.Add(new ValidationErrorMessageItem(new FixedValueRalsatraMessage(ex.Message)));
+                CloseCommand.RaiseCanExecuteChanged();
                 if (ex.IsOrContainsExceptionOfType<PersistenceException>())
                 {
                     // Throwing inside the queued action raises the exception later on the

@@ -307,8 +307,8 @@ namespace Ident.Configuration.Dialogs.UserManagement
         /// <summary>
         /// Returns true only when the stored user still matches the snapshot taken in Initialize.
         /// That means the same first and last name, the same activation state, as many stored roles
-        /// as were selected in the snapshot, and every stored role name present among the
-        /// snapshot's roles. A false result means the user was changed elsewhere while the dialog
+        /// as were selected in the snapshot, and every stored role name selected in the
+        /// snapshot. A false result means the user was changed elsewhere while the dialog
         /// was open.
         /// </summary>
         private bool CheckIfUserHasBeenUpdated()
@@ -323,7 +323,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
             var fetchedRoleNames = UserManagementService.GetRoles(UserManagementTO.UserName);
             isUserDataConcurrentUpdate &= (fetchedRoleNames.Count() == _previousUserManagementTo.AvailableUserRoles.Count(r => r.IsUserRoleSelected));
 
-            return fetchedRoleNames.Aggregate(isUserDataConcurrentUpdate, (current, role) => current && _previousUserManagementTo.AvailableUserRoles.Any(r => r.UserRoleName == role));
+            return fetchedRoleNames.Aggregate(isUserDataConcurrentUpdate, (current, role) => current && _previousUserManagementTo.AvailableUserRoles.Any(r => r.IsUserRoleSelected && r.UserRoleName == role));
         }
 
         private void UpdateUserManagementTo()
@@ -492,7 +492,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
             else
                 UserManagementService.DeactivateUser(UserManagementTO.UserName);
 
-            var activationStatusChangeMessage = new RalsatraMessage(MessageResources.MessageKeys.EditUser_AdminActivateUser, SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
+            var activationStatusChangeMessage = new RalsatraMessage(UserManagementTO.IsActivated ? MessageResources.MessageKeys.EditUser_AdminActivateUser : MessageResources.MessageKeys.EditUser_AdminDeacivatedUser, SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
             GetLogger().Log(RalsatraLogLevel.Information, RalsatraLogCategory.Authorization, activationStatusChangeMessage);
         }
 
@@ -1173,8 +1173,8 @@ namespace Ident.Configuration.Dialogs.UserManagement
         {
             // The comparison ignores case, so "Admin" and "admin" count as the same user ID. The
             // list is fetched from the service on every call, which happens on each validation
-            // pass of a new-user dialog.
-            return AllUserNameList.Any(userName => (string.Compare(userName, UserManagementTO.UserName, StringComparison.OrdinalIgnoreCase) == 0));
+            // pass of a new-user dialog. A list that could not be fetched (null) finds no user.
+            return AllUserNameList?.Any(userName => (string.Compare(userName, UserManagementTO.UserName, StringComparison.OrdinalIgnoreCase) == 0)) == true;
         }
 
         private void CheckIfUserAlreadyExist()

@@ -15,6 +15,8 @@ using System.Linq;
 using System.Threading;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Settings;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
+using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ident.Configuration.Dialogs.UserManagement
 {
@@ -166,43 +168,52 @@ namespace Ident.Configuration.Dialogs.UserManagement
                         Thread.CurrentThread.CurrentUICulture = GlobalApplicationSettings.UserInterfaceCultureInfo;
                         var users = new List<UserManagementTO>();
 
-                        foreach (var userDetails in userManagementService.AllUsers)
+                        try
                         {
-                            // With activeUsersOnly false every user is included. Otherwise
-                            // deactivated users are skipped.
-                            if (!activeUsersOnly || userDetails.IsActivated)
+                            foreach (var userDetails in userManagementService.AllUsers)
                             {
-                                var newUser = new UserManagementTO()
+                                // With activeUsersOnly false every user is included. Otherwise
+                                // deactivated users are skipped.
+                                if (!activeUsersOnly || userDetails.IsActivated)
                                 {
-                                    UserName = userDetails.UserName,
-                                    FirstName = userDetails.FirstName,
-                                    LastName = userDetails.LastName,
-                                    LastModified = userDetails.LastModified,
-                                    IsActivated = userDetails.IsActivated,
-                                };
+                                    var newUser = new UserManagementTO()
+                                    {
+                                        UserName = userDetails.UserName,
+                                        FirstName = userDetails.FirstName,
+                                        LastName = userDetails.LastName,
+                                        LastModified = userDetails.LastModified,
+                                        IsActivated = userDetails.IsActivated,
+                                    };
 
-                                IEnumerable<string> allRoles = userManagementService.AllRoles;
+                                    IEnumerable<string> allRoles = userManagementService.AllRoles;
 
-                                var roles = new List<string>(userManagementService.GetRoles(userDetails.UserName));
-                                IEnumerable<string> translatedRolenames = roles.Select(role => role.TranslateRoleName());
-                                // One entry per role in AllRoles, ticked when the user holds it. A
-                                // held role missing from AllRoles shows in FormattedRoles but has
-                                // no entry here.
-                                foreach (var roleInfo in allRoles.Select(role => new UserRolesInfo { UserRoleName = role, UserRoleDisplayName = role.TranslateRoleName(), IsUserRoleSelected = roles.Contains(role) }))
-                                {
-                                    newUser.AvailableUserRoles.Add(roleInfo);
+                                    var roles = new List<string>(userManagementService.GetRoles(userDetails.UserName));
+                                    IEnumerable<string> translatedRolenames = roles.Select(role => role.TranslateRoleName());
+                                    // One entry per role in AllRoles, ticked when the user holds it. A
+                                    // held role missing from AllRoles shows in FormattedRoles but has
+                                    // no entry here.
+                                    foreach (var roleInfo in allRoles.Select(role => new UserRolesInfo { UserRoleName = role, UserRoleDisplayName = role.TranslateRoleName(), IsUserRoleSelected = roles.Contains(role) }))
+                                    {
+                                        newUser.AvailableUserRoles.Add(roleInfo);
+                                    }
+
+                                    // For example, translated roles "Admin" and "Analyst" give "Admin,
+                                    // Analyst". A user with no roles gets an empty string.
+                                    newUser.FormattedRoles = string.Join(", ", translatedRolenames);
+                                    users.Add(newUser);
                                 }
-
-                                // For example, translated roles "Admin" and "Analyst" give "Admin,
-                                // Analyst". A user with no roles gets an empty string.
-                                newUser.FormattedRoles = string.Join(", ", translatedRolenames);
-                                users.Add(newUser);
                             }
+
+                            // The collection is replaced rather than refilled, so the view sees one
+                            // property change instead of one per user.
+                            UserManagementTOList = new RalsatraObservableCollection<UserManagementTO>(users);
+                        }
+                        catch (Exception exception)
+                        {
+                            // A failed load is shown; the list stays empty and later loads run again.
+                            Container.Resolve<IErrorDialogViewModel>().ShowError(new FixedValueRalsatraMessage(exception.Message), DisplayName);
                         }
 
-                        // The collection is replaced rather than refilled, so the view sees one
-                        // property change instead of one per user.
-                        UserManagementTOList = new RalsatraObservableCollection<UserManagementTO>(users);
                         UserListLoaded = true;
                         // Reopened last, after the list and UserListLoaded are set.
                         UserRefreshFetched = true;

@@ -178,7 +178,9 @@ namespace Ident.Configuration.Services.AssayProfiles
                         }
                     }
                 }
-                while (xmlReader.Read());
+                // ReadInnerXml has already moved onto the node after the element, so the reader
+                // moves on only when that node is not the next rotor type name.
+                while ((xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == XmlTag.RotorTypeName) || xmlReader.Read());
             }
 
             return rotorTypeNames;

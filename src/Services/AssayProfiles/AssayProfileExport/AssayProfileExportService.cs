@@ -144,9 +144,9 @@ namespace Ident.Configuration.Services.AssayProfiles.AssayProfileExport
             /// <returns></returns>
             protected override AssayProfileExportCompletedArgs CreateExceptionArguments(System.Exception ex)
             {
-                // Only a RalsatraException is carried in the args; any other exception type arrives
-                // as null, and cancelled is always reported as false here.
-                return new AssayProfileExportCompletedArgs(ex as RalsatraException, false, Handle, null, null, null);
+                // A RalsatraException is carried as it is; any other exception is wrapped in one
+                // with its own text. Cancelled is always reported as false here.
+                return new AssayProfileExportCompletedArgs(ex as RalsatraException ?? new RalsatraException(new FixedValueRalsatraMessage(ex.Message), ex), false, Handle, null, null, null);
             }
         }
 
