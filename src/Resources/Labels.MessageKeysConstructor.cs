@@ -8,25 +8,9 @@ namespace Ident.Configuration.Resources {
         public partial class MessageKeys {
 
             /// <summary>
-            /// Runs once per application domain, before the first read of any static member of
-            /// MessageKeys, so every key below exists by the time a screen or dialog asks for one.
-            /// If any call in this body throws, the runtime reports a TypeInitializationException.
-            /// Every later access to MessageKeys then fails the same way for the rest of the
-            /// process, so one failing line here takes out every label of this class, not just its
-            /// own. Static field initializers written with the field declarations in another part
-            /// of this partial class run before this body, so any value given there is overwritten
-            /// by the assignment here.
+            /// Creates every message key of this class.
             /// </summary>
             static MessageKeys() {
-                // Every key is built from the same three kinds of input: the shared
-                // Labels.ResourceManager, the string returned by CryptoHelper.GetString, and an
-                // integer. The GetString argument rises on every line, from 6670 here to 24792 on
-                // the last assignment. The third argument always lies between 130000 and 130230.
-                // That integer does not follow line order: this line has 130006 and the next has
-                // 130186. A field's position in this list therefore tells nothing about its
-                // integer, and each field has to be read together with its own pair of arguments.
-                // Assignments run strictly top to bottom, so a field read inside this body before
-                // its own line is still null.
                 messageKey001 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(6670), 130006);
                 messageKey002 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(6722), 130186);
                 messageKey003 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(6798), 130187);
@@ -153,12 +137,6 @@ namespace Ident.Configuration.Resources {
                 messageKey124 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18436), 130189);
                 messageKey125 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18512), 130003);
                 messageKey126 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18594), 130011);
-                // From here the fields carry descriptive names instead of a running number. The
-                // numbering of the messageKeyNNN fields still counts these lines. The 126 numbered
-                // keys above plus the 61 named keys from here through importDialogCaptionLbl make
-                // 187, so the next numbered field is messageKey188. Inserting or removing a named
-                // key in this block breaks that match between field number and assignment count
-                // unless the later numbers shift with it.
                 assayProfileTableHeaderLbl = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18656), 130000);
                 assayProfileVersionDgColumnHeaderCol = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18714), 130002);
                 assayProfileViewModelConfirmationLbl = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(18792), 130025);
@@ -220,8 +198,6 @@ namespace Ident.Configuration.Resources {
                 iapFilterLbl = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23334), 130049);
                 importAssayProfileBtn = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23364), 130007);
                 importDialogCaptionLbl = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23412), 130050);
-                // Numbering resumes at 188 and runs without gaps to messageKey209. That last field
-                // is also the 209th assignment in this constructor.
                 messageKey188 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23462), 130128);
                 messageKey189 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23538), 130195);
                 messageKey190 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(23572), 130010);
@@ -244,8 +220,6 @@ namespace Ident.Configuration.Resources {
                 messageKey207 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24670), 130058);
                 messageKey208 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24740), 130059);
                 messageKey210 = new MessageKey(Labels.ResourceManager, "EditUserManagement_UserNameEmpty", 130142);
-                // Last assignment of the constructor. After it returns, every field assigned in
-                // this body refers to a MessageKey instance, because new never yields null.
                 messageKey209 = new MessageKey(Labels.ResourceManager, CryptoHelper.GetString(24792), 130052);
             }
         }
