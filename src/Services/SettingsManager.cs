@@ -308,13 +308,12 @@ namespace Ident.Configuration.Services
 
                         foreach (var setting in archiveSettings)
                         {
-                            var setting1 = setting;
                             // First throws InvalidOperationException when no stored database has
                             // this FriendlyName, and the transaction is then never committed. Only
                             // IsSearchable is copied onto the loaded entity, so other fields of
                             // the passed object are never written. If the stored list holds
                             // duplicate names, only the first match is updated.
-                            var loadedSetting = loadedSettings.Where(db => db.FriendlyName == setting1.FriendlyName).First();
+                            var loadedSetting = loadedSettings.Where(db => db.FriendlyName == setting.FriendlyName).First();
                             loadedSetting.IsSearchable = setting.IsSearchable;
                             _archiveDatabaseRepository.Update(loadedSetting);
                         }
@@ -776,8 +775,8 @@ namespace Ident.Configuration.Services
                     // database's friendly name.
                     string currentSelectState = isCurrentActive ? activeMessage.ToString() : inactiveMessage.ToString();
                     string changeSelectState = isChangedActive ? activeMessage.ToString() : inactiveMessage.ToString();
-                    var outdatarow = new RalsatraMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_ActivationsStatus_adt, loadedSetting.FriendlyName, currentSelectState, changeSelectState);
-                    changeLog.Add(outdatarow);
+                    var activationStatusMessage = new RalsatraMessage(LogMessages.MessageKeys.ArchiveSettingsChanged_ActivationsStatus_adt, loadedSetting.FriendlyName, currentSelectState, changeSelectState);
+                    changeLog.Add(activationStatusMessage);
                 }
             }
 

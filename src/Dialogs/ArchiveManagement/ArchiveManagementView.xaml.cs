@@ -28,11 +28,11 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
         private void ArchiveCopyCommandExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             string copyString = string.Empty;
-            DataGridControl lexicaData = sender as DataGridControl;
-            if (lexicaData != null && lexicaData.SelectedItem != null)
+            DataGridControl dataGrid = sender as DataGridControl;
+            if (dataGrid != null && dataGrid.SelectedItem != null)
             {
                 copyString = DataGridCopyUtility.CopySingleSelectedRow(
-                    lexicaData,
+                    dataGrid,
                     new List<int>
                     {
                         1, //timeperiod

@@ -258,14 +258,14 @@ namespace Ident.Configuration.Dialogs.ArchiveManagement
                                                      currentCulture);
                             }
 
-                            ArchiveManagementTO toIn = new ArchiveManagementTO
+                            ArchiveManagementTO archiveManagementTO = new ArchiveManagementTO
                             {
                                 FriendlyName = archiveDatabase.FriendlyName,
                                 TimePeriod = timePeriod.ToString(currentCulture),
                                 IsSearchable = archiveDatabase.IsSearchable
                             };
 
-                            toList.Add(toIn);
+                            toList.Add(archiveManagementTO);
                             // The snapshot comes from the same read as the displayed rows, so the
                             // later comparison is against what the user saw.
                             isSearchableSettings[archiveDatabase.FriendlyName] = archiveDatabase.IsSearchable;

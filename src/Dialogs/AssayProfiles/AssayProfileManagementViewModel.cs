@@ -637,9 +637,9 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             // Not more than one assay parameter set should be included.
             if (assayProfile.AssayParameterSetNames.Count > 1)
             {
-                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg);
+                RalsatraMessage invalidAssayProfileMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_InvalidAssayProfile_msg);
                 Container.Resolve<IErrorDialogViewModel>().ShowError(
-                    message1,
+                    invalidAssayProfileMessage,
                     ConfigurationLabels.AssayProfileViewModel_Error_lbl, false);
                 args.IsPathValid = false;
                 isValid = false;
@@ -690,9 +690,9 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             if (!assayProfile.IsFinalized)
             {
                 isValid = false;
-                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
-                RalsatraMessage message2 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AssayProfileNotFinalized);
-                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { message1, message2 });
+                RalsatraMessage importFailedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
+                RalsatraMessage notFinalizedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_AssayProfileNotFinalized);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { importFailedMessage, notFinalizedMessage });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;
@@ -730,8 +730,8 @@ namespace Ident.Configuration.Dialogs.AssayProfiles
             {
                 isValid = false;
                 GetLogger().Log(RalsatraLogCategory.Exception, exception);
-                RalsatraMessage message1 = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
-                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { message1, exception.MessageWrapper });
+                RalsatraMessage importFailedMessage = new RalsatraMessage(AssayProfilesErrorMessages.MessageKeys.AssayProfileViewModel_ImportFailed_msg);
+                CompositeRalsatraMessage composedMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>() { importFailedMessage, exception.MessageWrapper });
                 HandleFileLoadError(args, composedMessage, ConfigurationLabels.AssayProfileViewModel_Error_lbl);
             }
             return isValid;

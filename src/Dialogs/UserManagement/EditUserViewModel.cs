@@ -54,7 +54,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
         /// Kept as single instances so that Contains and Remove match them, and so
         /// OnOkayCommandCanExecute can leave them out of its count.
         /// </summary>
-        private readonly MessageItem error1 = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.UserManagement_RoleIsNotDefinedError_msg));
+        private readonly MessageItem roleNotDefinedError = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.UserManagement_RoleIsNotDefinedError_msg));
         private IUserManagementService _userManagementService;
         private IAuthenticationService _authenticationService;
 
@@ -66,7 +66,7 @@ namespace Ident.Configuration.Dialogs.UserManagement
         // Necessary to be kept after post-close garbage collection. This way user sees the error while trying to close the window
         private readonly List<RalsatraMessage> _changesInUserProfile = new List<RalsatraMessage>();
 
-        private readonly MessageItem error2 = new ValidationErrorMessageItem(new RalsatraMessage(Ident.Configuration.Resources.Labels.MessageKeys.EditUserManagement_UserNameEmpty));
+        private readonly MessageItem userNameEmptyError = new ValidationErrorMessageItem(new RalsatraMessage(Ident.Configuration.Resources.Labels.MessageKeys.EditUserManagement_UserNameEmpty));
 
         private UserManagementTO _userManagementTO;
         private PasswordWrapper _newPassword;
@@ -151,14 +151,14 @@ namespace Ident.Configuration.Dialogs.UserManagement
 
         private bool OnOkayCommandCanExecute(MessageBoxResult result)
         {
-            // error1 (no role selected) and error2 do not block OK. error2 is added on every check
-            // of a new-user dialog, so counting it would keep OK disabled there. Excluding error1
-            // lets a user be saved with no roles, and the audit text covers that case with the
-            // no-roles label.
+            // roleNotDefinedError and userNameEmptyError do not block OK. userNameEmptyError is
+            // added on every check of a new-user dialog, so counting it would keep OK disabled
+            // there. Excluding roleNotDefinedError lets a user be saved with no roles, and the
+            // audit text covers that case with the no-roles label.
             var messageCount = Messages.Count;
-            if (Messages.Contains(error1))
+            if (Messages.Contains(roleNotDefinedError))
                 messageCount--;
-            if (Messages.Contains(error2))
+            if (Messages.Contains(userNameEmptyError))
                 messageCount--;
 
             if (!IsViewValid() || !UserManagementTO.IsValid() || !IsValid() || messageCount != 0)
@@ -1048,10 +1048,10 @@ namespace Ident.Configuration.Dialogs.UserManagement
             CheckPasswordAndConfirmPassMatch();
             UpdatePasswordProperties();
             SetMessagePriority();
-            // Added after the sort, so error2 ends up after all the ordered messages.
+            // Added after the sort, so userNameEmptyError ends up after all the ordered messages.
             if (IsNewDialog == true)
             {
-                AddError(error2);
+                AddError(userNameEmptyError);
             }
 
             ReevaluateCommandsCanExecute();
@@ -1063,13 +1063,13 @@ namespace Ident.Configuration.Dialogs.UserManagement
             if (checkedCount < 1) //If less than 1 role is checked at the time of calling CheckErrorsAndWarnings()
             {
                 //Display the error message in the cell 
-                if (!Messages.Contains(error1)) //If error1 is not there in the Messages.
-                    Messages.Insert(0, error1);
+                if (!Messages.Contains(roleNotDefinedError)) //If roleNotDefinedError is not there in the Messages.
+                    Messages.Insert(0, roleNotDefinedError);
             }
             else
             {
                 //Remove the error message from the cell 
-                RemoveError(error1);
+                RemoveError(roleNotDefinedError);
             }
         }
 

@@ -24,7 +24,6 @@ using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ident.Infrastructure.Resources;
-using Ralsatra.ApplicationFramework.Foundation.Utility.Collections;
 
 namespace Ident.Configuration.Services.AssayProfiles
 {
@@ -141,7 +140,7 @@ namespace Ident.Configuration.Services.AssayProfiles
 
             assayProfileAdminSummaryTo.AssayProfileKey = new AssayProfileKey(name, version, applicationMode);
             assayProfileAdminSummaryTo.PluginKey = pluginKey;
-            ((IRalsatraObservableCollection<string>)assayProfileAdminSummaryTo.RotorTypeNames).AddRange(rotorTypeNames);
+            assayProfileAdminSummaryTo.RotorTypeNames.AddRange(rotorTypeNames);
             assayProfileAdminSummaryTo.ApplicationVersion = applicationVersion;
 
             return assayProfileAdminSummaryTo;
