@@ -445,8 +445,7 @@ namespace Ident.Configuration.Services.AssayProfiles
                 throw new RalsatraException(new RalsatraMessage(MessageKeys.ConfigurationService_InvalidSignature_msg));
             }
             IXmlSerializationService xmlSerializer = _container.Resolve<IXmlSerializationService>();
-            bool signatureValid = xmlSerializer.IsSignatureValid(assayProfilePath);
-            return signatureValid;
+            return xmlSerializer.IsSignatureValid(assayProfilePath);
         }
 
         /// <summary>
@@ -631,10 +630,9 @@ namespace Ident.Configuration.Services.AssayProfiles
         [Tag("ServiceCall")]
         public IList<AssayProfile> GetAllAssayProfiles(ApplicationMode applicationMode)
         {
-            using (var uof = _container.Resolve<IUnitOfWorkFactory>().Create())
+            using (var unitOfWork = _container.Resolve<IUnitOfWorkFactory>().Create())
             {
-                var res = _assayProfileRepository.GetAllAssayProfiles(applicationMode);
-                return res;
+                return _assayProfileRepository.GetAllAssayProfiles(applicationMode);
             }
         }
 
@@ -645,10 +643,9 @@ namespace Ident.Configuration.Services.AssayProfiles
         [Tag("ServiceCall")]
         public IList<string> GetAllAssayProfileNames(ApplicationMode applicationMode)
         {
-            using (var uof = _container.Resolve<IUnitOfWorkFactory>().Create())
+            using (var unitOfWork = _container.Resolve<IUnitOfWorkFactory>().Create())
             {
-                IList<string> res = _assayProfileRepository.GetAllAssayProfileNames(applicationMode);
-                return res;
+                return _assayProfileRepository.GetAllAssayProfileNames(applicationMode);
             }
         }
         
